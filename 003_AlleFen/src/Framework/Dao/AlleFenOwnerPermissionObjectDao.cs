@@ -1,0 +1,17 @@
+using System;
+using AlleFen.Framework.Data;
+using AlleFen.Framework;
+using AlleFen.Framework.Dao.Interface;
+using NHibernate;
+using AlleFen.Helper;
+
+namespace AlleFen.Framework.Dao
+{
+    /// <summary>
+    /// Picks up all CRUD from the base DAO for AlleFenOwnerPermissionObject.
+    /// </summary>
+    [Serializable]
+    public sealed class AlleFenOwnerPermissionObjectDao : AlleFenAbstractNHibernateDao<AlleFenOwnerPermissionObject>, IAlleFenOwnerPermissionObjectDao
+    {        
+    }
+}

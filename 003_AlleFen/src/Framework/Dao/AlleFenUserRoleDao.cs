@@ -1,0 +1,15 @@
+using System;
+using AlleFen.Framework.Data;
+using AlleFen.Framework;
+using AlleFen.Framework.Dao.Interface;
+
+namespace AlleFen.Framework.Dao
+{
+    /// <summary>
+    /// Picks up all CRUD from the base DAO for AlleFenUserRole.
+    /// </summary>
+    [Serializable()]
+    public sealed class AlleFenUserRoleDao : AlleFenAbstractNHibernateDao<AlleFenUserRole>, IAlleFenUserRoleDao
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using NHibernate;
+using NHibernate.Criterion;
+using AlleFen.Framework.Dao;
+using AlleFen.Framework.Exceptions;
+using Lorrelor.QuanLyDangPhi.Data;
+using Lorrelor.QuanLyDangPhi.Dao.Interface;
+
+namespace Lorrelor.QuanLyDangPhi.Dao.NHibernate
+{
+    /// <summary>
+    /// ChiDangPhiNewDao.
+    /// </summary>
+    [Serializable]
+    public sealed class ChiDangPhiNewDao : AlleFenAbstractNHibernateDao<ChiDangPhiNew>, IChiDangPhiNewDao
+    {
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        public ChiDangPhiNewDao()
+        {
+
+
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using AlleFen.Framework.Dao.Paging;
+using AlleFen.Framework.Dao;
+using AlleFen.Data;
+using AlleFen.Framework.Dao.NHibernate;
+using NHibernate;
+using NHibernate.Criterion;
+using AlleFen.Framework.Dao.DataAccessCriteria;
+
+using Lorrelor.QuanLyDangPhi.Dao;
+using Lorrelor.QuanLyDangPhi.Dao.Interface;
+using Lorrelor.QuanLyDangPhi.Data;
+using Lorrelor.QuanLyDangPhi.Service;
+
+namespace Lorrelor.QuanLyDangPhi.Dao.NHibernate
+{
+    /// <summary>
+    /// DAO for ThongTinBaoCao. It defines no extra queries, so lookups must use the generic methods
+    /// inherited from the base.
+    /// </summary>
+    [Serializable]
+    public sealed class ThongTinBaoCaoDao : AlleFenAbstractNHibernateDao<ThongTinBaoCao>, IThongTinBaoCaoDao
+    {
+    }
+}

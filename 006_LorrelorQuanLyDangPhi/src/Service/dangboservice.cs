@@ -1,0 +1,39 @@
+using AlleFen.Framework;
+
+namespace Lorrelor.QuanLyDangPhi.Service
+{
+    public class DangBoService : AlleFen.Framework.Service.AlleFenAbstractService<Lorrelor.QuanLyDangPhi.Data.DangBo>, Lorrelor.QuanLyDangPhi.Service.Interface.IDangBoService
+    {
+        /// <summary>
+        /// The casts throw InvalidCastException when the factory or its DAO lacks the framework
+        /// interfaces.
+        /// </summary>
+        public DangBoService(Lorrelor.QuanLyDangPhi.Dao.IDaoFactory IDaoFactory)
+        {
+            this.IDaoFactory = (AlleFen.Framework.Dao.IDaoFactory)IDaoFactory;
+            this.Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.DangBo>)IDaoFactory.GetDangBoDao();
+        }
+
+        public Lorrelor.QuanLyDangPhi.Dao.Interface.IDangBoDao DangBoDao
+        {
+            // Getting and setting go through the base Dao field, so there is always one DAO per
+            // service.
+            get { return (Lorrelor.QuanLyDangPhi.Dao.Interface.IDangBoDao)Dao; }
+            set { Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.DangBo>)value; }
+        }
+
+        /// <summary>
+        /// Looks up by KyHieu, which is a different key from MaDangBo used below. The DAO's result
+        /// is returned unchanged.
+        /// </summary>
+        public Lorrelor.QuanLyDangPhi.Data.DangBo GetDangBoByKyHieu(string strKyHieu)
+        {
+            return DangBoDao.GetDangBoByKyHieu(strKyHieu);
+        }
+
+        public Lorrelor.QuanLyDangPhi.Data.DangBo GetDangBoByMa(string strMaDangBo)
+        {
+            return DangBoDao.GetDangBoByMa(strMaDangBo);
+        }
+    }
+}

@@ -78,12 +78,12 @@ namespace AlleFen.Framework.Service
         /// props, values and expressions are parallel lists and are matched by index. The
         /// permission and role code passes -1 for both paging arguments when it wants all rows.
         /// </summary>
-        public List<T> List(int pageIndex, int numberResultPerPage, System.Collections.IList props, System.Collections.IList values, System.Collections.IList expressions, Order[] orders)
+        public List<T> List(int pageIndex, int numberResultPerPage, System.Collections.IList props, System.Collections.IList values, System.Collections.IList expressions, params Order[] orders)
         {
             return dao.List(pageIndex, numberResultPerPage, props, values, expressions, orders);
         }
 
-        public List<T> List(int pageIndex, int numberResultPerPage, System.Collections.IList props, System.Collections.IList values, Order[] orders)
+        public List<T> List(int pageIndex, int numberResultPerPage, System.Collections.IList props, System.Collections.IList values, params Order[] orders)
         {
             return dao.List(pageIndex, numberResultPerPage, props, values, orders);
         }

@@ -1,4 +1,3 @@
-using Lorrelor.QuanLyDangPhi.Lib;
 
 namespace QuanLyDangPhi.BaoCaoTongHop
 {

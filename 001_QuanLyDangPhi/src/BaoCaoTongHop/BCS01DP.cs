@@ -1,5 +1,4 @@
 using System;
-using Lorrelor.QuanLyDangPhi.Lib;
 
 namespace QuanLyDangPhi.BaoCaoTongHop
 {

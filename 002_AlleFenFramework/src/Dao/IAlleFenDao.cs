@@ -29,11 +29,11 @@ namespace AlleFen.Framework.Dao
         /// <summary>
         /// Gets records with paging
         /// </summary>        
-        List<T> List(int pageIndex, int numberResultPerPage, System.Collections.IList props, System.Collections.IList values, System.Collections.IList expressions, AlleFen.Framework.Entities.Order[] orders);
+        List<T> List(int pageIndex, int numberResultPerPage, System.Collections.IList props, System.Collections.IList values, System.Collections.IList expressions, params AlleFen.Framework.Entities.Order[] orders);
         /// <summary>
         /// Gets records with paging
         /// </summary>         
-        List<T> List(int pageIndex, int numberResultPerPage, System.Collections.IList props, System.Collections.IList values, AlleFen.Framework.Entities.Order[] orders);
+        List<T> List(int pageIndex, int numberResultPerPage, System.Collections.IList props, System.Collections.IList values, params AlleFen.Framework.Entities.Order[] orders);
 
         /// <summary>
         /// Saves a record.

@@ -39,8 +39,8 @@ namespace AlleFen.Framework.Service
         /// <summary>
         /// Paging and filter arguments mirror the matching IAlleFenDao List overloads.
         /// </summary>
-        List<T> List(int pageIndex, int numberResultPerPage, IList props, IList values, IList expressions, Order[] orders);
-        List<T> List(int pageIndex, int numberResultPerPage, IList props, IList values, Order[] orders);       
+        List<T> List(int pageIndex, int numberResultPerPage, IList props, IList values, IList expressions, params Order[] orders);
+        List<T> List(int pageIndex, int numberResultPerPage, IList props, IList values, params Order[] orders);       
 
         int GetCount();
         int GetCount(IList props, IList values, IList expressions);

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using NHibernate;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using AlleFen.Framework.Dao;
 using AlleFen.Framework.Dao.Interface;
 using AlleFen.Framework;
@@ -60,7 +60,7 @@ namespace AlleFen.Framework.Dao
             // Only the first match is taken because of SetMaxResults(1), so duplicate key values
             // never make UniqueResult throw.
             ICriteria ct = NHibernateSession.CreateCriteria(persitentType);
-            ICriterion c1 = NHibernate.Expression.Expression.Eq(Key, Value);
+            ICriterion c1 = Restrictions.Eq(Key, Value);
             ct.Add(c1);
             ct.SetMaxResults(1);
             return ct.UniqueResult<T>();
@@ -165,7 +165,7 @@ namespace AlleFen.Framework.Dao
         /// Pages through filtered, ordered rows. pageIndex is 1-based; below 1 it starts at the
         /// first row. A negative numberResultPerPage means no row limit.
         /// </summary>
-        public List<T> List(int pageIndex, int numberResultPerPage, IList props, IList values, IList expressions, AlleFen.Framework.Entities.Order[] orders)
+        public List<T> List(int pageIndex, int numberResultPerPage, IList props, IList values, IList expressions, params AlleFen.Framework.Entities.Order[] orders)
         {
             ICriteria ct = NHibernateSession.CreateCriteria(persitentType);
             int iFirstRecord = 0;
@@ -257,7 +257,7 @@ namespace AlleFen.Framework.Dao
         /// <summary>
         /// Same paging rules as the overload above, but every condition is an equality.
         /// </summary>
-        public List<T> List(int pageIndex, int numberResultPerPage, IList props, IList values, AlleFen.Framework.Entities.Order[] orders)
+        public List<T> List(int pageIndex, int numberResultPerPage, IList props, IList values, params AlleFen.Framework.Entities.Order[] orders)
         {
             ICriteria ct = NHibernateSession.CreateCriteria(persitentType);
             int iFirstRecord = 0;
@@ -481,9 +481,7 @@ namespace AlleFen.Framework.Dao
         public T SaveOrUpdate(T entity)
         {
             ITransaction transaction = NHibernateSession.BeginTransaction();
-            // SaveOrUpdateCopy merges the state into the session; the entity passed in is
-            // returned, not the persistent copy.
-            NHibernateSession.SaveOrUpdateCopy(entity);
+            NHibernateSession.SaveOrUpdate(entity);
             transaction.Commit();
             return entity;
         }

@@ -1,11 +1,7 @@
 using System;
-using AlleFen.Framework.Dao.Paging;
 using AlleFen.Framework.Dao;
-using AlleFen.Data;
-using AlleFen.Framework.Dao.NHibernate;
 using NHibernate;
 using NHibernate.Criterion;
-using AlleFen.Framework.Dao.DataAccessCriteria;
 
 using Lorrelor.QuanLyDangPhi.Dao;
 using Lorrelor.QuanLyDangPhi.Dao.Interface;

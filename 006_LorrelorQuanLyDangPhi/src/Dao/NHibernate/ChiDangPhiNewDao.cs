@@ -2,7 +2,6 @@ using System;
 using NHibernate;
 using NHibernate.Criterion;
 using AlleFen.Framework.Dao;
-using AlleFen.Framework.Exceptions;
 using Lorrelor.QuanLyDangPhi.Data;
 using Lorrelor.QuanLyDangPhi.Dao.Interface;
 

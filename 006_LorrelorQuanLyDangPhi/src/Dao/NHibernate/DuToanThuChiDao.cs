@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using AlleFen.Framework.Dao.Paging;
 using AlleFen.Framework.Dao;
-using AlleFen.Data;
-using AlleFen.Framework.Dao.NHibernate;
 
 using NHibernate;
 using NHibernate.Criterion;
-using AlleFen.Framework.Dao.DataAccessCriteria;
 
 using Lorrelor.QuanLyDangPhi.Dao;
 using Lorrelor.QuanLyDangPhi.Dao.Interface;

@@ -1,0 +1,8 @@
+using AlleFen.Framework.Data;
+
+namespace AlleFen.Framework.Dao.Interface
+{
+    public interface IAlleFenUserRoleDao : IAlleFenDao<AlleFenUserRole>
+    {
+    }
+}

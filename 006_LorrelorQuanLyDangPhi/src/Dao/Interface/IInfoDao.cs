@@ -1,0 +1,9 @@
+using AlleFen.Framework.Dao;
+
+using Lorrelor.QuanLyDangPhi.Data;
+namespace Lorrelor.QuanLyDangPhi.Dao.Interface
+{
+    public interface IInfoDao : IAlleFenDao<Info>
+    {
+    }
+}

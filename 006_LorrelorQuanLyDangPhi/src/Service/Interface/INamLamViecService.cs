@@ -1,0 +1,9 @@
+using AlleFen.Framework.Service;
+
+using Lorrelor.QuanLyDangPhi.Data;
+namespace Lorrelor.QuanLyDangPhi.Service.Interface
+{
+    public interface INamLamViecService : IAlleFenService<NamLamViec>
+    {
+    }
+}

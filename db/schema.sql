@@ -1,1 +1,392 @@
--- schema placeholder
+-- Tables and columns of the NHibernate mappings (002 framework and 006 fee domain), for SQLite.
+
+CREATE TABLE "AlleFenRoles" (
+    "RoleId" VARCHAR(100) NOT NULL PRIMARY KEY,
+    "RoleName" VARCHAR(100),
+    "PortalId" VARCHAR(50),
+    "ApplicationId" VARCHAR(50),
+    "ModuleId" VARCHAR(50),
+    "Descriptions" VARCHAR(50)
+);
+
+CREATE TABLE "AlleFenUsers" (
+    "UserId" VARCHAR(100) NOT NULL PRIMARY KEY,
+    "PortalId" VARCHAR(100),
+    "ApplicationId" VARCHAR(50),
+    "ModuleId" VARCHAR(50),
+    "UserName" VARCHAR(100),
+    "FirstName" VARCHAR(50),
+    "LastName" VARCHAR(50),
+    "IsAdminstratorUser" INTEGER NOT NULL DEFAULT 0,
+    "Email" VARCHAR(50),
+    "DisplayName" VARCHAR(128),
+    "Password" VARCHAR(128)
+);
+
+CREATE TABLE "AlleFenUserRole" (
+    "UserId" VARCHAR(50) NOT NULL DEFAULT '',
+    "RoleId" VARCHAR(50) NOT NULL DEFAULT '',
+    "PortalId" VARCHAR(50),
+    "ApplicationId" VARCHAR(50),
+    "ModuleId" VARCHAR(50),
+    PRIMARY KEY ("UserId", "RoleId")
+);
+
+CREATE TABLE "AlleFenOwnerPermissionObject" (
+    "OwnerId" VARCHAR(50) NOT NULL DEFAULT '',
+    "OwnerType" VARCHAR(50) NOT NULL DEFAULT '',
+    "PermissionId" VARCHAR(50) NOT NULL DEFAULT '',
+    "ObjectId" VARCHAR(50) NOT NULL DEFAULT '',
+    "ObjectType" VARCHAR(50) NOT NULL DEFAULT '',
+    PRIMARY KEY ("OwnerId", "OwnerType", "PermissionId", "ObjectId", "ObjectType")
+);
+
+CREATE TABLE "AlleFenPermissionObject" (
+    "PermissionId" VARCHAR(50) NOT NULL DEFAULT '',
+    "ObjectId" VARCHAR(50) NOT NULL DEFAULT '',
+    PRIMARY KEY ("PermissionId", "ObjectId")
+);
+
+CREATE TABLE "AlleFenPermission" (
+    "PermissionId" VARCHAR(50) NOT NULL DEFAULT '',
+    "PortalId" VARCHAR(50) NOT NULL DEFAULT '',
+    "ApplicationId" VARCHAR(50) NOT NULL DEFAULT '',
+    "ModuleId" VARCHAR(50) NOT NULL DEFAULT '',
+    "PermissionName" VARCHAR(50),
+    "Description" VARCHAR(50),
+    PRIMARY KEY ("PermissionId", "PortalId", "ApplicationId", "ModuleId")
+);
+
+CREATE TABLE "AlleFenDesktopModules" (
+    "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "ModuleName" VARCHAR(255),
+    "ModuleDescription" VARCHAR(1024),
+    "ViewControlPath" VARCHAR(1024),
+    "SettingControlPath" VARCHAR(1024)
+);
+
+CREATE TABLE "AlleFenModules" (
+    "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "DesktopModuleId" INTEGER,
+    "TabId" INTEGER NOT NULL DEFAULT 0,
+    "ViewOrder" INTEGER NOT NULL DEFAULT 0,
+    "PaneName" VARCHAR(1024),
+    "ContainerPath" VARCHAR(1024)
+);
+
+CREATE TABLE "AlleFenTabModules" (
+    "TabModuleId" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "CommunityId" VARCHAR(100),
+    "TabId" INTEGER NOT NULL DEFAULT 0,
+    "UserId" VARCHAR(100),
+    "ModuleId" INTEGER NOT NULL DEFAULT 0,
+    "PaneName" VARCHAR(50),
+    "ModuleOrder" INTEGER NOT NULL DEFAULT 0,
+    "CacheTime" INTEGER NOT NULL DEFAULT 0,
+    "Alignment" VARCHAR(10),
+    "Color" VARCHAR(20),
+    "Border" VARCHAR(1),
+    "IconFile" VARCHAR(100),
+    "Visibility" INTEGER NOT NULL DEFAULT 0,
+    "ContainerSrc" VARCHAR(200),
+    "DisplayTitle" INTEGER NOT NULL DEFAULT 0,
+    "DisplayPrint" INTEGER NOT NULL DEFAULT 0,
+    "DisplaySyndicate" INTEGER NOT NULL DEFAULT 0
+);
+
+CREATE TABLE "AlleFenTabs" (
+    "Tabid" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "TabOrder" INTEGER NOT NULL DEFAULT 0,
+    "PortalId" INTEGER NOT NULL DEFAULT 0,
+    "TabName" VARCHAR(50),
+    "IsVisible" INTEGER NOT NULL DEFAULT 0,
+    "ParentId" INTEGER NOT NULL DEFAULT 0,
+    "Level" INTEGER NOT NULL DEFAULT 0,
+    "IconFile" VARCHAR(100),
+    "DisableLink" INTEGER NOT NULL DEFAULT 0,
+    "Title" VARCHAR(200),
+    "Description" VARCHAR(500),
+    "KeyWords" VARCHAR(500),
+    "IsDeleted" INTEGER NOT NULL DEFAULT 0,
+    "Url" VARCHAR(255),
+    "SkinSrc" VARCHAR(200),
+    "ContainerSrc" VARCHAR(200),
+    "TabPath" VARCHAR(255),
+    "StartDate" DATETIME,
+    "EndDate" DATETIME,
+    "RefreshInterval" INTEGER NOT NULL DEFAULT 0,
+    "PageHeadText" VARCHAR(500),
+    "IsSecure" INTEGER NOT NULL DEFAULT 0
+);
+
+CREATE TABLE "AlleFenResource" (
+    "ResourceId" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "ArticleId" INTEGER NOT NULL DEFAULT 0,
+    "CategoryId" INTEGER NOT NULL DEFAULT 0,
+    "FilePath" VARCHAR(1000),
+    "ResourceName" VARCHAR(255)
+);
+
+CREATE TABLE "AlleFenResourceCategory" (
+    "ResourceCategoryId" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "ParentId" INTEGER NOT NULL DEFAULT 0,
+    "ResourceCategoryName" VARCHAR(1000),
+    "ResourceCategoryDepth" INTEGER NOT NULL DEFAULT 0,
+    "ResourceCategoryDescription" VARCHAR(50)
+);
+
+CREATE TABLE "ChiDangPhi" (
+    "NopDangPhiid" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "NgayNop" DATETIME,
+    "DangBoChiId" INTEGER NOT NULL DEFAULT 0,
+    "KyBaoCaoIid" INTEGER NOT NULL DEFAULT 0,
+    "SoTienChi" NUMERIC NOT NULL DEFAULT 0,
+    "DienGiai" VARCHAR(128),
+    "NguoiNop" VARCHAR(32),
+    "NguoiNhan" VARCHAR(32),
+    "SoTienTrichGiu" NUMERIC NOT NULL DEFAULT 0,
+    "SoTienNopCapTren" NUMERIC NOT NULL DEFAULT 0,
+    "TrichGiuDonVi" INTEGER NOT NULL DEFAULT 0,
+    "NghiepVu" INTEGER NOT NULL DEFAULT 0,
+    "KieuBaoCao" INTEGER NOT NULL DEFAULT 0,
+    "Thang" INTEGER NOT NULL DEFAULT 0,
+    "Quy" INTEGER NOT NULL DEFAULT 0,
+    "Nam" INTEGER NOT NULL DEFAULT 0,
+    "DonViSuDung" INTEGER NOT NULL DEFAULT 0,
+    "TongSodvMienGiam" INTEGER NOT NULL DEFAULT 0
+);
+
+CREATE TABLE "ChiDangPhiNew" (
+    "ChiDangPhiId" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "NgayChi" DATETIME,
+    "DangBoChiId" INTEGER NOT NULL DEFAULT 0,
+    "KyBaoCaoId" INTEGER NOT NULL DEFAULT 0,
+    "SoTienChi" NUMERIC NOT NULL DEFAULT 0,
+    "SoTienPhaiChi" NUMERIC NOT NULL DEFAULT 0,
+    "SoTienChiChuyenKhoan" NUMERIC NOT NULL DEFAULT 0,
+    "DienGiai" VARCHAR(128),
+    "NguoiNhan" VARCHAR(64),
+    "ChungTuKemTheo" VARCHAR(50),
+    "SoChungTu" VARCHAR(50),
+    "DiaChi" VARCHAR(255),
+    "KhoanChi" INTEGER NOT NULL DEFAULT 0,
+    "TextKhoanChi" VARCHAR(255),
+    "KieuBaoCao" INTEGER NOT NULL DEFAULT 0,
+    "Thang" INTEGER NOT NULL DEFAULT 0,
+    "Quy" INTEGER NOT NULL DEFAULT 0,
+    "Nam" INTEGER NOT NULL DEFAULT 0,
+    "DonViSuDung" INTEGER NOT NULL DEFAULT 0,
+    "TongSodvMienGiam" INTEGER NOT NULL DEFAULT 0,
+    "SoTTChungTu" INTEGER NOT NULL DEFAULT 0
+);
+
+CREATE TABLE "DangBo" (
+    "DangBoId" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "MaDangBo" VARCHAR(20),
+    "KyHieu" VARCHAR(64),
+    "TenDangBo" VARCHAR(128),
+    "LoaiDangBo" INTEGER NOT NULL DEFAULT 0,
+    "DangBoCapTrenId" INTEGER NOT NULL DEFAULT 0,
+    "Cap" INTEGER NOT NULL DEFAULT 0,
+    "PhanTram" NUMERIC NOT NULL DEFAULT 0,
+    "DiaChi" VARCHAR(128),
+    "TenDangBoCapTren" VARCHAR(128)
+);
+
+CREATE TABLE "DangBoKyBaoCao" (
+    "DangBoKyBaoCaoId" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "DangBoId" INTEGER NOT NULL DEFAULT 0,
+    "KyBaoCaoId" INTEGER NOT NULL DEFAULT 0,
+    "SoLuongDangVienDauKy" INTEGER NOT NULL DEFAULT 0,
+    "SoLuongDangVienCuoiKy" INTEGER NOT NULL DEFAULT 0,
+    "SoTienPhaiThu" INTEGER NOT NULL DEFAULT 0,
+    "SoTienDaThu" INTEGER NOT NULL DEFAULT 0,
+    "SoPhaiTienNopCapTren" INTEGER NOT NULL DEFAULT 0,
+    "SoTienDuocGiuLai" INTEGER NOT NULL DEFAULT 0,
+    "SoDangVienDaDongDangPhi" INTEGER NOT NULL DEFAULT 0,
+    "NgayApDung" DATETIME,
+    "SoDangVienDuocMienGiam" INTEGER NOT NULL DEFAULT 0
+);
+
+CREATE TABLE "DanhMuc" (
+    "DanhMucid" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "MaDanhMuc" VARCHAR(32),
+    "TenDanhMuc" VARCHAR(255),
+    "GiaTri" INTEGER NOT NULL DEFAULT 0,
+    "KieuDanhMuc" INTEGER NOT NULL DEFAULT 0
+);
+
+CREATE TABLE "DuToanThuChi" (
+    "DuToanThuChiid" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "DangBoid" INTEGER NOT NULL DEFAULT 0,
+    "MaDangBo" VARCHAR(20),
+    "KyHieuDangBo" VARCHAR(64),
+    "TenDangBo" VARCHAR(128),
+    "KieuBaoCao" INTEGER NOT NULL DEFAULT 0,
+    "Thang" INTEGER NOT NULL DEFAULT 0,
+    "Quy" INTEGER NOT NULL DEFAULT 0,
+    "Nam" INTEGER NOT NULL DEFAULT 0,
+    "TongSoDangVien" INTEGER NOT NULL DEFAULT 0,
+    "SoCapUyVien" VARCHAR(128),
+    "SoChiBoTrucThuoc" INTEGER NOT NULL DEFAULT 0,
+    "SoChiBoCoSo" INTEGER NOT NULL DEFAULT 0,
+    "TongSoCbnv" INTEGER NOT NULL DEFAULT 0,
+    "TongQuyTienLuong" NUMERIC NOT NULL DEFAULT 0,
+    "DTThuNoiBo" NUMERIC NOT NULL DEFAULT 0,
+    "DTDangPhiDuocTrichLai" NUMERIC NOT NULL DEFAULT 0,
+    "DTThuKhac" NUMERIC NOT NULL DEFAULT 0,
+    "DTTongChi" NUMERIC NOT NULL DEFAULT 0,
+    "DTChiToChucDaiHoi" NUMERIC NOT NULL DEFAULT 0,
+    "DTChiMuaBaoTapChi" NUMERIC NOT NULL DEFAULT 0,
+    "DTChiKhenThuong" NUMERIC NOT NULL DEFAULT 0,
+    "DTChiHoTro" NUMERIC NOT NULL DEFAULT 0,
+    "DTChiPhuCapCapUy" NUMERIC NOT NULL DEFAULT 0,
+    "DTChiKhac" NUMERIC NOT NULL DEFAULT 0,
+    "DTKinhPhiDuocCapCL" NUMERIC NOT NULL DEFAULT 0,
+    "DDThuNoiBo" NUMERIC NOT NULL DEFAULT 0,
+    "DDDangPhiDuocTrichLai" NUMERIC NOT NULL DEFAULT 0,
+    "DDThuKhac" NUMERIC NOT NULL DEFAULT 0,
+    "DDTongChi" NUMERIC NOT NULL DEFAULT 0,
+    "DDChiMuaBaoTapChi" NUMERIC NOT NULL DEFAULT 0,
+    "DDChiToChucDaiHoi" NUMERIC NOT NULL DEFAULT 0,
+    "DDChiKhenThuong" NUMERIC NOT NULL DEFAULT 0,
+    "DDChiHoTro" NUMERIC NOT NULL DEFAULT 0,
+    "DDChiPhuCapCapUy" NUMERIC NOT NULL DEFAULT 0,
+    "DDChiKhac" NUMERIC NOT NULL DEFAULT 0,
+    "DDKinhPhiDuocCapCL" NUMERIC NOT NULL DEFAULT 0
+);
+
+CREATE TABLE "Info" (
+    "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "MaGiaTri" VARCHAR(250),
+    "GiaTri" VARCHAR(250)
+);
+
+CREATE TABLE "KyBaoCao" (
+    "KyBaoCaoId" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "TenKyBaoCao" VARCHAR(100),
+    "LoaiKyBaoCao" INTEGER NOT NULL DEFAULT 0,
+    "ThoiDiemBatDau" DATETIME,
+    "ThoiDiemKetThuc" DATETIME
+);
+
+CREATE TABLE "NamLamViec" (
+    "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "Nam" INTEGER NOT NULL DEFAULT 0
+);
+
+CREATE TABLE "SoDu" (
+    "SoDuId" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "SoDuName" NUMERIC NOT NULL DEFAULT 0,
+    "SDKinhPhiDuocCap" NUMERIC NOT NULL DEFAULT 0,
+    "SDThuKhac" NUMERIC NOT NULL DEFAULT 0,
+    "LoaiSoDu" INTEGER NOT NULL DEFAULT 0,
+    "DangBoId" INTEGER NOT NULL DEFAULT 0,
+    "MaDangBo" VARCHAR(128),
+    "Nam" INTEGER NOT NULL DEFAULT 0,
+    "TenDangBo" VARCHAR(1024)
+);
+
+CREATE TABLE "ThongTinBaoCao" (
+    "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "MaBaoCao" VARCHAR(64),
+    "TenGiaTri" VARCHAR(128),
+    "GiaTri" VARCHAR(128),
+    "Loai" INTEGER NOT NULL DEFAULT 0,
+    "ThuTu" INTEGER NOT NULL DEFAULT 0,
+    "MaGiaTri" VARCHAR(128)
+);
+
+CREATE TABLE "ThuDangPhi" (
+    "ThuDangPhiId" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "NgayThu" DATETIME,
+    "DangBoNopId" INTEGER NOT NULL DEFAULT 0,
+    "KyBaoCaoId" INTEGER NOT NULL DEFAULT 0,
+    "SoTienThu" NUMERIC NOT NULL DEFAULT 0,
+    "SoTienPhaiThu" NUMERIC NOT NULL DEFAULT 0,
+    "SoTienThuChuyenKhoan" NUMERIC NOT NULL DEFAULT 0,
+    "SoDangVienDangBo" INTEGER NOT NULL DEFAULT 0,
+    "TrichGiuDangBo" INTEGER NOT NULL DEFAULT 0,
+    "SoTienTrichGiuDangBo" NUMERIC NOT NULL DEFAULT 0,
+    "TongSoDangVien" INTEGER NOT NULL DEFAULT 0,
+    "DienGiai" VARCHAR(128),
+    "NguoiNop" VARCHAR(64),
+    "NguoiNhan" VARCHAR(64),
+    "ChungTuKemTheo" VARCHAR(50),
+    "SoChungTu" VARCHAR(50),
+    "DiaChi" VARCHAR(255),
+    "KieuBaoCao" INTEGER NOT NULL DEFAULT 0,
+    "Thang" INTEGER NOT NULL DEFAULT 0,
+    "Quy" INTEGER NOT NULL DEFAULT 0,
+    "Nam" INTEGER NOT NULL DEFAULT 0,
+    "DonViSuDung" INTEGER NOT NULL DEFAULT 0,
+    "TongSodvMienGiam" INTEGER NOT NULL DEFAULT 0,
+    "SoTTChungTu" INTEGER NOT NULL DEFAULT 0
+);
+
+CREATE TABLE "TongHopThuNop" (
+    "TongHopThuNopid" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "DangBoid" INTEGER NOT NULL DEFAULT 0,
+    "MaDangBo" VARCHAR(20),
+    "KyHieuDangBo" VARCHAR(64),
+    "TenDangBo" VARCHAR(128),
+    "KieuBaoCao" INTEGER NOT NULL DEFAULT 0,
+    "Thang" INTEGER NOT NULL DEFAULT 0,
+    "Quy" INTEGER NOT NULL DEFAULT 0,
+    "Nam" INTEGER NOT NULL DEFAULT 0,
+    "TongSoDangVien" INTEGER NOT NULL DEFAULT 0,
+    "TongSoDaNop" INTEGER NOT NULL DEFAULT 0,
+    "TongSodvMienGiam" INTEGER NOT NULL DEFAULT 0,
+    "SoTienPhaiThu" NUMERIC NOT NULL DEFAULT 0,
+    "SoTienDaThu" NUMERIC NOT NULL DEFAULT 0,
+    "SoTienTrichGiu" NUMERIC NOT NULL DEFAULT 0,
+    "SoTienDaNop" NUMERIC NOT NULL DEFAULT 0,
+    "SoTienPhaiNop" NUMERIC NOT NULL DEFAULT 0,
+    "Cap" INTEGER NOT NULL DEFAULT 0,
+    "LoaiDangBo" INTEGER NOT NULL DEFAULT 0,
+    "TyLeTrichGiu" INTEGER NOT NULL DEFAULT 0,
+    "XpTongSoDangVien" INTEGER NOT NULL DEFAULT 0,
+    "XpTongSoDaNop" INTEGER NOT NULL DEFAULT 0,
+    "XpTongSodvMienGiam" INTEGER NOT NULL DEFAULT 0,
+    "XpSoTienPhaiThu" NUMERIC NOT NULL DEFAULT 0,
+    "XpSoTienDaThu" NUMERIC NOT NULL DEFAULT 0,
+    "XpSoTienTrichGiu" NUMERIC NOT NULL DEFAULT 0,
+    "XpSoTienDaNop" NUMERIC NOT NULL DEFAULT 0,
+    "XpSoTienPhaiNop" NUMERIC NOT NULL DEFAULT 0,
+    "DnTongSoDangVien" INTEGER NOT NULL DEFAULT 0,
+    "DnTongSoDaNop" INTEGER NOT NULL DEFAULT 0,
+    "DnTongSodvMienGiam" INTEGER NOT NULL DEFAULT 0,
+    "DnSoTienPhaiThu" NUMERIC NOT NULL DEFAULT 0,
+    "DnSoTienDaThu" NUMERIC NOT NULL DEFAULT 0,
+    "DnSoTienTrichGiu" NUMERIC NOT NULL DEFAULT 0,
+    "DnSoTienDaNop" NUMERIC NOT NULL DEFAULT 0,
+    "DnSoTienPhaiNop" NUMERIC NOT NULL DEFAULT 0,
+    "KtongSoDangVien" INTEGER NOT NULL DEFAULT 0,
+    "KtongSoDaNop" INTEGER NOT NULL DEFAULT 0,
+    "KtongSodvMienGiam" INTEGER NOT NULL DEFAULT 0,
+    "KsoTienPhaiThu" NUMERIC NOT NULL DEFAULT 0,
+    "KsoTienDaThu" NUMERIC NOT NULL DEFAULT 0,
+    "KsoTienTrichGiu" NUMERIC NOT NULL DEFAULT 0,
+    "KsoTienDaNop" NUMERIC NOT NULL DEFAULT 0,
+    "KsoTienPhaiNop" NUMERIC NOT NULL DEFAULT 0,
+    "XPTrichGiuChiBoBoPhan" NUMERIC NOT NULL DEFAULT 0,
+    "XPTrichGiuChiBoDangBoCoSo" NUMERIC NOT NULL DEFAULT 0,
+    "DNTrichGiuChiBoBoPhan" NUMERIC NOT NULL DEFAULT 0,
+    "DNTrichGiuChiBoDangBoCoSo" NUMERIC NOT NULL DEFAULT 0,
+    "KTrichGiuChiBoBoPhan" NUMERIC NOT NULL DEFAULT 0,
+    "KTrichGiuChiBoDangBoCoSo" NUMERIC NOT NULL DEFAULT 0,
+    "XPKinhPhiDuocCap" NUMERIC NOT NULL DEFAULT 0,
+    "XPThuKhac" NUMERIC NOT NULL DEFAULT 0,
+    "DNKinhPhiDuocCap" NUMERIC NOT NULL DEFAULT 0,
+    "DNThuKhac" NUMERIC NOT NULL DEFAULT 0,
+    "KKinhPhiDuocCap" NUMERIC NOT NULL DEFAULT 0,
+    "KThuKhac" NUMERIC NOT NULL DEFAULT 0,
+    "NgayNop" DATETIME
+);
+
+CREATE TABLE "NguoiDung" (
+    "NguoiDungName" VARCHAR(32) NOT NULL PRIMARY KEY,
+    "MatKhau" VARCHAR(32),
+    "HoTen" VARCHAR(64),
+    "HetHan" INTEGER NOT NULL DEFAULT 0
+);

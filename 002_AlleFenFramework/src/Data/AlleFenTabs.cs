@@ -333,7 +333,7 @@ namespace AlleFen.Framework.Data
         {
             // Deleting also sets the changed flag, so a deletion counts as a pending change even
             // when no field was edited.
-            _isDeleted = true;
+            _isdeleted = true;
             _isChanged = true;
         }      
       

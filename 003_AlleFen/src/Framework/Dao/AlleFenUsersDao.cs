@@ -17,9 +17,8 @@ namespace AlleFen.Framework.Dao
         public List<AlleFenUsers> GetListUserByRoleId(string RoleId, string portalId, string applicationId, string moduleId)
         {
             ISession session = NHibernateSession;
-            // HQL with RoleId bound as a parameter; the subquery names the entity
-            // AlleFenUserRoleDao.
-            string sql = "from AlleFenUsers a where a.UserId in (select b.UserId from AlleFenUserRoleDao b where b.RoleId=:RoleId)";
+            // HQL with RoleId bound as a parameter; the subquery reads the AlleFenUserRole links.
+            string sql = "from AlleFenUsers a where a.UserId in (select b.UserId from AlleFenUserRole b where b.RoleId=:RoleId)";
             IQuery query = session.CreateQuery(sql);
 
             query.SetParameter("RoleId", RoleId);

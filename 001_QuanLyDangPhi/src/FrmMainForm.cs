@@ -797,6 +797,7 @@ namespace QuanLyDangPhi
                         }
 
                         p.Quy = intQuy;
+                        p.Thang = thang;
 
                         p.TenDangBo = Global.G_DangBo.TenDangBo;
                         p.KyHieuDangBo = Global.G_DangBo.KyHieu;
@@ -827,13 +828,10 @@ namespace QuanLyDangPhi
                             values11.Add(dangBo.MaDangBo);
                             ops11.Add("=");
                             List<TongHopThuNop> listTongHopThuNopDangBoCapDuoi = TongHopThuNopService.List(-1, -1, fields11, values11, ops11);
-                            // A lower unit with no record for the month adds nothing. Thang is
-                            // copied from a lower unit's record, so it is set only when at least
-                            // one lower unit has data for that month.
+                            // A lower unit with no record for the month adds nothing.
                             if (listTongHopThuNopDangBoCapDuoi.Count > 0)
                             {
                                 TongHopThuNop thNop = listTongHopThuNopDangBoCapDuoi[0];
-                                p.Thang = thNop.Thang;
                                 p.XpTongSoDangVien = p.XpTongSoDangVien + thNop.XpTongSoDangVien;
                                 p.XpTongSoDaNop = p.XpTongSoDaNop + thNop.XpTongSoDaNop;
                                 p.DnTongSoDangVien = p.DnTongSoDangVien + thNop.DnTongSoDangVien;

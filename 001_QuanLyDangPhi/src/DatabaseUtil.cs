@@ -7,10 +7,13 @@ namespace QuanLyDangPhi
     {
         /// <summary>
         /// Copies the database into ThuMucBackup as QuanLyDangPhi_new_yyyyMMdd_HHmmss.accdb. It runs
-        /// while the main form closes, so any failure (no folder, no file) only returns false.
+        /// while the main form closes, so any failure (no folder set, no folder, no file) only returns
+        /// false.
         /// </summary>
         public bool BackUpAccessData()
         {
+            if (String.IsNullOrEmpty(Global.ThuMucBackup))
+                return false;
             try
             {
                 string tenFile = Path.GetFileNameWithoutExtension(Global.FileDatabaseAccess) + "_"

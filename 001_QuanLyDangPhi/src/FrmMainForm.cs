@@ -312,7 +312,7 @@ namespace QuanLyDangPhi
 
         private void mnuDanhSachDangBo_Click(object sender, EventArgs e)
         {
-            FrmDanhSachDangBo frmDS = new FrmDanhSachDangBo();
+            FrmThongTinDonVi frmDS = new FrmThongTinDonVi();
 
             frmDS.MdiParent = this;
             frmDS.Show();
@@ -585,7 +585,7 @@ namespace QuanLyDangPhi
 
         private void tsmCachHienThiSoTien_Click(object sender, EventArgs e)
         {
-            FrmHienThiSoTienVietBangChu thongTin = new FrmHienThiSoTienVietBangChu();
+            FrmThamSoHeThong thongTin = new FrmThamSoHeThong();
             thongTin.ShowDialog();
 
             // hien thi thong tin don vi
@@ -611,7 +611,7 @@ namespace QuanLyDangPhi
 
         private void tsmKhaiBaoBienHeThong_Click(object sender, EventArgs e)
         {
-            FrmHienThiSoTienVietBangChu thongTin = new FrmHienThiSoTienVietBangChu();
+            FrmThamSoHeThong thongTin = new FrmThamSoHeThong();
             thongTin.ShowDialog();
 
             // hien thi thong tin don vi

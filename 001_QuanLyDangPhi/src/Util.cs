@@ -147,6 +147,7 @@ namespace QuanLyDangPhi
         private XmlDocument Load()
         {
             XmlDocument doc = new XmlDocument();
+            doc.PreserveWhitespace = true;
             if (System.IO.File.Exists(FileInfo))
                 doc.Load(FileInfo);
             else

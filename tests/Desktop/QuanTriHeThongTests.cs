@@ -187,11 +187,11 @@ namespace Tests.Desktop
             Util util = new Util();
             Assert.Equal("", util.ReadInfo("DiaDanh"));
             util.WriteInfo("DonviID", "7");
-            util.WriteInfo("DauPhanCach", " <,> ");
+            util.WriteInfo("DauPhanCach", " ");
             util.WriteInfo("CachHienThiTien", "2");
             util.WriteInfo("DiaDanh", null);
             Assert.Equal("7", new Util().ReadInfo());
-            Assert.Equal(" <,> ", util.ReadKyTuPhanCach());
+            Assert.Equal(" ", new Util().ReadKyTuPhanCach());
             Assert.Equal(2, util.ReadHienThiSoTien());
             Assert.Equal("", util.ReadInfo("DiaDanh"));
             Assert.Equal("", util.ReadTenThuKho());

@@ -56,7 +56,8 @@ namespace QuanLyDangPhi.QuanLyDuLieu
 
         private void btnXuat_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(XuatDuLieu(cboKieuKy.SelectedIndex + 1, (int)nudKy.Value, (int)nudNam.Value, txtTenTep.Text), "Thông báo");
+            string thongBao = XuatDuLieu(cboKieuKy.SelectedIndex + 1, (int)nudKy.Value, (int)nudNam.Value, txtTenTep.Text);
+            MessageBox.Show(thongBao == "" ? "Xuất dữ liệu thành công ra tệp " + txtTenTep.Text : thongBao, "Thông báo");
         }
 
         private void btnDong_Click(object sender, EventArgs e)
@@ -65,7 +66,7 @@ namespace QuanLyDangPhi.QuanLyDuLieu
         }
 
         /// <summary>
-        /// Writes the file and returns the message the form shows.
+        /// Writes the file; returns "" when done, else the message the form shows.
         /// </summary>
         internal string XuatDuLieu(int kieuKy, int ky, int nam, string tenTep)
         {
@@ -115,7 +116,7 @@ namespace QuanLyDangPhi.QuanLyDuLieu
                 root.AppendChild(new XMLTongHopThuNop(tongHop).XMLValue(doc));
 
             doc.Save(tenTep);
-            return "Đã xuất " + listTongHopThuNop.Count.ToString() + " bản ghi ra tệp " + tenTep;
+            return "";
         }
 
         protected override void Dispose(bool disposing)

@@ -48,7 +48,8 @@ namespace QuanLyDangPhi.QuanLyDuLieu
 
         private void btnNhan_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(NhanDuLieu(txtTenTep.Text), "Thông báo");
+            string thongBao = NhanDuLieu(txtTenTep.Text);
+            MessageBox.Show(thongBao == "" ? "Nhận dữ liệu thành công " + lvDuLieu.Items.Count.ToString() + " bản ghi" : thongBao, "Thông báo");
         }
 
         private void btnDong_Click(object sender, EventArgs e)
@@ -57,7 +58,7 @@ namespace QuanLyDangPhi.QuanLyDuLieu
         }
 
         /// <summary>
-        /// Reads the file and saves its rows; returns the message the form shows. Nothing is saved
+        /// Reads the file and saves its rows; returns "" when done, else the message the form shows. Nothing is saved
         /// unless the whole file reads and every row belongs to a lower unit of the unit in use.
         /// </summary>
         internal string NhanDuLieu(string tenTep)
@@ -135,7 +136,7 @@ namespace QuanLyDangPhi.QuanLyDuLieu
                 item.SubItems.Add((tongHop.XpSoTienDaThu + tongHop.DnSoTienDaThu + tongHop.KsoTienDaThu).ToString("#,##0"));
                 lvDuLieu.Items.Add(item);
             }
-            return "Đã nhận " + listNhan.Count.ToString() + " bản ghi từ tệp " + tenTep;
+            return "";
         }
 
         protected override void Dispose(bool disposing)

@@ -75,6 +75,7 @@ namespace QuanLyDangPhi.QuanLyDuLieu
                 doc.Load(tenTep);
                 if (doc.DocumentElement.Name != FrmExportData.ROOT || doc.DocumentElement["ThongTinTongHop"] == null)
                     return "Tệp " + tenTep + " không phải là tệp dữ liệu tổng hợp thu nộp đảng phí";
+                // the header must read as well
                 new XMLThongTinTongHop(doc.DocumentElement["ThongTinTongHop"]);
                 foreach (XmlNode node in doc.DocumentElement.GetElementsByTagName("TongHopThuNop"))
                     listNhan.Add(new XMLTongHopThuNop(node).TongHopThuNop);

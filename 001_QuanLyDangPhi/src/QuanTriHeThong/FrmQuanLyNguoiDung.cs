@@ -32,6 +32,7 @@ namespace QuanLyDangPhi.QuanTriHeThong
         {
             dgvNguoiDung.DataSource = _NguoiDungService.GetAll();
             SetStatus(FormStatus.VIEW);
+            HienThi(NguoiDungHienTai);
         }
 
         private void SetStatus(FormStatus formStatus)

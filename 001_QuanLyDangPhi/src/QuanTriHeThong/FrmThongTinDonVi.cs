@@ -69,6 +69,7 @@ namespace QuanLyDangPhi.QuanTriHeThong
                 if (dangBo.DangBoId == DonViSuDung)
                     lblDonViSuDung.Text += dangBo.TenDangBo;
             SetStatus(FormStatus.VIEW);
+            HienThi(DangBoHienTai);
         }
 
         private void SetStatus(FormStatus formStatus)

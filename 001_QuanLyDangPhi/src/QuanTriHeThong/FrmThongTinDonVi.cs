@@ -65,8 +65,9 @@ namespace QuanLyDangPhi.QuanTriHeThong
             cboDangBoCapTren.DataSource = lstCapTren;
             dgvDangBo.DataSource = lstDangBo;
             lblDonViSuDung.Text = "Đơn vị đang sử dụng: ";
+            int donViSuDung = DonViSuDung;
             foreach (DangBo dangBo in lstDangBo)
-                if (dangBo.DangBoId == DonViSuDung)
+                if (dangBo.DangBoId == donViSuDung)
                     lblDonViSuDung.Text += dangBo.TenDangBo;
             SetStatus(FormStatus.VIEW);
             HienThi(DangBoHienTai);

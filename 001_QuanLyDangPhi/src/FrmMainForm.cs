@@ -416,7 +416,7 @@ namespace QuanLyDangPhi
 
         private void tsmQLThuChi_Click(object sender, EventArgs e)
         {
-            Form frmThuChi = new FrmChiQuy();
+            Form frmThuChi = new FrmChiDangPhiCapDuoiNop();
             frmThuChi.MdiParent = this;
             frmThuChi.Text = "Quản lý sổ quỹ";
             frmThuChi.Show();

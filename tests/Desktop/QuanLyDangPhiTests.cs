@@ -5,6 +5,8 @@ using AlleFen.Helper;
 using Lorrelor.QuanLyDangPhi.Data;
 using QuanLyDangPhi;
 using QuanLyDangPhi.QuanLyChiNopDangPhi;
+using QuanLyDangPhi.QuanLyDuLieu;
+using QuanLyDangPhi.QuanLyQuy;
 using QuanLyDangPhi.QuanLyThuNopDangPhi;
 using Xunit;
 
@@ -112,6 +114,107 @@ namespace Tests.Desktop
                 Assert.Equal("Tháng không hợp lệ", frm.Luu());
             }
             Assert.Empty(Program.ServiceFactory.GetThuDangPhiService().GetAll());
+        }
+
+        [Fact]
+        public void MonthlySummaryIsSavedOncePerMonthWithItsQuarter()
+        {
+            using (var frm = Open(new SoTongThuNopDangPhi()))
+            {
+                frm.ThemMoi();
+                frm.txtThang.Text = "4";
+                frm.oSo[0, 0].Text = "12";
+                frm.oSo[2, 0].Text = "1000";
+                frm.oSo[2, 1].Text = "500";
+                frm.oSo[6, 2].Text = "70";
+                Assert.Equal("", frm.Luu());
+                frm.ThemMoi();
+                frm.txtThang.Text = "4";
+                Assert.Equal("Tháng 4 năm 2026 đã có số liệu tổng hợp", frm.Luu());
+            }
+            Reread();
+            var th = Assert.Single(Program.ServiceFactory.GetTongHopThuNopService().GetAll());
+            Assert.Equal("001", th.MaDangBo);
+            Assert.Equal(2, th.Quy);
+            Assert.Equal(12, th.XpTongSoDangVien);
+            Assert.Equal(1500m, th.SoTienDaThu);
+            Assert.Equal(70m, th.KKinhPhiDuocCap);
+        }
+
+        [Fact]
+        public void RemittanceOpeningBalanceAndBudgetAreSavedAndReadBack()
+        {
+            using (var frm = Open(new FrmTongHopThuNopDangPhi()))
+            {
+                frm.ThemMoi();
+                frm.txtSoTienNopCapTren.Text = "700";
+                frm.txtSoTienChi.Text = "650";
+                frm.txtTrichGiuDonVi.Text = "30";
+                Assert.Equal("", frm.Luu());
+            }
+            using (var frm = Open(new FrmNhapSoDu()))
+            {
+                frm.ThemMoi();
+                frm.cboDangBo.SelectedIndex = 1;
+                frm.txtSoDuName.Text = "250";
+                Assert.Equal("", frm.Luu());
+            }
+            using (var frm = Open(new FrmDuToanThuChiDT01()))
+            {
+                frm.ThemMoi();
+                frm.oSo[4, 0].Text = "100";
+                frm.oSo[9, 0].Text = "30";
+                frm.oSo[6, 1].Text = "5";
+                Assert.Equal("", frm.Luu());
+            }
+            Reread();
+            var nop = Assert.Single(Program.ServiceFactory.GetChiDangPhiService().GetAll());
+            Assert.Equal(donVi.DangBoId, nop.DonViSuDung);
+            Assert.Equal(650m, nop.SoTienChi);
+            Assert.Equal(30, nop.TrichGiuDonVi);
+            var soDu = Assert.Single(Program.ServiceFactory.GetSoDuService().GetAll());
+            Assert.Equal(capDuoi.DangBoId, soDu.DangBoId);
+            Assert.Equal(2025, soDu.Nam);
+            Assert.Equal(250m, soDu.SoDuName);
+            var duToan = Assert.Single(Program.ServiceFactory.GetDuToanThuChiService().GetAll());
+            Assert.Equal(donVi.DangBoId, duToan.DangBoid);
+            Assert.Equal(130m, duToan.DTTongChi);
+            Assert.Equal(5m, duToan.DDTongChi);
+        }
+
+        [Fact]
+        public void YearEndBalanceFollowsS01ForTheUnitAndS03ForLowerUnits()
+        {
+            var soDu = Program.ServiceFactory.GetSoDuService();
+            soDu.Save(new SoDu { DangBoId = donVi.DangBoId, Nam = 2025, SoDuName = 500, SDKinhPhiDuocCap = 100, SDThuKhac = 10 });
+            soDu.Save(new SoDu { DangBoId = capDuoi.DangBoId, Nam = 2025, SoDuName = 50 });
+            soDu.Save(new SoDu { DangBoId = donVi.DangBoId, Nam = 2026, SoDuName = 1 });
+            var thn = Program.ServiceFactory.GetTongHopThuNopService();
+            thn.Save(new TongHopThuNop { MaDangBo = "001001", Thang = 1, Nam = 2026, XpSoTienDaThu = 1000, XPTrichGiuChiBoBoPhan = 300, XPTrichGiuChiBoDangBoCoSo = 50, XPKinhPhiDuocCap = 200, DNThuKhac = 20 });
+            thn.Save(new TongHopThuNop { MaDangBo = "001001", Thang = 2, Nam = 2026, DnSoTienDaThu = 105 });
+            thn.Save(new TongHopThuNop { MaDangBo = "002001", Thang = 2, Nam = 2026, DnSoTienDaThu = 9000 });
+            var chi = Program.ServiceFactory.GetChiDangPhiNewService();
+            chi.Save(new ChiDangPhiNew { DangBoChiId = donVi.DangBoId, Nam = 2026, Thang = 3, KhoanChi = 0, SoTienChi = 100, SoChungTu = "CH1" });
+            chi.Save(new ChiDangPhiNew { DangBoChiId = donVi.DangBoId, Nam = 2026, Thang = 4, KhoanChi = 5, SoTienChiChuyenKhoan = 40, SoChungTu = "CH2" });
+            chi.Save(new ChiDangPhiNew { DangBoChiId = donVi.DangBoId, Nam = 2026, Thang = 4, KhoanChi = 1, SoTienChi = 999, SoChungTu = "" });
+            Program.ServiceFactory.GetThuDangPhiService().Save(new ThuDangPhi { DangBoNopId = capDuoi.DangBoId, Nam = 2026, Thang = 2, SoTienPhaiThu = 1000, SoTienThu = 400, SoTienThuChuyenKhoan = 100 });
+
+            using (var frm = new FrmTongHopSoDuCuoiNam())
+            {
+                frm.Show();
+                Assert.Equal("", frm.TongHop());
+                Assert.Equal(2, frm.dgvSoDu.Rows.Count);
+            }
+            Reread();
+            var cuoiNam = soDu.List(-1, -1, new ArrayList { "Nam" }, new ArrayList { 2026 }, new ArrayList { "=" });
+            Assert.Equal(2, cuoiNam.Count);
+            var cuaDonVi = cuoiNam.Find(s => s.DangBoId == donVi.DangBoId);
+            // 500 + round(50 + (1000 - 300) x 30% + 105 x 30%) - (100 + 40)
+            Assert.Equal(652m, cuaDonVi.SoDuName);
+            Assert.Equal(300m, cuaDonVi.SDKinhPhiDuocCap);
+            Assert.Equal(30m, cuaDonVi.SDThuKhac);
+            // 50 + 1000 - (400 + 100)
+            Assert.Equal(550m, cuoiNam.Find(s => s.DangBoId == capDuoi.DangBoId).SoDuName);
         }
     }
 }

@@ -9,8 +9,8 @@ namespace QuanLyDangPhi
     /// List-and-edit logic shared by the fee forms: a grid of the rows, the fields of the chosen
     /// row and the buttons Thêm / Sửa / Xóa / Lưu / Đóng. A derived form supplies the rows, the
     /// grid cells, the fields and the check of the required inputs; saving and deleting go
-    /// through the service of the entity. A derived form makes the window taller by setting
-    /// ClientSize: the field box grows and the buttons move down with it.
+    /// through the service of the entity. A derived form needing more room for its fields calls
+    /// DatKichThuoc.
     /// </summary>
     public class FrmCapNhatDanhSach<T> : Form where T : class, new()
     {
@@ -149,13 +149,30 @@ namespace QuanLyDangPhi
             return l;
         }
 
+        /// <summary>Widens the window and makes the field box taller; the buttons stay below it.</summary>
+        protected void DatKichThuoc(int rong, int caoThongTin)
+        {
+            this.dgvDanhSach.Width = rong - 24;
+            foreach (DataGridViewColumn cot in this.dgvDanhSach.Columns)
+                cot.Width = (rong - 27) / this.dgvDanhSach.Columns.Count;
+            this.grbThongTin.Size = new System.Drawing.Size(rong - 24, caoThongTin);
+            int y = this.grbThongTin.Bottom + 10;
+            int x = (rong - 640) / 2;
+            this.btnThem.Location = new System.Drawing.Point(x + 148, y);
+            this.btnSua.Location = new System.Drawing.Point(x + 234, y);
+            this.btnXoa.Location = new System.Drawing.Point(x + 320, y);
+            this.btnLuu.Location = new System.Drawing.Point(x + 406, y);
+            this.btnDong.Location = new System.Drawing.Point(rong - 104, y);
+            this.ClientSize = new System.Drawing.Size(rong, y + 37);
+        }
+
         protected ComboBox TaoChon(string nhan, int x, int y, params object[] cacMuc)
         {
             TaoNhan(nhan, x, y);
             ComboBox c = new ComboBox();
             c.DropDownStyle = ComboBoxStyle.DropDownList;
             c.Location = new System.Drawing.Point(x + 150, y);
-            c.Size = new System.Drawing.Size(250, 21);
+            c.Size = new System.Drawing.Size(230, 21);
             c.Items.AddRange(cacMuc);
             this.grbThongTin.Controls.Add(c);
             return c;
@@ -166,7 +183,7 @@ namespace QuanLyDangPhi
             TaoNhan(nhan, x, y);
             TextBox t = new TextBox();
             t.Location = new System.Drawing.Point(x + 150, y);
-            t.Size = new System.Drawing.Size(250, 20);
+            t.Size = new System.Drawing.Size(230, 20);
             t.MaxLength = doDaiToiDa;
             this.grbThongTin.Controls.Add(t);
             return t;
@@ -179,6 +196,7 @@ namespace QuanLyDangPhi
         protected void TaoKyBaoCao(int x, int y)
         {
             this.cboKieuBaoCao = TaoChon("Kiểu báo cáo", x, y, "Tháng", "Quý", "Năm");
+            this.cboKieuBaoCao.Width = 110;
             this.txtThang = TaoOSo("Tháng", x, y + 26);
             this.txtThang.SetConstraints(0, 1, 12);
             this.txtThang.ShowSeparator = false;
@@ -320,7 +338,6 @@ namespace QuanLyDangPhi
             // 
             this.dgvDanhSach.AllowUserToAddRows = false;
             this.dgvDanhSach.AllowUserToDeleteRows = false;
-            this.dgvDanhSach.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.dgvDanhSach.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvDanhSach.Location = new System.Drawing.Point(12, 12);
             this.dgvDanhSach.MultiSelect = false;
@@ -334,7 +351,6 @@ namespace QuanLyDangPhi
             // 
             // grbThongTin
             // 
-            this.grbThongTin.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.grbThongTin.Location = new System.Drawing.Point(12, 250);
             this.grbThongTin.Name = "grbThongTin";
             this.grbThongTin.Size = new System.Drawing.Size(616, 140);
@@ -344,7 +360,6 @@ namespace QuanLyDangPhi
             // 
             // btnThem
             // 
-            this.btnThem.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.btnThem.Location = new System.Drawing.Point(148, 400);
             this.btnThem.Name = "btnThem";
             this.btnThem.Size = new System.Drawing.Size(80, 25);
@@ -355,7 +370,6 @@ namespace QuanLyDangPhi
             // 
             // btnSua
             // 
-            this.btnSua.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.btnSua.Location = new System.Drawing.Point(234, 400);
             this.btnSua.Name = "btnSua";
             this.btnSua.Size = new System.Drawing.Size(80, 25);
@@ -366,7 +380,6 @@ namespace QuanLyDangPhi
             // 
             // btnXoa
             // 
-            this.btnXoa.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.btnXoa.Location = new System.Drawing.Point(320, 400);
             this.btnXoa.Name = "btnXoa";
             this.btnXoa.Size = new System.Drawing.Size(80, 25);
@@ -377,7 +390,6 @@ namespace QuanLyDangPhi
             // 
             // btnLuu
             // 
-            this.btnLuu.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.btnLuu.Location = new System.Drawing.Point(406, 400);
             this.btnLuu.Name = "btnLuu";
             this.btnLuu.Size = new System.Drawing.Size(80, 25);
@@ -388,7 +400,6 @@ namespace QuanLyDangPhi
             // 
             // btnDong
             // 
-            this.btnDong.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.btnDong.Location = new System.Drawing.Point(548, 400);
             this.btnDong.Name = "btnDong";
             this.btnDong.Size = new System.Drawing.Size(80, 25);

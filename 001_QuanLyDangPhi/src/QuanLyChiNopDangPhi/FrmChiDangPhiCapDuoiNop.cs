@@ -124,15 +124,15 @@ namespace QuanLyDangPhi.QuanLyChiNopDangPhi
             this.txtNguoiNhan = TaoOChu("Người nhận", 10, 150, 64);
             this.txtDiaChi = TaoOChu("Địa chỉ", 10, 176, 255);
             this.txtDienGiai = TaoOChu("Diễn giải", 10, 202, 128);
-            TaoNhan("Số chứng từ", 420, 20);
-            this.lblSoChungTu = TaoNhan("", 570, 20);
-            this.txtSoTienPhaiChi = TaoOSo("Số tiền phải chi", 420, 46);
-            this.txtSoTienChi = TaoOSo("Số tiền mặt", 420, 72);
-            this.txtSoTienChiChuyenKhoan = TaoOSo("Số tiền chuyển khoản", 420, 98);
+            TaoNhan("Số chứng từ", 400, 20);
+            this.lblSoChungTu = TaoNhan("", 550, 20);
+            this.txtSoTienPhaiChi = TaoOSo("Số tiền phải chi", 400, 46);
+            this.txtSoTienChi = TaoOSo("Số tiền mặt", 400, 72);
+            this.txtSoTienChiChuyenKhoan = TaoOSo("Số tiền chuyển khoản", 400, 98);
             // 
             // FrmChiDangPhiCapDuoiNop
             // 
-            this.ClientSize = new System.Drawing.Size(700, 530);
+            DatKichThuoc(700, 235);
             this.Name = "FrmChiDangPhiCapDuoiNop";
             this.Text = "Chi đảng phí";
             this.ResumeLayout(false);

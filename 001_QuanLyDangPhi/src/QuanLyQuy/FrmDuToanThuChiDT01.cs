@@ -152,7 +152,7 @@ namespace QuanLyDangPhi.QuanLyQuy
             // 
             // FrmDuToanThuChiDT01
             // 
-            this.ClientSize = new System.Drawing.Size(700, 640);
+            DatKichThuoc(700, 340);
             this.Name = "FrmDuToanThuChiDT01";
             this.Text = "Dự toán thu - chi tài chính";
             this.ResumeLayout(false);

@@ -134,6 +134,7 @@ namespace QuanLyDangPhi.QuanLyQuy
             // 
             // FrmNhapSoDu
             // 
+            DatKichThuoc(640, 140);
             this.Name = "FrmNhapSoDu";
             this.Text = "Nhập số dư kỳ trước";
             this.ResumeLayout(false);

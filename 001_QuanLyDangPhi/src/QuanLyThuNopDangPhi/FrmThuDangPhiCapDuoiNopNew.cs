@@ -155,18 +155,18 @@ namespace QuanLyDangPhi.QuanLyThuNopDangPhi
             this.txtTongSoDangVien.SetConstraints(0, 0, int.MaxValue);
             this.txtNguoiNop = TaoOChu("Người nộp", 10, 202, 64);
             this.txtDienGiai = TaoOChu("Diễn giải", 10, 228, 128);
-            TaoNhan("Số chứng từ", 420, 20);
-            this.lblSoChungTu = TaoNhan("", 570, 20);
-            this.txtSoTienPhaiThu = TaoOSo("Số tiền phải nộp", 420, 46);
-            this.txtSoTienThu = TaoOSo("Số tiền mặt", 420, 72);
-            this.txtSoTienThuChuyenKhoan = TaoOSo("Số tiền chuyển khoản", 420, 98);
-            this.txtTrichGiuDangBo = TaoOSo("Tỷ lệ trích giữ (%)", 420, 124);
+            TaoNhan("Số chứng từ", 400, 20);
+            this.lblSoChungTu = TaoNhan("", 550, 20);
+            this.txtSoTienPhaiThu = TaoOSo("Số tiền phải nộp", 400, 46);
+            this.txtSoTienThu = TaoOSo("Số tiền mặt", 400, 72);
+            this.txtSoTienThuChuyenKhoan = TaoOSo("Số tiền chuyển khoản", 400, 98);
+            this.txtTrichGiuDangBo = TaoOSo("Tỷ lệ trích giữ (%)", 400, 124);
             this.txtTrichGiuDangBo.SetConstraints(0, 0, 100);
-            this.txtSoTienTrichGiuDangBo = TaoOSo("Số tiền trích giữ", 420, 150);
+            this.txtSoTienTrichGiuDangBo = TaoOSo("Số tiền trích giữ", 400, 150);
             // 
             // FrmThuDangPhiCapDuoiNopNew
             // 
-            this.ClientSize = new System.Drawing.Size(700, 560);
+            DatKichThuoc(700, 260);
             this.Name = "FrmThuDangPhiCapDuoiNopNew";
             this.Text = "Thu đảng phí";
             this.ResumeLayout(false);

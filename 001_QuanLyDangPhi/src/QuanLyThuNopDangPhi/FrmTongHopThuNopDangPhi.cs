@@ -106,15 +106,15 @@ namespace QuanLyDangPhi.QuanLyThuNopDangPhi
             this.txtNguoiNop = TaoOChu("Người nộp", 10, 124, 32);
             this.txtNguoiNhan = TaoOChu("Người nhận", 10, 150, 32);
             this.txtDienGiai = TaoOChu("Diễn giải", 10, 176, 128);
-            this.txtSoTienNopCapTren = TaoOSo("Số tiền phải nộp cấp trên", 420, 20);
-            this.txtSoTienChi = TaoOSo("Số tiền đã nộp", 420, 46);
-            this.txtSoTienTrichGiu = TaoOSo("Số tiền trích giữ", 420, 72);
-            this.txtTrichGiuDonVi = TaoOSo("Tỷ lệ trích giữ (%)", 420, 98);
+            this.txtSoTienNopCapTren = TaoOSo("Số tiền phải nộp cấp trên", 400, 20);
+            this.txtSoTienChi = TaoOSo("Số tiền đã nộp", 400, 46);
+            this.txtSoTienTrichGiu = TaoOSo("Số tiền trích giữ", 400, 72);
+            this.txtTrichGiuDonVi = TaoOSo("Tỷ lệ trích giữ (%)", 400, 98);
             this.txtTrichGiuDonVi.SetConstraints(0, 0, 100);
             // 
             // FrmTongHopThuNopDangPhi
             // 
-            this.ClientSize = new System.Drawing.Size(700, 510);
+            DatKichThuoc(700, 210);
             this.Name = "FrmTongHopThuNopDangPhi";
             this.Text = "Nộp đảng phí";
             this.ResumeLayout(false);

@@ -151,7 +151,7 @@ namespace QuanLyDangPhi.QuanLyThuNopDangPhi
             // 
             // SoTongThuNopDangPhi
             // 
-            this.ClientSize = new System.Drawing.Size(640, 600);
+            DatKichThuoc(640, 290);
             this.Name = "SoTongThuNopDangPhi";
             this.Text = "Tổng hợp đảng phí";
             this.ResumeLayout(false);

@@ -671,7 +671,7 @@ namespace QuanLyDangPhi
 
         private void tsmMaHieuDangBoCapDuoi_Click(object sender, EventArgs e)
         {
-            new FrmThemDangBoCapDuoi().Show();
+            new DanhSachDangBoCapDuoi().Show();
         }
 
         private void tsbBackupData_Click(object sender, EventArgs e)

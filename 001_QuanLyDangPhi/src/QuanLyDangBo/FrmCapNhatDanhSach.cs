@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using AlleFen.Framework.Service;
+
+namespace QuanLyDangPhi.QuanLyDangBo
+{
+    /// <summary>
+    /// List-and-edit logic shared by the list forms: a grid of the rows, the fields of the chosen
+    /// row and the buttons Thêm / Sửa / Xóa / Lưu / Đóng. A derived form supplies the rows, the
+    /// grid cells, the fields and the required-field check; saving and deleting go through the
+    /// service of the entity.
+    /// </summary>
+    public class FrmCapNhatDanhSach<T> : Form where T : class, new()
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected IAlleFenService<T> Service;
+        protected FormStatus TrangThai = FormStatus.VIEW;
+        protected List<T> DanhSach = new List<T>();
+
+        public FrmCapNhatDanhSach()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>Rows to list.</summary>
+        protected virtual List<T> LayDanhSach() { return new List<T>(); }
+
+        /// <summary>Grid cells of one row, in the order of the columns.</summary>
+        protected virtual object[] DongHienThi(T item) { return new object[0]; }
+
+        /// <summary>Shows a row in the fields; null clears them.</summary>
+        protected virtual void HienThi(T item) { }
+
+        /// <summary>Message refusing the fields as entered, or "" when they can be saved.</summary>
+        protected virtual string KiemTra(T item) { return ""; }
+
+        /// <summary>Copies the fields into the entity.</summary>
+        protected virtual void GhiVao(T item) { }
+
+        /// <summary>The row chosen in the grid, or null.</summary>
+        internal T DongDangChon
+        {
+            get
+            {
+                if (dgvDanhSach.CurrentRow == null)
+                    return null;
+                return dgvDanhSach.CurrentRow.Tag as T;
+            }
+        }
+
+        /// <summary>Reads the rows again and lists them, then shows the first.</summary>
+        internal void NapDanhSach()
+        {
+            DanhSach = LayDanhSach();
+            dgvDanhSach.Rows.Clear();
+            foreach (T item in DanhSach)
+            {
+                int i = dgvDanhSach.Rows.Add(DongHienThi(item));
+                dgvDanhSach.Rows[i].Tag = item;
+            }
+            DatTrangThai(FormStatus.VIEW);
+        }
+
+        internal void ChonDong(T item)
+        {
+            foreach (DataGridViewRow row in dgvDanhSach.Rows)
+                if (row.Tag == item)
+                    dgvDanhSach.CurrentCell = row.Cells[0];
+            DatTrangThai(FormStatus.VIEW);
+        }
+
+        protected void DatTrangThai(FormStatus trangThai)
+        {
+            TrangThai = trangThai;
+            bool nhap = trangThai == FormStatus.ADDNEW || trangThai == FormStatus.UPDATE;
+            grbThongTin.Enabled = nhap;
+            btnLuu.Enabled = nhap;
+            btnSua.Enabled = !nhap && DongDangChon != null;
+            btnXoa.Enabled = !nhap && DongDangChon != null;
+            HienThi(trangThai == FormStatus.ADDNEW ? null : DongDangChon);
+        }
+
+        internal void ThemMoi()
+        {
+            DatTrangThai(FormStatus.ADDNEW);
+        }
+
+        internal void Sua()
+        {
+            if (DongDangChon != null)
+                DatTrangThai(FormStatus.UPDATE);
+        }
+
+        /// <summary>
+        /// Saves the fields as a new row or into the chosen one. Returns the refusal message, or
+        /// "" once saved. The entity is touched only after the check, so a refused edit leaves
+        /// nothing changed in the shared session.
+        /// </summary>
+        internal string Luu()
+        {
+            T item = TrangThai == FormStatus.UPDATE ? DongDangChon : null;
+            string thongBao = KiemTra(item);
+            if (thongBao != "")
+                return thongBao;
+            if (item == null)
+                item = new T();
+            GhiVao(item);
+            Service.SaveOrUpdate(item);
+            NapDanhSach();
+            ChonDong(item);
+            return "";
+        }
+
+        internal void Xoa()
+        {
+            T item = DongDangChon;
+            if (item == null)
+                return;
+            Service.Delete(item);
+            NapDanhSach();
+        }
+
+        private void FrmCapNhatDanhSach_Load(object sender, EventArgs e)
+        {
+            NapDanhSach();
+        }
+
+        private void dgvDanhSach_SelectionChanged(object sender, EventArgs e)
+        {
+            // Choosing another row leaves an unsaved add or edit.
+            DatTrangThai(FormStatus.VIEW);
+        }
+
+        private void btnThem_Click(object sender, EventArgs e)
+        {
+            ThemMoi();
+        }
+
+        private void btnSua_Click(object sender, EventArgs e)
+        {
+            Sua();
+        }
+
+        private void btnXoa_Click(object sender, EventArgs e)
+        {
+            if (DongDangChon == null)
+                return;
+            if (MessageBox.Show("Bạn có muốn xóa dòng đang chọn?", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                Xoa();
+        }
+
+        private void btnLuu_Click(object sender, EventArgs e)
+        {
+            string thongBao = Luu();
+            if (thongBao != "")
+                MessageBox.Show(thongBao, "Thông báo");
+        }
+
+        private void btnDong_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.dgvDanhSach = new System.Windows.Forms.DataGridView();
+            this.grbThongTin = new System.Windows.Forms.GroupBox();
+            this.btnThem = new System.Windows.Forms.Button();
+            this.btnSua = new System.Windows.Forms.Button();
+            this.btnXoa = new System.Windows.Forms.Button();
+            this.btnLuu = new System.Windows.Forms.Button();
+            this.btnDong = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvDanhSach)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dgvDanhSach
+            // 
+            this.dgvDanhSach.AllowUserToAddRows = false;
+            this.dgvDanhSach.AllowUserToDeleteRows = false;
+            this.dgvDanhSach.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvDanhSach.Location = new System.Drawing.Point(12, 12);
+            this.dgvDanhSach.MultiSelect = false;
+            this.dgvDanhSach.Name = "dgvDanhSach";
+            this.dgvDanhSach.ReadOnly = true;
+            this.dgvDanhSach.RowHeadersVisible = false;
+            this.dgvDanhSach.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvDanhSach.Size = new System.Drawing.Size(616, 230);
+            this.dgvDanhSach.TabIndex = 0;
+            this.dgvDanhSach.SelectionChanged += new System.EventHandler(this.dgvDanhSach_SelectionChanged);
+            // 
+            // grbThongTin
+            // 
+            this.grbThongTin.Location = new System.Drawing.Point(12, 250);
+            this.grbThongTin.Name = "grbThongTin";
+            this.grbThongTin.Size = new System.Drawing.Size(616, 140);
+            this.grbThongTin.TabIndex = 1;
+            this.grbThongTin.TabStop = false;
+            this.grbThongTin.Text = "Thông tin";
+            // 
+            // btnThem
+            // 
+            this.btnThem.Location = new System.Drawing.Point(148, 400);
+            this.btnThem.Name = "btnThem";
+            this.btnThem.Size = new System.Drawing.Size(80, 25);
+            this.btnThem.TabIndex = 2;
+            this.btnThem.Text = "Thêm";
+            this.btnThem.UseVisualStyleBackColor = true;
+            this.btnThem.Click += new System.EventHandler(this.btnThem_Click);
+            // 
+            // btnSua
+            // 
+            this.btnSua.Location = new System.Drawing.Point(234, 400);
+            this.btnSua.Name = "btnSua";
+            this.btnSua.Size = new System.Drawing.Size(80, 25);
+            this.btnSua.TabIndex = 3;
+            this.btnSua.Text = "Sửa";
+            this.btnSua.UseVisualStyleBackColor = true;
+            this.btnSua.Click += new System.EventHandler(this.btnSua_Click);
+            // 
+            // btnXoa
+            // 
+            this.btnXoa.Location = new System.Drawing.Point(320, 400);
+            this.btnXoa.Name = "btnXoa";
+            this.btnXoa.Size = new System.Drawing.Size(80, 25);
+            this.btnXoa.TabIndex = 4;
+            this.btnXoa.Text = "Xóa";
+            this.btnXoa.UseVisualStyleBackColor = true;
+            this.btnXoa.Click += new System.EventHandler(this.btnXoa_Click);
+            // 
+            // btnLuu
+            // 
+            this.btnLuu.Location = new System.Drawing.Point(406, 400);
+            this.btnLuu.Name = "btnLuu";
+            this.btnLuu.Size = new System.Drawing.Size(80, 25);
+            this.btnLuu.TabIndex = 5;
+            this.btnLuu.Text = "Lưu";
+            this.btnLuu.UseVisualStyleBackColor = true;
+            this.btnLuu.Click += new System.EventHandler(this.btnLuu_Click);
+            // 
+            // btnDong
+            // 
+            this.btnDong.Location = new System.Drawing.Point(548, 400);
+            this.btnDong.Name = "btnDong";
+            this.btnDong.Size = new System.Drawing.Size(80, 25);
+            this.btnDong.TabIndex = 6;
+            this.btnDong.Text = "Đóng";
+            this.btnDong.UseVisualStyleBackColor = true;
+            this.btnDong.Click += new System.EventHandler(this.btnDong_Click);
+            // 
+            // FrmCapNhatDanhSach
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(640, 437);
+            this.Controls.Add(this.dgvDanhSach);
+            this.Controls.Add(this.grbThongTin);
+            this.Controls.Add(this.btnThem);
+            this.Controls.Add(this.btnSua);
+            this.Controls.Add(this.btnXoa);
+            this.Controls.Add(this.btnLuu);
+            this.Controls.Add(this.btnDong);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "FrmCapNhatDanhSach";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Load += new System.EventHandler(this.FrmCapNhatDanhSach_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvDanhSach)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        internal System.Windows.Forms.DataGridView dgvDanhSach;
+        protected System.Windows.Forms.GroupBox grbThongTin;
+        private System.Windows.Forms.Button btnThem;
+        private System.Windows.Forms.Button btnSua;
+        private System.Windows.Forms.Button btnXoa;
+        private System.Windows.Forms.Button btnLuu;
+        private System.Windows.Forms.Button btnDong;
+    }
+}

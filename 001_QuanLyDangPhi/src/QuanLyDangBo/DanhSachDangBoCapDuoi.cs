@@ -46,7 +46,7 @@ namespace QuanLyDangPhi.QuanLyDangBo
                 this.BeginInvoke(new MethodInvoker(this.Close));
                 return;
             }
-            lblDangBoCapTren.Text = "Đảng bộ cấp trên: " + Global.G_DangBo.TenDangBo;
+            grbThongTin.Text = "Đảng bộ cấp dưới của " + Global.G_DangBo.TenDangBo;
             cboLoaiDangBo.DataSource = DanhMucService.GetDanhMucByKieuDanhMuc(2);
             cboCap.DataSource = DanhMucService.GetDanhMucByKieuDanhMuc(1);
             base.OnLoad(e);
@@ -81,10 +81,13 @@ namespace QuanLyDangPhi.QuanLyDangBo
 
         private void ChonGiaTri(ComboBox cbo, int giaTri)
         {
-            cbo.SelectedIndex = -1;
+            int chon = -1;
             for (int i = 0; i < cbo.Items.Count; i++)
                 if (((DanhMuc)cbo.Items[i]).GiaTri == giaTri)
-                    cbo.SelectedIndex = i;
+                    chon = i;
+            cbo.SelectedIndex = chon;
+            // A bound list may move back to its first item on the first -1.
+            cbo.SelectedIndex = chon;
         }
 
         private int GiaTriDangChon(ComboBox cbo)
@@ -133,7 +136,6 @@ namespace QuanLyDangPhi.QuanLyDangBo
             this.colTenDangBo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colPhanTram = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colDiaChi = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.lblDangBoCapTren = new System.Windows.Forms.Label();
             this.lblMaDangBo = new System.Windows.Forms.Label();
             this.txtMaDangBo = new System.Windows.Forms.TextBox();
             this.lblKyHieu = new System.Windows.Forms.Label();
@@ -186,12 +188,6 @@ namespace QuanLyDangPhi.QuanLyDangBo
             this.colTenDangBo,
             this.colPhanTram,
             this.colDiaChi});
-            // 
-            // lblDangBoCapTren
-            // 
-            this.lblDangBoCapTren.AutoSize = true;
-            this.lblDangBoCapTren.Location = new System.Drawing.Point(12, 405);
-            this.lblDangBoCapTren.Name = "lblDangBoCapTren";
             // 
             // lblMaDangBo
             // 
@@ -322,13 +318,11 @@ namespace QuanLyDangPhi.QuanLyDangBo
             // 
             // DanhSachDangBoCapDuoi
             // 
-            this.Controls.Add(this.lblDangBoCapTren);
             this.Name = "DanhSachDangBoCapDuoi";
             this.Text = "Danh mục đảng bộ cấp dưới";
             this.grbThongTin.ResumeLayout(false);
             this.grbThongTin.PerformLayout();
             this.ResumeLayout(false);
-            this.PerformLayout();
 
         }
 
@@ -339,7 +333,6 @@ namespace QuanLyDangPhi.QuanLyDangBo
         private System.Windows.Forms.DataGridViewTextBoxColumn colTenDangBo;
         private System.Windows.Forms.DataGridViewTextBoxColumn colPhanTram;
         private System.Windows.Forms.DataGridViewTextBoxColumn colDiaChi;
-        private System.Windows.Forms.Label lblDangBoCapTren;
         private System.Windows.Forms.Label lblMaDangBo;
         internal System.Windows.Forms.TextBox txtMaDangBo;
         private System.Windows.Forms.Label lblKyHieu;

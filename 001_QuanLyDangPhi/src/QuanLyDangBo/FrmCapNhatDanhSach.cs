@@ -133,6 +133,12 @@ namespace QuanLyDangPhi.QuanLyDangBo
             DatTrangThai(FormStatus.VIEW);
         }
 
+        private void dgvDanhSach_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // So does a click on the row already chosen.
+            DatTrangThai(FormStatus.VIEW);
+        }
+
         private void btnThem_Click(object sender, EventArgs e)
         {
             ThemMoi();
@@ -200,6 +206,7 @@ namespace QuanLyDangPhi.QuanLyDangBo
             this.dgvDanhSach.Size = new System.Drawing.Size(616, 230);
             this.dgvDanhSach.TabIndex = 0;
             this.dgvDanhSach.SelectionChanged += new System.EventHandler(this.dgvDanhSach_SelectionChanged);
+            this.dgvDanhSach.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDanhSach_CellClick);
             // 
             // grbThongTin
             // 

@@ -17,7 +17,6 @@ namespace QuanLyDangPhi.QuanLyDangBo
 
         protected IAlleFenService<T> Service;
         protected FormStatus TrangThai = FormStatus.VIEW;
-        protected List<T> DanhSach = new List<T>();
 
         public FrmCapNhatDanhSach()
         {
@@ -53,9 +52,9 @@ namespace QuanLyDangPhi.QuanLyDangBo
         /// <summary>Reads the rows again and lists them, then shows the first.</summary>
         internal void NapDanhSach()
         {
-            DanhSach = LayDanhSach();
+            List<T> danhSach = LayDanhSach();
             dgvDanhSach.Rows.Clear();
-            foreach (T item in DanhSach)
+            foreach (T item in danhSach)
             {
                 int i = dgvDanhSach.Rows.Add(DongHienThi(item));
                 dgvDanhSach.Rows[i].Tag = item;

@@ -111,7 +111,7 @@ namespace Tests.Desktop
             {
                 frm.ThemMoi();
                 frm.txtTenDangBo.Text = "Chi bộ thôn 1";
-                Assert.Equal("Chưa nhập mã đảng bộ", frm.Luu());
+                Assert.Equal("Bạn chưa nhập mã đảng bộ", frm.Luu());
                 frm.txtMaDangBo.Text = "001";
                 Assert.StartsWith("Mã đảng bộ 001 đã có", frm.Luu());
             }
@@ -120,7 +120,7 @@ namespace Tests.Desktop
                 frm.ThemMoi();
                 frm.txtGiaTri.Text = "1";
                 frm.txtKieuDanhMuc.Text = "5";
-                Assert.Equal("Chưa nhập tên danh mục", frm.Luu());
+                Assert.Equal("Bạn chưa nhập tên danh mục", frm.Luu());
             }
             Assert.Single(service.GetAll());
             Assert.Empty(Program.ServiceFactory.GetDanhMucService().GetAll());

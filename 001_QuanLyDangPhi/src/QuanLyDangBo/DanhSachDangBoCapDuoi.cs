@@ -103,9 +103,9 @@ namespace QuanLyDangPhi.QuanLyDangBo
         protected override string KiemTra(DangBo item)
         {
             if (txtMaDangBo.Text.Trim() == "")
-                return "Chưa nhập mã đảng bộ";
+                return "Bạn chưa nhập mã đảng bộ";
             if (txtTenDangBo.Text.Trim() == "")
-                return "Chưa nhập tên đảng bộ";
+                return "Bạn chưa nhập tên đảng bộ";
             DangBo trung = DangBoService.GetDangBoByMa(txtMaDangBo.Text.Trim());
             if (trung != null && trung != item)
                 return "Mã đảng bộ " + trung.MaDangBo + " đã có (" + trung.TenDangBo + ")";

@@ -81,11 +81,11 @@ namespace QuanLyDangPhi.QuanLyDangBo
         {
             decimal giaTri, kieu;
             if (txtTenDanhMuc.Text.Trim() == "")
-                return "Chưa nhập tên danh mục";
+                return "Bạn chưa nhập tên danh mục";
             if (!decimal.TryParse(txtGiaTri.Text, out giaTri))
-                return "Chưa nhập giá trị";
+                return "Bạn chưa nhập giá trị";
             if (!decimal.TryParse(txtKieuDanhMuc.Text, out kieu))
-                return "Chưa nhập kiểu danh mục";
+                return "Bạn chưa nhập kiểu danh mục";
             if (_KieuDanhMuc == 0 && (kieu == 1 || kieu == 2))
                 return "Kiểu danh mục 1 và 2 là danh mục cấp đảng bộ và loại đảng bộ";
 

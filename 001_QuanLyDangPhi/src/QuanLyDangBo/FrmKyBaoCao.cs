@@ -52,7 +52,7 @@ namespace QuanLyDangPhi.QuanLyDangBo
         protected override string KiemTra(KyBaoCao item)
         {
             if (txtTenKyBaoCao.Text.Trim() == "")
-                return "Chưa nhập tên kỳ báo cáo";
+                return "Bạn chưa nhập tên kỳ báo cáo";
             return "";
         }
 

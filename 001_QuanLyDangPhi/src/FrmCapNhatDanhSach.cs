@@ -6,7 +6,7 @@ using AlleFen.Framework.Service;
 namespace QuanLyDangPhi
 {
     /// <summary>
-    /// List-and-edit logic shared by the fee forms: a grid of the rows, the fields of the chosen
+    /// List-and-edit logic shared by the list forms and the fee forms: a grid of the rows, the fields of the chosen
     /// row and the buttons Thêm / Sửa / Xóa / Lưu / Đóng. A derived form supplies the rows, the
     /// grid cells, the fields and the check of the required inputs; saving and deleting go
     /// through the service of the entity. A derived form needing more room for its fields calls
@@ -18,7 +18,6 @@ namespace QuanLyDangPhi
 
         protected IAlleFenService<T> Service;
         protected FormStatus TrangThai = FormStatus.VIEW;
-        protected List<T> DanhSach = new List<T>();
         /// <summary>True when the form works for the unit in use and refuses to open without one.</summary>
         protected bool CanDonViSuDung;
 
@@ -62,13 +61,21 @@ namespace QuanLyDangPhi
         /// <summary>Reads the rows again and lists them, then shows the first.</summary>
         internal void NapDanhSach()
         {
-            DanhSach = LayDanhSach();
+            List<T> danhSach = LayDanhSach();
             dgvDanhSach.Rows.Clear();
-            foreach (T item in DanhSach)
+            foreach (T item in danhSach)
             {
                 int i = dgvDanhSach.Rows.Add(DongHienThi(item));
                 dgvDanhSach.Rows[i].Tag = item;
             }
+            DatTrangThai(FormStatus.VIEW);
+        }
+
+        internal void ChonDong(T item)
+        {
+            foreach (DataGridViewRow row in dgvDanhSach.Rows)
+                if (row.Tag == item)
+                    dgvDanhSach.CurrentCell = row.Cells[0];
             DatTrangThai(FormStatus.VIEW);
         }
 
@@ -112,6 +119,7 @@ namespace QuanLyDangPhi
             GhiVao(item);
             LuuVaoCSDL(item);
             NapDanhSach();
+            ChonDong(item);
             return "";
         }
 

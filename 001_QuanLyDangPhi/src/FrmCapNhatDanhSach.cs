@@ -281,6 +281,14 @@ namespace QuanLyDangPhi
             NapDanhSach();
         }
 
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            // A number box holding a value it refuses cancels the close through validation;
+            // closing saves nothing, so the window closes all the same.
+            e.Cancel = false;
+            base.OnFormClosing(e);
+        }
+
         private void dgvDanhSach_SelectionChanged(object sender, EventArgs e)
         {
             // Choosing another row leaves an unsaved add or edit.

@@ -237,9 +237,9 @@ namespace QuanLyDangPhi
                             if (CustomaryErrorString == "")
                             {
                                 if (ShowSeparator)
-                                    ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrHasSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeLowerBound ? "<= " : "< ") + MaxValue.ToString(formatStrHasSep));
+                                    ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrHasSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeUpperBound ? "<= " : "< ") + MaxValue.ToString(formatStrHasSep));
                                 else
-                                    ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrNoSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeLowerBound ? "<= " : "< ") + MaxValue.ToString(formatStrNoSep));
+                                    ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrNoSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeUpperBound ? "<= " : "< ") + MaxValue.ToString(formatStrNoSep));
                             }
                             else
                                 ErrorIndicator.SetError(this, CustomaryErrorString);
@@ -446,9 +446,9 @@ namespace QuanLyDangPhi
                         if (CustomaryErrorString == "")
                         {
                             if (ShowSeparator)
-                                ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrHasSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeLowerBound ? "<= " : "< ") + MaxValue.ToString(formatStrHasSep));
+                                ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrHasSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeUpperBound ? "<= " : "< ") + MaxValue.ToString(formatStrHasSep));
                             else
-                                ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrNoSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeLowerBound ? "<= " : "< ") + MaxValue.ToString(formatStrNoSep));
+                                ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrNoSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeUpperBound ? "<= " : "< ") + MaxValue.ToString(formatStrNoSep));
                         }
                         else
                             ErrorIndicator.SetError(this, CustomaryErrorString);
@@ -479,9 +479,9 @@ namespace QuanLyDangPhi
                     if (CustomaryErrorString == "")
                     {
                         if (ShowSeparator)
-                            ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrHasSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeLowerBound ? "<= " : "< ") + MaxValue.ToString(formatStrHasSep));
+                            ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrHasSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeUpperBound ? "<= " : "< ") + MaxValue.ToString(formatStrHasSep));
                         else
-                            ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrNoSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeLowerBound ? "<= " : "< ") + MaxValue.ToString(formatStrNoSep));
+                            ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrNoSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeUpperBound ? "<= " : "< ") + MaxValue.ToString(formatStrNoSep));
                     }
                     else
                         ErrorIndicator.SetError(this, CustomaryErrorString);
@@ -511,9 +511,9 @@ namespace QuanLyDangPhi
                     if (CustomaryErrorString == "")
                     {
                         if (ShowSeparator)
-                            ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrHasSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeLowerBound ? "<= " : "< ") + MaxValue.ToString(formatStrHasSep));
+                            ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrHasSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeUpperBound ? "<= " : "< ") + MaxValue.ToString(formatStrHasSep));
                         else
-                            ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrNoSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeLowerBound ? "<= " : "< ") + MaxValue.ToString(formatStrNoSep));
+                            ErrorIndicator.SetError(this, M_NTextBoxError + MinValue.ToString(formatStrNoSep) + (IncludeLowerBound ? " <=" : " <") + " n " + (IncludeUpperBound ? "<= " : "< ") + MaxValue.ToString(formatStrNoSep));
                     }
                     else
                         ErrorIndicator.SetError(this, CustomaryErrorString);

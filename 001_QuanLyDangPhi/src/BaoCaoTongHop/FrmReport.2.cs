@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using AlleFen.Framework.Config;
 using AlleFen.Framework.Entities;
 
 using Lorrelor.QuanLyDangPhi.Service;

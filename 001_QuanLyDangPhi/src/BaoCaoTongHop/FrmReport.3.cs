@@ -3,17 +3,11 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using AlleFen.Core.Filter;
-using AlleFen.ORM;
 using AlleFen.Framework;
 using AlleFen.Framework.Entities;
-using AlleFen.ReportUtilities;
 using System.Collections;
 using Lorrelor.QuanLyDangPhi.Data;
-using Lorrelor.QuanLyDangPhi.Business;
 using Lorrelor.QuanLyDangPhi.Service.Interface;
-using Lorrelor.QuanLyDangPhi.Service.Implement;
-using AlleFen.ORM.Expressions;
 using QuanLyDangPhi.Reports;
 
 namespace QuanLyDangPhi.BaoCaoTongHop
@@ -221,13 +215,13 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 // printed and subtracted below.
                 decimal _TongTrichKyBaoCao = decimal.Round(_TongTrich3 + _TongTrich2 + _TongTrichGiu_Cap4, MidpointRounding.AwayFromZero);
 
+                decimal _TongTrich4_LuyKe = _TongTrich3_LuyKe + _TongTrich2_LuyKe + _TongTrichGiu_Cap4_LuyKe;
                 // This replaces the cumulative amount owed that was summed from the rows. It
-                // becomes cumulative collected minus the rounded in-period retention. For example,
-                // 2,000,000 - 600,000 = 1,400,000.
-                _TongSoTienPhaiNop_LuyKe = _TongDaThu_LuyKe - _TongTrichKyBaoCao;
+                // becomes cumulative collected minus the cumulative retention of all levels. For
+                // example, 2,000,000 - 600,000 = 1,400,000.
+                _TongSoTienPhaiNop_LuyKe = _TongDaThu_LuyKe - _TongTrich4_LuyKe;
                 _TongCongSoTienPhaiNop_LuyKe = ReportFormat.Format_Decimal(_TongSoTienPhaiNop_LuyKe);
 
-                decimal _TongTrich4_LuyKe = _TongTrich3_LuyKe + _TongTrich2_LuyKe + _TongTrichGiu_Cap4_LuyKe;
                 string _TongcongTrichGiusokyCap2 = ReportFormat.Format_Decimal(_TongDangPhiTrichGiuLai);
                 string _TongcongTrichGiusokyCap3 = ReportFormat.Format_Decimal(_TongTrichGiuLai_DonViTongHop);
 

@@ -1396,7 +1396,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 likeClause.Add(Global.G_DangBo.DangBoId);
                 operatorClause.Add("=");
                 var lstDangbo = DangBoService.List(-1, -1, whereClause, likeClause,
-                                                      operatorClause, null);
+                                                      operatorClause, orders);
                 if (lstDangbo.Count > 0)
                 {
                     foreach (var dangBo in lstDangbo)

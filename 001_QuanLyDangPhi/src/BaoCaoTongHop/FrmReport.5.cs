@@ -7,9 +7,6 @@ using AlleFen.Framework.Service;
 using System;
 using QuanLyDangPhi.Reports;
 using Lorrelor.QuanLyDangPhi.Service;
-using Lorrelor.QuanLyDangPhi.Data.Custom;
-using AlleFen.Framework.Controls.Combobox;
-using AlleFen.View;
 using Lorrelor.QuanLyDangPhi.Data;
 
 

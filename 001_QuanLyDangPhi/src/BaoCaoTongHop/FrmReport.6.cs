@@ -415,9 +415,10 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         {
                             BCS01DP itemss = new BCS01DP();
                             itemss.NgayThang = item1.NgayNop.Date;
-                            // When the stored date string is empty or holds that placeholder, the
-                            // line shows month and year, with the month padded to two digits.
-                            if (itemss.StrNgayThang == "01/01/2001" || itemss.StrNgayThang == "")
+                            // When the record's date is unset (MaxValue) or holds that placeholder,
+                            // the line shows month and year, with the month padded to two digits.
+                            string strNgayNop = item1.NgayNop == DateTime.MaxValue ? "" : item1.NgayNop.Date.ToString("dd/MM/yyyy");
+                            if (strNgayNop == "01/01/2001" || strNgayNop == "")
                             {
                                 if (item1.Thang < 10)
                                 {
@@ -544,18 +545,19 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
 
             // This step replaces the dues total built up line by line with one built from the
-            // unrounded per-level totals. LyKeTongThu then holds the rounded dues total only.
+            // unrounded per-level totals. LyKeTongThu then holds the rounded dues total plus the
+            // period's granted funds and other income.
             if (Global.G_DangBo.Cap >= 4)
             {
                 TongDangPhiKemTrenCap = decimal.Round(XPTGCapQuanlyDauKy + DNTGCapQuanlyDauKy + KTGCapQuanlyDauKy, MidpointRounding.AwayFromZero);
                 LyKeDangPhiKemTrenCap = TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly;
-                LyKeTongThu = decimal.Round(TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly, MidpointRounding.AwayFromZero);
+                LyKeTongThu = decimal.Round(TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly, MidpointRounding.AwayFromZero) + LyKeKinhPhiDuocCap + LyKeThuKhac;
             }
             else
             {
                 LyKeDangPhiKemTrenCap = TongXPSOTG + TongDNSOTG + TongKSOTG;
                 TongDangPhiKemTrenCap = decimal.Round(XPSOTGDauKy + DNSOTGDauKy + KSOTGDauKy, MidpointRounding.AwayFromZero);
-                LyKeTongThu = decimal.Round(TongXPSOTG + TongDNSOTG + TongKSOTG, MidpointRounding.AwayFromZero);
+                LyKeTongThu = decimal.Round(TongXPSOTG + TongDNSOTG + TongKSOTG, MidpointRounding.AwayFromZero) + LyKeKinhPhiDuocCap + LyKeThuKhac;
             }
 
             // Chi

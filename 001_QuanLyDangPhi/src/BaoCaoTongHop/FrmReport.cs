@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using Lorrelor.QuanLyDangPhi.Database;
-using AlleFen.Framework.Helper;
 using AlleFen.Framework.Service;
 using Lorrelor.QuanLyDangPhi.Service;
 using Lorrelor.QuanLyDangPhi.Service.Interface;

@@ -1,4 +1,3 @@
-using QuanLyDangPhi.Utilities;
 
 namespace QuanLyDangPhi.BaoCaoTongHop
 {

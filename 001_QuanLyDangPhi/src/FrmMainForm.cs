@@ -389,9 +389,10 @@ namespace QuanLyDangPhi
 
         private void tsmPRS02DP_Click(object sender, EventArgs e)
         {
-            Form frmSoS02DP = new FrmBaoCaoS02DP();
-            frmSoS02DP.MdiParent = this;
+            FrmReport frmSoS02DP = new FrmReport();
             frmSoS02DP.Text = "Báo cáo S02/ĐP";
+            frmSoS02DP.FileName = "SoTongHopThuDangPhiS02.rdlc";
+            frmSoS02DP.GiaTriBaoCao = 4;
             frmSoS02DP.Show();
         }
 
@@ -518,9 +519,10 @@ namespace QuanLyDangPhi
 
         private void tsmBC2C_Click(object sender, EventArgs e)
         {
-            Form frmXuatDuLieu = new FrmBaoCaoP2THTN();
-            frmXuatDuLieu.MdiParent = this;
-            frmXuatDuLieu.Text = "Nhập dữ liệu";
+            FrmReport frmXuatDuLieu = new FrmReport();
+            frmXuatDuLieu.Text = tsmBC2C.Text;
+            frmXuatDuLieu.FileName = "rptBaoCaoThuNopDangPhiB01.rdlc";
+            frmXuatDuLieu.GiaTriBaoCao = 1;
             frmXuatDuLieu.Show();
         }
 

@@ -98,6 +98,17 @@ namespace Tests.Desktop
             if (dangBo != null)
                 loc.cboDangBo.SelectedItem = dangBo;
 
+            List<Shown> shown = Capture(delegate
+            {
+                typeof(FrmReport).GetMethod("btnXem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
+            });
+            frm.Close();
+            return shown;
+        }
+
+        /// <summary>Runs act, catching and closing every report viewer it shows.</summary>
+        internal static List<Shown> Capture(Action act)
+        {
             List<Shown> shown = new List<Shown>();
             Timer timer = new Timer { Interval = 20 };
             timer.Tick += delegate
@@ -108,7 +119,7 @@ namespace Tests.Desktop
                     if (v == null || !v.Visible)
                         continue;
                     Shown s = new Shown { Type = v._ReportType };
-                    foreach (IList l in new IList[] { v._lstSoTHS04, v._lstBCS02DP, v._lstBaoCaoS03, v._lstBCTNB01, v._lstBCS01DP, v._lstBCB01TCD })
+                    foreach (IList l in new IList[] { v._lstSoTHS04, v._lstBCS02DP, v._lstBaoCaoS03, v._lstBCTNB01, v._lstBCS01DP, v._lstBCB01TCD, v._lstBCTH_CapTrenCS })
                         if (l.Count > 0)
                             s.Rows = new ArrayList(l);
                     foreach (var p in v.prReportParameter)
@@ -118,9 +129,8 @@ namespace Tests.Desktop
                 }
             };
             timer.Start();
-            typeof(FrmReport).GetMethod("btnXem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
+            act();
             timer.Stop();
-            frm.Close();
             return shown;
         }
 
@@ -225,6 +235,67 @@ namespace Tests.Desktop
             Assert.Equal(F(300), s.P["pCong_TonQuy"]);
             Assert.Equal(F(1500), s.P["pLuyKe_TongThu"]);
             Assert.Equal(F(1330), s.P["pLuyKe_TonQuy"]);
+        }
+    
+        [Fact]
+        public void BC01TCDGivesPeriodAndCumulativeIncomeSpendingAndBalance_BC02TheSame()
+        {
+            ThuChiData();
+            Program.ServiceFactory.GetDuToanThuChiService().Save(new DuToanThuChi { DangBoid = donVi.DangBoId, MaDangBo = "001", Thang = 1, Quy = 1, Nam = 2026, TongSoDangVien = 15, SoCapUyVien = "5", TongSoCbnv = 3, TongQuyTienLuong = 9000 });
+            Shown s = Assert.Single(Xem("Báo cáo thu chi tài chính (BC01-TCĐ)", "rptBaoCaoThuChiTaiChinhBC01TCD.rdlc", 6, 0, 2, 4));
+            Assert.Equal((int)FrmReportViewer.ReportType.ThuChi_BC01TCD, s.Type);
+            BCB01TCD r = (BCB01TCD)Assert.Single(s.Rows);
+            // carried in: balance 1000 + January's dues share (400 - 100) x 30% = 90 - January spending 60
+            // dues: A (100 + (1000 - 100 - 300 - 200) x 30%) + B (500 - 100) x 30% = 220 + 120
+            Assert.Equal(new decimal[] { 1030, 340, 50, 20, 410, 1440, 0, 70, 40, 110, 1330 }, new[] { r.KinhPhiKyTruoc_KyNay, r.ThuDPTrichLai_KyNay, r.KinhPhiDuocCap_KyNay, r.ThuKhac_KyNay, r.KinhPhiPhatSinh_KyNay, r.TongThu_KyNay, r.ChiBaoTapChi_KyNay, r.ChiKhenThuong_KyNay, r.ChiKhac_KyNay, r.TongChi_KyNay, r.KinhPhiConChuyenKySau_KyNay });
+            Assert.Equal(new decimal[] { 1000, 430, 500, 1500, 60, 170, 1330 }, new[] { r.KinhPhiKyTruoc_LuyKe, r.ThuDPTrichLai_LuyKe, r.KinhPhiPhatSinh_LuyKe, r.TongThu_LuyKe, r.ChiBaoTapChi_LuyKe, r.TongChi_LuyKe, r.KinhPhiConChuyenKySau_LuyKe });
+            Assert.Equal(new[] { 15, 5, 3 }, new[] { r.TongSoDV, r.SoCapUyVien, r.TongSoCBNV });
+            Assert.Equal(9000m, r.TongQuyLuong);
+            Assert.Equal("Đảng bộ X", s.P["pTenDangBo"]);
+
+            Shown s2 = Assert.Single(Xem("Báo cáo tình hình kinh phí hoạt động của chi bộ (BC02-TCD)", "rptBaoCaoThuChiTaiChinhBC02TCD.rdlc", 7, 0, 2, 4));
+            Assert.Equal((int)FrmReportViewer.ReportType.ThuChi_BC02TCD, s2.Type);
+            BCB01TCD r2 = (BCB01TCD)Assert.Single(s2.Rows);
+            foreach (PropertyInfo pi in typeof(BCB01TCD).GetProperties())
+                Assert.Equal(pi.GetValue(r, null), pi.GetValue(r2, null));
+        }
+
+        [Fact]
+        public void BC01TCDForAQuarterTakesEarlierQuartersAsCarriedIn()
+        {
+            ThuChiData();
+            var t = TongHop(a, 5);
+            t.XPKinhPhiDuocCap = 80;
+            Program.ServiceFactory.GetTongHopThuNopService().Save(t);
+            Shown s = Assert.Single(Xem("BC01-TCĐ", "rptBaoCaoThuChiTaiChinhBC01TCD.rdlc", 6, 1, 1, 1, 2));
+            BCB01TCD r = (BCB01TCD)s.Rows[0];
+            // quarter II: quarter I (1000 + dues 430 + granted 50 + other 20 - spending 170) carried in
+            Assert.Equal(new decimal[] { 1330, 80, 0, 1410, 1410, 1580 }, new[] { r.KinhPhiKyTruoc_KyNay, r.KinhPhiDuocCap_KyNay, r.TongChi_KyNay, r.KinhPhiConChuyenKySau_KyNay, r.KinhPhiConChuyenKySau_LuyKe, r.TongThu_LuyKe });
+        }
+
+        [Fact]
+        public void BaoCaoTongHopGivesOneRowPerLowerUnitWithItsSums()
+        {
+            ThuChiData();
+            var t = TongHop(a, 3);
+            t.XpSoTienDaThu = 200; t.XpSoTienPhaiNop = 500; t.XpSoTienDaNop = 300; t.XpTongSoDangVien = 11; t.XpTongSoDaNop = 9;
+            Program.ServiceFactory.GetTongHopThuNopService().Save(t);
+            FrmBaoCaoTongHop frm = new FrmBaoCaoTongHop();
+            frm.Show();
+            frm.ucTieuDeLoc1.nudTuThang.Value = 2;
+            frm.ucTieuDeLoc1.nudDenThang.Value = 4;
+            frm.ucTieuDeLoc1.nudNam.Value = 2026;
+            Shown s = Assert.Single(Capture(delegate
+            {
+                typeof(FrmBaoCaoTongHop).GetMethod("btnXem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
+            }));
+            frm.Close();
+            Assert.Equal(2, s.Rows.Count);
+            BCTH_CapTrenCS ra = (BCTH_CapTrenCS)s.Rows[0], rb = (BCTH_CapTrenCS)s.Rows[1];
+            Assert.Equal("001001", ra.MaDangBo);
+            Assert.Equal(new[] { 11, 9 }, new[] { ra.SoDangVien_DanhSach, ra.SoDangVien_DaDong });
+            Assert.Equal(new decimal[] { 1200, 300, 200, 700, 500, 300, 200 }, new[] { ra.SoTienDaThu, ra.SoTienTrichGiu4, ra.SoTienTrichGiu3, ra.SoNopCapTren3, ra.SoPhaiNop2, ra.SoDaNop2, ra.SoConPhaiNop2 });
+            Assert.Equal(new decimal[] { 5, 500, 100, 400 }, new[] { rb.SoDangVien_DanhSach, rb.SoTienDaThu, rb.SoTienTrichGiu4, rb.SoNopCapTren3 });
         }
     }
 }

@@ -174,6 +174,7 @@ namespace Microsoft.Reporting.WinForms
             grid.AllowUserToAddRows = false;
             grid.RowHeadersVisible = false;
             grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            grid.DataBindingComplete += delegate { grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); };
             grid.DataSource = table;
             grid.Width = width;
             grid.Height = Math.Min(60 + 22 * table.Rows.Count, 400);

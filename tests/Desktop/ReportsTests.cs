@@ -297,5 +297,20 @@ namespace Tests.Desktop
             Assert.Equal(new decimal[] { 1200, 300, 200, 700, 500, 300, 200 }, new[] { ra.SoTienDaThu, ra.SoTienTrichGiu4, ra.SoTienTrichGiu3, ra.SoNopCapTren3, ra.SoPhaiNop2, ra.SoDaNop2, ra.SoConPhaiNop2 });
             Assert.Equal(new decimal[] { 5, 500, 100, 400 }, new[] { rb.SoDangVien_DanhSach, rb.SoTienDaThu, rb.SoTienTrichGiu4, rb.SoNopCapTren3 });
         }
+    
+        [Fact]
+        public void LineAddedInThongTinBoSungReachesTheReportAsParameter()
+        {
+            FrmReport frm = new FrmReport { FileName = "rptSoTongHopThuTienDangPhiS04.rdlc", GiaTriBaoCao = 2 };
+            frm.Show();
+            UCThongTinBoSung uc = (UCThongTinBoSung)typeof(FrmReport).GetField("ucThongTinBoSung", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            uc.btnThem_Click(uc, EventArgs.Empty);
+            uc.dsThongTin[0].MaGiaTri = "pGhiChu";
+            uc.dsThongTin[0].GiaTri = "Đã đối chiếu";
+            uc.btnLuu_Click(uc, EventArgs.Empty);
+            frm.Close();
+            Shown s = Assert.Single(Xem("S04", "rptSoTongHopThuTienDangPhiS04.rdlc", 2, 2, 1, 1));
+            Assert.Equal("Đã đối chiếu", s.P["pGhiChu"]);
+        }
     }
 }

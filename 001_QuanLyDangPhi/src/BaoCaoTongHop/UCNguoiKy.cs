@@ -84,7 +84,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             // 
             // txtTenNguoiLapBieu
             // 
-            this.txtTenNguoiLapBieu.Location = new System.Drawing.Point(170, 12);
+            this.txtTenNguoiLapBieu.Location = new System.Drawing.Point(200, 12);
             this.txtTenNguoiLapBieu.Size = new System.Drawing.Size(250, 20);
             // 
             // lblTenThuTruongDonVi
@@ -95,7 +95,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             // 
             // txtTenThuTruongDonVi
             // 
-            this.txtTenThuTruongDonVi.Location = new System.Drawing.Point(170, 42);
+            this.txtTenThuTruongDonVi.Location = new System.Drawing.Point(200, 42);
             this.txtTenThuTruongDonVi.Size = new System.Drawing.Size(250, 20);
             // 
             // lblChucDanhPhuTrachTaiChinh
@@ -106,7 +106,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             // 
             // txtChucDanhPhuTrachTaiChinh
             // 
-            this.txtChucDanhPhuTrachTaiChinh.Location = new System.Drawing.Point(170, 72);
+            this.txtChucDanhPhuTrachTaiChinh.Location = new System.Drawing.Point(200, 72);
             this.txtChucDanhPhuTrachTaiChinh.Size = new System.Drawing.Size(250, 20);
             // 
             // lblTenNguoiPhuTrachTaiChinh
@@ -117,7 +117,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             // 
             // txtTenNguoiPhuTrachTaiChinh
             // 
-            this.txtTenNguoiPhuTrachTaiChinh.Location = new System.Drawing.Point(170, 102);
+            this.txtTenNguoiPhuTrachTaiChinh.Location = new System.Drawing.Point(200, 102);
             this.txtTenNguoiPhuTrachTaiChinh.Size = new System.Drawing.Size(250, 20);
             // 
             // UCNguoiKy

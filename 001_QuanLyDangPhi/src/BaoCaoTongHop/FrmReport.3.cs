@@ -211,8 +211,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
                 string TenChucDanh = this.ucNguoiKy.TenThuTruongDonVi;
                 string NguoiLapBieu = this.ucNguoiKy.TenNguoiLapBieu;
-                // Total retained across all levels in the period. This rounded value is both
-                // printed and subtracted below.
+                // Total retained across all levels in the period, rounded for printing.
                 decimal _TongTrichKyBaoCao = decimal.Round(_TongTrich3 + _TongTrich2 + _TongTrichGiu_Cap4, MidpointRounding.AwayFromZero);
 
                 decimal _TongTrich4_LuyKe = _TongTrich3_LuyKe + _TongTrich2_LuyKe + _TongTrichGiu_Cap4_LuyKe;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
 
-using AlleFen.Framework.Application;
 using AlleFen.Framework.Entities;
 
 using Lorrelor.QuanLyDangPhi.Data;

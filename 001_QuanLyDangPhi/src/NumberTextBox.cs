@@ -277,7 +277,9 @@ namespace QuanLyDangPhi
 			IncludeUpperBound=includeUpperBound;
 		}
 
-        private int maxInput = 0;
+        // The digits of the default bounds (decimal.MinValue, decimal.MaxValue), as the MinValue and
+        // MaxValue setters compute it; 0 refused every digit typed into a box whose bounds were never set.
+        private int maxInput = 29;
 
 		private void Beep()
 		{

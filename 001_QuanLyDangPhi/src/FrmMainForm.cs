@@ -250,7 +250,7 @@ namespace QuanLyDangPhi
         {
             // Exit needs confirmation. Application.Exit then closes the main form, which runs the
             // close-time backup.
-            if (MessageBox.Show("Bạn có muốn thoát khỏi chường trình?", "Thông báo", MessageBoxButtons.OKCancel) == DialogResult.OK)
+            if (MessageBox.Show("Bạn có muốn thoát khỏi chương trình?", "Thông báo", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
                 System.Windows.Forms.Application.Exit();
             }

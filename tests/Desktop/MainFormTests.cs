@@ -62,11 +62,12 @@ namespace Tests.Desktop
             frm.Show();
 
             List<string> thongBao = new List<string>();
+            List<Form> daMo = Application.OpenForms.Cast<Form>().ToList();
             Timer timer = new Timer { Interval = 20 };
             timer.Tick += delegate
             {
                 foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
-                    if (f != frm && f.Visible)
+                    if (!daMo.Contains(f) && f.Visible)
                     {
                         thongBao.Add(f.Text);
                         f.Close();

@@ -4,7 +4,6 @@ using AlleFen.Framework.Entities;
 using AlleFen.Framework;
 using AlleFen.Framework.Service;
 using AlleFen.Framework.Data;
-using AlleFen.Framework.Util;
 using AlleFen.Framework.Dao;
 
 namespace AlleFen.Portal.Web.UI.Controls

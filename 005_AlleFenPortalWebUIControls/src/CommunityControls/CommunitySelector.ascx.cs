@@ -2,7 +2,6 @@ using System;
 using System.Web.UI.WebControls;
 
 using AlleFen.Framework.Entities;
-using AlleFen.Framework.Misc;
 using AlleFen.Framework.Data;
 using AlleFen.Web.UI.WebControls;
 

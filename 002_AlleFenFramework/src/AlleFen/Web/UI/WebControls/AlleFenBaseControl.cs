@@ -92,7 +92,7 @@ namespace AlleFen.Web.UI.WebControls
             try
             {
                 strResult = Panel + "=" + PanelId + "&" + strLink;
-                return DotNetNuke.Common.Globals.NavigateURL(TabId, "", strLink);
+                return DotNetNuke.Common.Globals.NavigateURL(TabId, "", strResult);
             }
             catch
             {

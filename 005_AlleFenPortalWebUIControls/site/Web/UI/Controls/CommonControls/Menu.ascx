@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="AlleFen.Portal.Web.UI.Controls.CommonControls.Menu" %>

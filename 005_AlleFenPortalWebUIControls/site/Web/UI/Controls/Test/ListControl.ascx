@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="AlleFen.Portal.Web.UI.Controls.Test.ListTest" %>
+<div>Test: danh sách</div>

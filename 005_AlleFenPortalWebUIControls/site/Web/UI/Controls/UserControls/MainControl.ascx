@@ -1,0 +1,3 @@
+<%@ Control Language="C#" Inherits="AlleFen.Portal.Web.UI.Controls.UserControls.MainControl" %>
+<div><asp:HyperLink ID="hplAdd" runat="server" Text="Thêm" /></div>
+<asp:PlaceHolder ID="plControlView" runat="server" />

@@ -115,7 +115,11 @@ namespace AlleFen.Web.UI.WebControls
             }
             catch
             {
-                // If strLink is null or empty, the fallback link ends with a bare '?'.
+                // A link without Panel stays in the request's panel (else an admin module's
+                // links land on the guest skin). If strLink is null or empty, it ends with a bare '?'.
+                string panelId = this.Request.Params[Panel];
+                if (panelId != null && (strLink == null || strLink.IndexOf(Panel + "=") < 0))
+                    return NavigateURL(TabId, panelId, strLink);
                 return this.Request.Path + "?" + strLink;
             }
         }

@@ -29,7 +29,7 @@ nginx -p "$RUN" -c "$RUN/nginx.conf"
 
 # Wait until the first page answers (the first request compiles the site).
 i=0
-until curl -s -o /dev/null "http://127.0.0.1:$PORT/Default.aspx"; do
+until curl -sf -o /dev/null "http://127.0.0.1:$PORT/Default.aspx"; do
     i=$((i + 1))
     if [ $i -ge 60 ]; then echo "portal did not answer on 127.0.0.1:$PORT" >&2; exit 1; fi
     sleep 1

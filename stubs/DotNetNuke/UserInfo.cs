@@ -9,7 +9,6 @@ namespace DotNetNuke.Entities.Users
         public bool IsSuperUser
         {
             get { return _IsSuperUser; }
-            set { _IsSuperUser = value; }
         }
     }
 }

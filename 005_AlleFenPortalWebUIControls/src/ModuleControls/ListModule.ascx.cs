@@ -60,7 +60,7 @@ namespace AlleFen.Portal.Web.UI.Controls.ModuleControls
                     int id =int.Parse(e.CommandArgument.ToString());
                     AlleFenDesktopModules item = service.GetById(id);
                     if (item != null) service.Delete(item);
-                    Response.Redirect(Request.RawUrl);
+                    Response.Redirect(Request.RawUrl, false);
                 }
                 catch 
                 {                    

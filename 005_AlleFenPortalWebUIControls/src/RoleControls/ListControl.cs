@@ -31,7 +31,7 @@ namespace AlleFen.Portal.Web.UI.Controls.RoleControls
                     AlleFenRoles role = service.GetById(value);
                     if (role != null)
                         service.Delete(role);
-                    Response.Redirect(this.Request.RawUrl);
+                    Response.Redirect(this.Request.RawUrl, false);
                 }
                 catch
                 {

@@ -73,7 +73,7 @@ namespace AlleFen.Portal.Web.UI.Controls.TabControls
                     int id = int.Parse(e.CommandArgument.ToString());
                     AlleFenTabs item = service.GetById(id);
                     if (item != null) service.Delete(item);
-                    Response.Redirect(Request.RawUrl);
+                    Response.Redirect(Request.RawUrl, false);
                 }
                 catch
                 {

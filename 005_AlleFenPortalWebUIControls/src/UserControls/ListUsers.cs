@@ -60,7 +60,7 @@ namespace AlleFen.Portal.Web.UI.Controls.UserControls
                     AlleFenUsers user = service.GetById(value);
                     if (user != null)
                         service.Delete(user);
-                    Response.Redirect(this.Request.RawUrl);
+                    Response.Redirect(this.Request.RawUrl, false);
                 }
                 catch
                 {

@@ -11,6 +11,10 @@ PORT=${PORTAL_PORT:-8085}
 FCGI=${PORTAL_FCGI_PORT:-9085}
 RUN="$HERE/run"
 mkdir -p "$RUN"
+if [ -f "$RUN/fastcgi.pid" ] && kill -0 "$(cat "$RUN/fastcgi.pid")" 2>/dev/null; then
+    echo "AlleFen portal already started (stop it with stop.sh)"
+    exit 0
+fi
 
 if [ ! -f "$SITE/bin/AlleFen.Portal.WebUIControls.dll" ]; then
     dotnet build "$ROOT/005_AlleFenPortalWebUIControls/AlleFen.Portal.WebUIControls.csproj"
@@ -31,7 +35,7 @@ nginx -p "$RUN" -c "$RUN/nginx.conf"
 i=0
 until curl -sf -o /dev/null "http://127.0.0.1:$PORT/Default.aspx"; do
     i=$((i + 1))
-    if [ $i -ge 60 ]; then echo "portal did not answer on 127.0.0.1:$PORT" >&2; exit 1; fi
+    if [ $i -ge 120 ]; then echo "portal did not answer on 127.0.0.1:$PORT" >&2; exit 1; fi
     sleep 1
 done
 echo "AlleFen portal: http://127.0.0.1:$PORT/Default.aspx"

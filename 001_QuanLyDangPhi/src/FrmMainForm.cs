@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
 
-using AlleFen.Framework.Application;
 using AlleFen.Framework.Entities;
 
 using Lorrelor.QuanLyDangPhi.Data;
@@ -312,7 +311,7 @@ namespace QuanLyDangPhi
 
         private void mnuDanhSachDangBo_Click(object sender, EventArgs e)
         {
-            FrmDanhSachDangBo frmDS = new FrmDanhSachDangBo();
+            FrmThongTinDonVi frmDS = new FrmThongTinDonVi();
 
             frmDS.MdiParent = this;
             frmDS.Show();
@@ -389,9 +388,10 @@ namespace QuanLyDangPhi
 
         private void tsmPRS02DP_Click(object sender, EventArgs e)
         {
-            Form frmSoS02DP = new FrmBaoCaoS02DP();
-            frmSoS02DP.MdiParent = this;
+            FrmReport frmSoS02DP = new FrmReport();
             frmSoS02DP.Text = "Báo cáo S02/ĐP";
+            frmSoS02DP.FileName = "SoTongHopThuDangPhiS02.rdlc";
+            frmSoS02DP.GiaTriBaoCao = 4;
             frmSoS02DP.Show();
         }
 
@@ -416,7 +416,7 @@ namespace QuanLyDangPhi
 
         private void tsmQLThuChi_Click(object sender, EventArgs e)
         {
-            Form frmThuChi = new FrmChiQuy();
+            Form frmThuChi = new FrmChiDangPhiCapDuoiNop();
             frmThuChi.MdiParent = this;
             frmThuChi.Text = "Quản lý sổ quỹ";
             frmThuChi.Show();
@@ -518,9 +518,10 @@ namespace QuanLyDangPhi
 
         private void tsmBC2C_Click(object sender, EventArgs e)
         {
-            Form frmXuatDuLieu = new FrmBaoCaoP2THTN();
-            frmXuatDuLieu.MdiParent = this;
-            frmXuatDuLieu.Text = "Nhập dữ liệu";
+            FrmReport frmXuatDuLieu = new FrmReport();
+            frmXuatDuLieu.Text = tsmBC2C.Text;
+            frmXuatDuLieu.FileName = "rptBaoCaoThuNopDangPhiB01.rdlc";
+            frmXuatDuLieu.GiaTriBaoCao = 1;
             frmXuatDuLieu.Show();
         }
 
@@ -585,7 +586,7 @@ namespace QuanLyDangPhi
 
         private void tsmCachHienThiSoTien_Click(object sender, EventArgs e)
         {
-            FrmHienThiSoTienVietBangChu thongTin = new FrmHienThiSoTienVietBangChu();
+            FrmThamSoHeThong thongTin = new FrmThamSoHeThong();
             thongTin.ShowDialog();
 
             // hien thi thong tin don vi
@@ -611,7 +612,7 @@ namespace QuanLyDangPhi
 
         private void tsmKhaiBaoBienHeThong_Click(object sender, EventArgs e)
         {
-            FrmHienThiSoTienVietBangChu thongTin = new FrmHienThiSoTienVietBangChu();
+            FrmThamSoHeThong thongTin = new FrmThamSoHeThong();
             thongTin.ShowDialog();
 
             // hien thi thong tin don vi
@@ -671,7 +672,7 @@ namespace QuanLyDangPhi
 
         private void tsmMaHieuDangBoCapDuoi_Click(object sender, EventArgs e)
         {
-            new FrmThemDangBoCapDuoi().Show();
+            new DanhSachDangBoCapDuoi().Show();
         }
 
         private void tsbBackupData_Click(object sender, EventArgs e)

@@ -47,6 +47,18 @@ namespace QuanLyDangPhi
             Service.SaveOrUpdate(item);
         }
 
+        /// <summary>Deletes the entity; a form noting what the deletion means does it here.</summary>
+        protected virtual void XoaKhoiCSDL(T item)
+        {
+            Service.Delete(item);
+        }
+
+        /// <summary>The question asked before the chosen row is deleted.</summary>
+        protected virtual string CauHoiXoa(T item)
+        {
+            return "Bạn có muốn xóa dòng đang chọn?";
+        }
+
         /// <summary>The row chosen in the grid, or null.</summary>
         internal T DongDangChon
         {
@@ -128,7 +140,7 @@ namespace QuanLyDangPhi
             T item = DongDangChon;
             if (item == null)
                 return;
-            Service.Delete(item);
+            XoaKhoiCSDL(item);
             NapDanhSach();
         }
 
@@ -309,7 +321,7 @@ namespace QuanLyDangPhi
         {
             if (DongDangChon == null)
                 return;
-            if (MessageBox.Show("Bạn có muốn xóa dòng đang chọn?", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(CauHoiXoa(DongDangChon), "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 Xoa();
         }
 
@@ -454,10 +466,10 @@ namespace QuanLyDangPhi
         protected internal System.Windows.Forms.ComboBox cboKieuBaoCao;
         protected internal NumberTextBox txtThang;
         protected internal NumberTextBox txtNam;
-        private System.Windows.Forms.Button btnThem;
-        private System.Windows.Forms.Button btnSua;
-        private System.Windows.Forms.Button btnXoa;
-        private System.Windows.Forms.Button btnLuu;
-        private System.Windows.Forms.Button btnDong;
+        internal System.Windows.Forms.Button btnThem;
+        internal System.Windows.Forms.Button btnSua;
+        internal System.Windows.Forms.Button btnXoa;
+        internal System.Windows.Forms.Button btnLuu;
+        internal System.Windows.Forms.Button btnDong;
     }
 }

@@ -85,9 +85,9 @@ namespace Tests.Desktop
             frm.txtHoTen.Text = "Kế toán";
             frm.txtMatKhau.Text = "123";
             frm.btnLuu.PerformClick();
-            Assert.Equal(2, frm.dgvNguoiDung.Rows.Count);
+            Assert.Equal(2, frm.dgvDanhSach.Rows.Count);
 
-            frm.dgvNguoiDung.CurrentCell = frm.dgvNguoiDung.Rows[1].Cells[0];
+            frm.dgvDanhSach.CurrentCell = frm.dgvDanhSach.Rows[1].Cells[0];
             Assert.Equal("ketoan", frm.txtTenDangNhap.Text);
             frm.btnSua.PerformClick();
             frm.txtHoTen.Text = "Kế toán trưởng";
@@ -100,7 +100,9 @@ namespace Tests.Desktop
 
             frm.Close();
             frm = new FrmQuanLyNguoiDung();
-            frm.Xoa((NguoiDung)frm.dgvNguoiDung.Rows[1].DataBoundItem);
+            frm.Show();
+            frm.dgvDanhSach.CurrentCell = frm.dgvDanhSach.Rows[1].Cells[0];
+            frm.Xoa();
             Assert.Single(Program.ServiceFactory.GetNguoiDungService().GetAll());
             frm.Close();
         }
@@ -126,7 +128,8 @@ namespace Tests.Desktop
             Assert.False(frm.XoaDonViSuDung);
 
             frm = new FrmThongTinDonVi();
-            frm.Xoa(dangBo);
+            frm.Show();
+            frm.Xoa();
             Assert.True(frm.XoaDonViSuDung);
             Assert.Empty(Program.ServiceFactory.GetDangBoService().GetAll());
         }

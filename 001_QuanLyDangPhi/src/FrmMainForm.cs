@@ -328,7 +328,7 @@ namespace QuanLyDangPhi
             }
             else
             {
-                MessageBox.Show("Bạn chưa chọn đơn vị đảng bộ để thu đang phí", "Thông báo");
+                MessageBox.Show("Bạn chưa chọn đơn vị đảng bộ để thu đảng phí", "Thông báo");
             }
         }
         private void tsmChiDangPhiNew_Click(object sender, EventArgs e)
@@ -340,7 +340,7 @@ namespace QuanLyDangPhi
             }
             else
             {
-                MessageBox.Show("Bạn chưa chọn đơn vị đảng bộ để thu đang phí", "Thông báo");
+                MessageBox.Show("Bạn chưa chọn đơn vị đảng bộ để thu đảng phí", "Thông báo");
             }
         }
         private void tsmDuToanThuChi_Click(object sender, EventArgs e)
@@ -352,7 +352,7 @@ namespace QuanLyDangPhi
             }
             else
             {
-                MessageBox.Show("Bạn chưa chọn đơn vị đảng bộ để thu đang phí", "Thông báo");
+                MessageBox.Show("Bạn chưa chọn đơn vị đảng bộ để thu đảng phí", "Thông báo");
             }
         }
         private void tsmNopDangPhi_Click(object sender, EventArgs e)
@@ -754,7 +754,7 @@ namespace QuanLyDangPhi
                             // months are not touched.
                             if (Global.G_DangBo.DangBoCapTrenId > 0)
                             {
-                                DialogResult result = MessageBox.Show("Đơn vị " + Global.G_DangBo.TenDangBo + "đã được đơn vị cấp trên nhập tổng hợp",
+                                DialogResult result = MessageBox.Show("Đơn vị " + Global.G_DangBo.TenDangBo + " đã được đơn vị cấp trên nhập tổng hợp",
                                          "Tiếp tục hay không?", MessageBoxButtons.OKCancel);
                                 okUpdate = false;
                                 if (result == DialogResult.OK)
@@ -1119,7 +1119,7 @@ namespace QuanLyDangPhi
                 }
                 else
                 {
-                    MessageBox.Show("Bạn chưa chọn đơn vị đảng bộ để thu đang phí", "Thông báo");
+                    MessageBox.Show("Bạn chưa chọn đơn vị đảng bộ để thu đảng phí", "Thông báo");
                 }
             }
 

@@ -186,6 +186,18 @@ namespace QuanLyDangPhi
             this.ClientSize = new System.Drawing.Size(rong, y + 37);
         }
 
+        /// <summary>Shows the DanhMuc entry of that value in a list of DanhMuc rows; none when absent.</summary>
+        protected static void ChonGiaTri(ComboBox cbo, int giaTri)
+        {
+            int chon = -1;
+            for (int i = 0; i < cbo.Items.Count; i++)
+                if (((Lorrelor.QuanLyDangPhi.Data.DanhMuc)cbo.Items[i]).GiaTri == giaTri)
+                    chon = i;
+            cbo.SelectedIndex = chon;
+            // A bound list may move back to its first item on the first -1.
+            cbo.SelectedIndex = chon;
+        }
+
         protected ComboBox TaoChon(string nhan, int x, int y, params object[] cacMuc)
         {
             TaoNhan(nhan, x, y);

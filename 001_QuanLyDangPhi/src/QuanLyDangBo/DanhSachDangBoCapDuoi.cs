@@ -79,17 +79,6 @@ namespace QuanLyDangPhi.QuanLyDangBo
             ChonGiaTri(cboCap, item == null ? 0 : item.Cap);
         }
 
-        private void ChonGiaTri(ComboBox cbo, int giaTri)
-        {
-            int chon = -1;
-            for (int i = 0; i < cbo.Items.Count; i++)
-                if (((DanhMuc)cbo.Items[i]).GiaTri == giaTri)
-                    chon = i;
-            cbo.SelectedIndex = chon;
-            // A bound list may move back to its first item on the first -1.
-            cbo.SelectedIndex = chon;
-        }
-
         private int GiaTriDangChon(ComboBox cbo)
         {
             DanhMuc dm = cbo.SelectedItem as DanhMuc;

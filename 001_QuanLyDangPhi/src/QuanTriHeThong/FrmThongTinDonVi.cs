@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -25,19 +24,8 @@ namespace QuanLyDangPhi.QuanTriHeThong
         {
             Service = _DangBoService;
             InitializeComponent();
-            cboCap.DataSource = DanhMuc(1);
-            cboLoaiDangBo.DataSource = DanhMuc(2);
-        }
-
-        private List<DanhMuc> DanhMuc(int kieuDanhMuc)
-        {
-            IList fields = new ArrayList();
-            IList values = new ArrayList();
-            IList ops = new ArrayList();
-            fields.Add("KieuDanhMuc");
-            values.Add(kieuDanhMuc);
-            ops.Add("=");
-            return _DanhMucService.List(-1, -1, fields, values, ops, new AlleFen.Framework.Entities.Order("GiaTri", true));
+            cboCap.DataSource = _DanhMucService.GetDanhMucByKieuDanhMuc(1);
+            cboLoaiDangBo.DataSource = _DanhMucService.GetDanhMucByKieuDanhMuc(2);
         }
 
         private int DonViSuDung
@@ -80,8 +68,8 @@ namespace QuanLyDangPhi.QuanTriHeThong
             txtTenDangBoCapTren.Text = dangBo.TenDangBoCapTren;
             txtPhanTram.Text = dangBo.PhanTram.ToString();
             txtDiaChi.Text = dangBo.DiaChi;
-            cboCap.SelectedValue = dangBo.Cap;
-            cboLoaiDangBo.SelectedValue = dangBo.LoaiDangBo;
+            ChonGiaTri(cboCap, dangBo.Cap);
+            ChonGiaTri(cboLoaiDangBo, dangBo.LoaiDangBo);
             cboDangBoCapTren.SelectedValue = dangBo.DangBoCapTrenId;
         }
 

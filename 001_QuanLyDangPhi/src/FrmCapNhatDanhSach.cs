@@ -144,12 +144,16 @@ namespace QuanLyDangPhi
             NapDanhSach();
         }
 
-        /// <summary>A label and a number box in the field box; every number box reports its errors to errorProvider.</summary>
+        /// <summary>
+        /// A label and a number box in the field box; every number box reports its errors to
+        /// errorProvider, and an empty box is left to KiemTraSo.
+        /// </summary>
         protected NumberTextBox TaoOSo(string nhan, int x, int y)
         {
             if (nhan != null)
                 TaoNhan(nhan, x, y);
             NumberTextBox o = new NumberTextBox();
+            o.AllowEmpty = true;
             o.Location = new System.Drawing.Point(x + 150, y);
             o.Size = new System.Drawing.Size(110, 20);
             o.TextAlign = HorizontalAlignment.Right;

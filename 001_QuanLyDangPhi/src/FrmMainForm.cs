@@ -839,6 +839,8 @@ namespace QuanLyDangPhi
                                 p.DnTongSoDaNop = p.DnTongSoDaNop + thNop.DnTongSoDaNop;
                                 p.KtongSoDangVien = p.KtongSoDangVien + thNop.KtongSoDangVien;
                                 p.KtongSoDaNop = p.KtongSoDaNop + thNop.KtongSoDaNop;
+                                p.TongSoDangVien = p.TongSoDangVien + thNop.TongSoDangVien;
+                                p.TongSoDaNop = p.TongSoDaNop + thNop.TongSoDaNop;
                                 p.XpSoTienDaThu = p.XpSoTienDaThu + thNop.XpSoTienDaThu;
                                 p.DnSoTienDaThu = p.DnSoTienDaThu + thNop.DnSoTienDaThu;
                                 p.KsoTienDaThu = p.KsoTienDaThu + thNop.KsoTienDaThu;

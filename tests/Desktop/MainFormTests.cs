@@ -28,7 +28,7 @@ namespace Tests.Desktop
             Program.ServiceFactory.GetTongHopThuNopService().Save(new TongHopThuNop
             {
                 MaDangBo = dangBo.MaDangBo, DangBoid = dangBo.DangBoId, Thang = thang, Quy = 1, Nam = 2026,
-                XpTongSoDangVien = soDangVien, XpSoTienDaThu = daThu, XpSoTienTrichGiu = trichGiu,
+                XpTongSoDangVien = soDangVien, TongSoDangVien = soDangVien, TongSoDaNop = soDangVien - 1, XpSoTienDaThu = daThu, XpSoTienTrichGiu = trichGiu,
                 XPTrichGiuChiBoBoPhan = boPhan, XPTrichGiuChiBoDangBoCoSo = coSo, DnSoTienDaThu = dnDaThu,
                 SoTienDaThu = daThu + dnDaThu
             });
@@ -88,6 +88,8 @@ namespace Tests.Desktop
             Assert.Equal(Enumerable.Range(1, 12), rows.Select(r => r.Thang).OrderBy(t => t));
             TongHopThuNop t1 = rows.Single(r => r.Thang == 1), t2 = rows.Single(r => r.Thang == 2), t3 = rows.Single(r => r.Thang == 3);
             Assert.Equal(15, t1.XpTongSoDangVien);
+            Assert.Equal(15, t1.TongSoDangVien);
+            Assert.Equal(13, t1.TongSoDaNop);
             Assert.Equal(1500000m, t1.XpSoTienDaThu);
             Assert.Equal(1700000m, t1.SoTienDaThu);
             Assert.Equal(50000m, t1.XPTrichGiuChiBoBoPhan);

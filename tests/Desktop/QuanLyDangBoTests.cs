@@ -121,6 +121,11 @@ namespace Tests.Desktop
                 frm.txtGiaTri.Text = "1";
                 frm.txtKieuDanhMuc.Text = "5";
                 Assert.Equal("Bạn chưa nhập tên danh mục", frm.Luu());
+                frm.txtTenDanhMuc.Text = "Khác";
+                frm.txtGiaTri.Text = "";
+                frm.txtKieuDanhMuc.Text = "";
+                Assert.True(frm.ValidateChildren());
+                Assert.Equal("Bạn chưa nhập giá trị", frm.Luu());
             }
             Assert.Single(service.GetAll());
             Assert.Empty(Program.ServiceFactory.GetDanhMucService().GetAll());

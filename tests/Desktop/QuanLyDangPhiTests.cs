@@ -106,6 +106,8 @@ namespace Tests.Desktop
                 frm.ThemMoi();
                 frm.cboDangBoNop.SelectedIndex = 0;
                 frm.txtSoTienThu.Text = "";
+                // The empty box passes validation, so Lưu reaches the form's own check.
+                Assert.True(frm.ValidateChildren());
                 Assert.Equal("Bạn chưa nhập Số tiền mặt", frm.Luu());
                 frm.txtSoTienThu.Text = "12a";
                 Assert.Equal("Số tiền mặt không hợp lệ", frm.Luu());

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Windows.Forms;
 using Lorrelor.QuanLyDangPhi.Data;
 using QuanLyDangPhi;
 using QuanLyDangPhi.QuanTriHeThong;
@@ -115,6 +116,8 @@ namespace Tests.Desktop
             frm.btnThem.PerformClick();
             frm.txtMaDangBo.Text = "01";
             frm.txtTenDangBo.Text = "Đảng bộ xã A";
+            frm.txtPhanTram.Text = "";
+            Assert.True(frm.ValidateChildren());
             frm.txtPhanTram.Text = "30";
             frm.btnLuu.PerformClick();
             Assert.True(frm.ThayDoiThongTin);
@@ -144,7 +147,10 @@ namespace Tests.Desktop
             frm.txtGiaTri["HienThiSoAm"].Text = "";
             frm.chkKieuBackup.Checked = true;
             frm.Show();
+            // Saving from the emptied number box closes the window.
+            frm.txtGiaTri["HienThiSoAm"].Focus();
             frm.btnLuu.PerformClick();
+            Assert.False(frm.Visible);
 
             Assert.True(frm.ThayDoiThongTin);
             Util util = new Util();
@@ -159,9 +165,17 @@ namespace Tests.Desktop
         public void YearIsCreatedOnceAndChosen()
         {
             FrmTaoNamLamViec tao = new FrmTaoNamLamViec();
+            // The empty year box lets the focus go, so "Tạo" reaches the form's own check.
+            tao.Show();
+            tao.txtNam.Focus();
+            Assert.True(((Button)tao.AcceptButton).Focus());
+            Assert.Equal("Bạn chưa nhập năm làm việc", tao.TaoNam(0));
             Assert.Equal("", tao.TaoNam(2026));
             Assert.Equal("Năm làm việc 2026 đã có", tao.TaoNam(2026));
             Assert.Single(Program.ServiceFactory.GetNamLamViecService().GetAll());
+            tao.txtNam.Focus();
+            ((Button)tao.CancelButton).PerformClick();
+            Assert.False(tao.Visible);
 
             FrmChonNamLamViec chon = new FrmChonNamLamViec();
             chon.Show();

@@ -160,31 +160,46 @@ namespace Tests.Desktop
         {
             Thu(a, 1, 100, 100, 0);
             Thu(a, 2, 100, 0, 80);
+            Thu(a, 3, 100, 60, 0);
             Thu(a, 4, 100, 50, 0);
             Thu(b, 2, 200, 200, 0);
             Program.ServiceFactory.GetSoDuService().Save(new SoDu { DangBoId = a.DangBoId, Nam = 2025, SoDuName = 30 });
 
             Shown s = Assert.Single(Xem("Sổ theo dõi chi tiết S03", "rptSoTheoDoiChiTietThuDangPhiCapDuoi.rdlc", 3, 0, 2, 4, 1, a));
             Assert.Equal(5, s.Type);
-            Assert.Equal(2, s.Rows.Count);
-            BCS03DP r1 = (BCS03DP)s.Rows[0], r2 = (BCS03DP)s.Rows[1];
+            Assert.Equal(3, s.Rows.Count);
+            BCS03DP r1 = (BCS03DP)s.Rows[0], r3 = (BCS03DP)s.Rows[1], r2 = (BCS03DP)s.Rows[2];
             Assert.Equal("PT2", r1.ChungTuChuyenKhoan);
             Assert.Equal("", r1.ChungTuTienMat);
             Assert.Equal(new decimal[] { 100, 80, 30, 50 }, new[] { r1.SoTien, r1.SoTienDaNop, r1.SoDuKyTruoc, r1.SoTienConPhaiNop });
-            Assert.Equal(new decimal[] { 100, 50, 50, 100 }, new[] { r2.SoTien, r2.SoTienDaNop, r2.SoDuKyTruoc, r2.SoTienConPhaiNop });
-            Assert.Equal(F(200), s.P["pTongCongSoTienPhaiNop"]);
-            Assert.Equal(F(130), s.P["pTongCongSoTienDaNop"]);
+            Assert.Equal(new decimal[] { 100, 50, 90, 140 }, new[] { r2.SoTien, r2.SoTienDaNop, r2.SoDuKyTruoc, r2.SoTienConPhaiNop });
+            // Both rows of quarter I carry its own totals once; quarter II only its row.
+            Assert.Equal(new decimal[] { 200, 140, 200, 140, 100, 50 }, new[] { r1.CongQuyTienPhaiNop, r1.CongQuyTienDaNop, r3.CongQuyTienPhaiNop, r3.CongQuyTienDaNop, r2.CongQuyTienPhaiNop, r2.CongQuyTienDaNop });
+            Assert.Equal(F(300), s.P["pTongCongSoTienPhaiNop"]);
+            Assert.Equal(F(190), s.P["pTongCongSoTienDaNop"]);
+            // By quarter and by year, each row of quarter I carries months 1-3 once.
+            foreach (int kieu in new[] { 1, 2 })
+                foreach (BCS03DP r in Assert.Single(Xem("Sổ theo dõi chi tiết S03", "rptSoTheoDoiChiTietThuDangPhiCapDuoi.rdlc", 3, kieu, 2, 4, 1, a)).Rows)
+                    if (r.Quy == 1)
+                        Assert.Equal(new decimal[] { 300, 240 }, new[] { r.CongQuyTienPhaiNop, r.CongQuyTienDaNop });
         }
 
         [Fact]
         public void S03ForAllUnitsShowsOneLedgerPerLowerUnitByCodeDescending()
         {
             Thu(a, 2, 100, 0, 80);
+            Thu(a, 3, 50, 50, 0);
             Thu(b, 2, 200, 200, 0);
-            List<Shown> shown = Xem("Sổ theo dõi chi tiết S03", "rptSoTheoDoiChiTietThuDangPhiCapDuoi.rdlc", 3, 0, 2, 2);
-            Assert.Equal(2, shown.Count);
-            Assert.Equal(200m, ((BCS03DP)shown[0].Rows[0]).SoTien);
-            Assert.Equal(80m, ((BCS03DP)shown[1].Rows[0]).SoTienDaNop);
+            // By month, quarter and year, each row of quarter I carries its totals once.
+            foreach (int kieu in new[] { 0, 1, 2 })
+            {
+                List<Shown> shown = Xem("Sổ theo dõi chi tiết S03", "rptSoTheoDoiChiTietThuDangPhiCapDuoi.rdlc", 3, kieu, 2, 3);
+                Assert.Equal(2, shown.Count);
+                Assert.Equal(200m, ((BCS03DP)shown[0].Rows[0]).SoTien);
+                Assert.Equal(80m, ((BCS03DP)shown[1].Rows[0]).SoTienDaNop);
+                foreach (BCS03DP r in shown[1].Rows)
+                    Assert.Equal(new decimal[] { 150, 130 }, new[] { r.CongQuyTienPhaiNop, r.CongQuyTienDaNop });
+            }
         }
 
         [Fact]

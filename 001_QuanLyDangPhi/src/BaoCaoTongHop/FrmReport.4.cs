@@ -264,9 +264,9 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                             var dsThuDangPhiQuy = ThuDangPhiService.List(-1, -1, whereClauseQuy, likeClauseQuy,
                                                                               operatorClauseQuy, orders);
 
-                            // The quarter query is rerun for every row of the quarter, and each
-                            // run adds the whole quarter again onto the running totals. The totals
-                            // are only reset when the quarter changes.
+                            // Each row of the quarter carries that quarter's own totals once.
+                            tongCongLKPhatSinhSoPhaiNopQuy = 0;
+                            tongCongLKPhatSinhSoDaNopQuy = 0;
                             foreach (ThuDangPhi thuDangPhiQuy in dsThuDangPhiQuy)
                             {
                                 tongCongLKPhatSinhSoPhaiNopQuy = tongCongLKPhatSinhSoPhaiNopQuy +
@@ -281,8 +281,6 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                             // quarter starts from zero.
                             if (i < dsThuDangPhi.Count - 1)
                             {
-                                // Rows that stay within the same quarter keep the running totals
-                                // so the next row adds onto them.
                                 if (thuDangPhi.Quy == dsThuDangPhi[i + 1].Quy)
                                 {
                                     tempBCS03DP.CongQuyTienPhaiNop = tempBCS03DP.CongQuyTienPhaiNop +
@@ -631,8 +629,8 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
                     var lstSoDuNamTruoc = SoDuService.List(1, 1, whereClauseSoDuQuyTruoc, likeClauseSoDuQuyTruoc,
                                                          operatorClauseSoDuQuyTruoc, null);
-                    // These quarter accumulators live outside the row loop. They carry subtotals
-                    // from row to row within one quarter.
+                    // These quarter totals live outside the row loop; each row refills them from
+                    // its own quarter.
                     decimal soDuKyTruoc = 0;
                     decimal sotienPhaiThuKyTruoc = 0;
                     decimal sotienDaNopKyTruoc = 0;
@@ -740,6 +738,8 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                                                               likeClauseSoDuKyTruoc,
                                                                               operatorClauseSoDuKyTruoc, orders);
 
+                            sotienPhaiThuKyTruoc = 0;
+                            sotienDaNopKyTruoc = 0;
                             foreach (ThuDangPhi thuDangPhiQuy in dsThuDangPhiQuy)
                             {
                                 sotienPhaiThuKyTruoc = sotienPhaiThuKyTruoc + thuDangPhiQuy.SoTienPhaiThu;
@@ -1154,6 +1154,8 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                                                               likeClauseSoDuKyTruoc,
                                                                               operatorClauseSoDuKyTruoc, orders);
 
+                            sotienPhaiThuKyTruoc = 0;
+                            sotienDaNopKyTruoc = 0;
                             foreach (ThuDangPhi thuDangPhiQuy in dsThuDangPhiQuy)
                             {
                                 sotienPhaiThuKyTruoc = sotienPhaiThuKyTruoc + thuDangPhiQuy.SoTienPhaiThu;
@@ -1566,6 +1568,8 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                     var dsThuDangPhiQuy = ThuDangPhiService.List(-1, -1, whereClauseQuy, likeClauseQuy,
                                                                                       operatorClauseQuy, orders);
 
+                                    tongCongLKPhatSinhSoPhaiNopQuy = 0;
+                                    tongCongLKPhatSinhSoDaNopQuy = 0;
                                     foreach (ThuDangPhi thuDangPhiQuy in dsThuDangPhiQuy)
                                     {
                                         tongCongLKPhatSinhSoPhaiNopQuy = tongCongLKPhatSinhSoPhaiNopQuy +
@@ -2000,6 +2004,8 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                                                                       likeClauseSoDuKyTruoc,
                                                                                       operatorClauseSoDuKyTruoc, orders);
 
+                                    sotienPhaiThuKyTruoc = 0;
+                                    sotienDaNopKyTruoc = 0;
                                     foreach (ThuDangPhi thuDangPhiQuy in dsThuDangPhiQuy)
                                     {
                                         sotienPhaiThuKyTruoc = sotienPhaiThuKyTruoc + thuDangPhiQuy.SoTienPhaiThu;
@@ -2403,6 +2409,8 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                                                                       likeClauseSoDuKyTruoc,
                                                                                       operatorClauseSoDuKyTruoc, orders);
 
+                                    sotienPhaiThuKyTruoc = 0;
+                                    sotienDaNopKyTruoc = 0;
                                     foreach (ThuDangPhi thuDangPhiQuy in dsThuDangPhiQuy)
                                     {
                                         sotienPhaiThuKyTruoc = sotienPhaiThuKyTruoc + thuDangPhiQuy.SoTienPhaiThu;

@@ -199,6 +199,7 @@ namespace QuanLyDangPhi.QuanLyDangBo
             // 
             // txtGiaTri
             // 
+            this.txtGiaTri.AllowEmpty = true;
             this.txtGiaTri.Location = new System.Drawing.Point(110, 85);
             this.txtGiaTri.MaxDecimalFraction = 0;
             this.txtGiaTri.MinValue = 0;
@@ -217,6 +218,7 @@ namespace QuanLyDangPhi.QuanLyDangBo
             // 
             // txtKieuDanhMuc
             // 
+            this.txtKieuDanhMuc.AllowEmpty = true;
             this.txtKieuDanhMuc.Location = new System.Drawing.Point(400, 85);
             this.txtKieuDanhMuc.MaxDecimalFraction = 0;
             this.txtKieuDanhMuc.MinValue = 0;

@@ -85,6 +85,7 @@ namespace QuanLyDangPhi.QuanTriHeThong
             // 
             // txtNam
             // 
+            this.txtNam.AllowEmpty = true;
             this.txtNam.Location = new System.Drawing.Point(100, 15);
             this.txtNam.MaxDecimalFraction = 0;
             this.txtNam.Name = "txtNam";

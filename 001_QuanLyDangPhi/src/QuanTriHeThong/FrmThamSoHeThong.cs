@@ -109,6 +109,7 @@ namespace QuanLyDangPhi.QuanTriHeThong
                 if (ThamSo[i, 0] == "CachHienThiTien" || ThamSo[i, 0] == "HienThiSoAm")
                 {
                     NumberTextBox so = new QuanLyDangPhi.NumberTextBox();
+                    so.AllowEmpty = true;
                     so.MaxDecimalFraction = 0;
                     so.ShowSeparator = false;
                     txt = so;

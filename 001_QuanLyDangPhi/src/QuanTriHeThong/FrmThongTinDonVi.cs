@@ -336,6 +336,7 @@ namespace QuanLyDangPhi.QuanTriHeThong
             // 
             // txtPhanTram
             // 
+            this.txtPhanTram.AllowEmpty = true;
             this.txtPhanTram.Location = new System.Drawing.Point(120, 126);
             this.txtPhanTram.Name = "txtPhanTram";
             this.txtPhanTram.Size = new System.Drawing.Size(170, 20);

@@ -191,8 +191,8 @@ namespace QuanLyDangPhi
 
             // set value cach thuc hien thi tien
             Global._KieuHienThiSoTien = util.ReadHienThiSoTien();
-            // HienThiSoAm has no such guard, so an empty stored value throws here.
-            Global._KieuHienThiSoAm = Int32.Parse(util.ReadInfo("HienThiSoAm"));
+            // An empty or missing HienThiSoAm reads as 0, like CachHienThiTien.
+            Int32.TryParse(util.ReadInfo("HienThiSoAm"), out Global._KieuHienThiSoAm);
 
             // chung từ thu tiền
             Global.TienToChungTuThu = util.ReadInfo("TienToChungTuThuTien");

@@ -267,10 +267,10 @@ namespace QuanLyDangPhi
 		public void SetConstraints(int maxDecFrac, int minValue, decimal maxValue, 
 			bool includeLowerBound, bool includeUpperBound)
 		{
-			// The order matters because each bound is checked against the current other bound.
-			// Moving a range of 0..10 to 20..30 sets MinValue 20 while MaxValue is still 10, which
-			// reports or throws an error.
+			// The order matters because each bound is checked against the current other bound, so
+			// moving a range of 0..10 to 20..30 sets MaxValue 30 before MinValue 20.
 			MaxDecimalFraction=maxDecFrac;
+			if (minValue > MaxValue) MaxValue=maxValue;
 			MinValue=minValue;
 			MaxValue=maxValue;
 			IncludeLowerBound=includeLowerBound;

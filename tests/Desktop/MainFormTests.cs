@@ -51,11 +51,12 @@ namespace Tests.Desktop
 
             // The program's start reads Info.xml from its running directory: under Mono the '\\'
             // split of the executable path leaves it "", that is the current directory (the test folder).
-            File.WriteAllText("Info.xml", "<Info><DonviID>" + tinh.DangBoId + "</DonviID><NamLamViec>2026</NamLamViec><HienThiSoAm>0</HienThiSoAm><KieuBackup>0</KieuBackup></Info>");
+            File.WriteAllText("Info.xml", "<Info><DonviID>" + tinh.DangBoId + "</DonviID><NamLamViec>2026</NamLamViec><HienThiSoAm></HienThiSoAm><KieuBackup>0</KieuBackup></Info>");
             Global.G_NguoiDung = null;
             FrmMainForm frm = new FrmMainForm();
             Assert.Equal(tinh.DangBoId, Global.G_DangBo.DangBoId);
             Assert.Equal(2026, Global.NamLamViec);
+            Assert.Equal(0, Global._KieuHienThiSoAm); // an empty setting reads as 0
             Assert.Equal("Phần mềm quản lý Đảng phí (Tỉnh ) Năm 2026", frm.Text);
             Assert.False(new Login().KiemTraDangNhap("admin", "sai"));
             Assert.True(new Login().KiemTraDangNhap("admin", "admin"));

@@ -154,6 +154,11 @@ namespace Tests.Desktop
                 frm.txtTrichGiuDonVi.Text = "30";
                 Assert.Equal("", frm.Luu());
             }
+            // A range can be moved wholly above the old one.
+            NumberTextBox hop = new NumberTextBox();
+            hop.SetConstraints(0, 0, 100);
+            hop.SetConstraints(0, 200, 300);
+            Assert.Equal(new[] { 200m, 300m }, new[] { hop.MinValue, hop.MaxValue });
             using (var frm = Open(new FrmNhapSoDu()))
             {
                 frm.ThemMoi();

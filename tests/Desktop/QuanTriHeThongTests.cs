@@ -66,6 +66,8 @@ namespace Tests.Desktop
             Assert.Equal("Mật khẩu cũ không đúng", frm.DoiMatKhau("sai", "moi", "moi"));
             Assert.Equal("Mật khẩu mới nhập lại không khớp", frm.DoiMatKhau("admin", "moi", "khac"));
             Assert.False(frm.Ok);
+            string quaDai = new string('k', 33);
+            Assert.DoesNotContain(quaDai, Assert.Throws<System.ArgumentOutOfRangeException>(() => frm.DoiMatKhau("admin", quaDai, quaDai)).Message);
             Assert.Equal("", frm.DoiMatKhau("admin", "moi", "moi"));
             Assert.True(frm.Ok);
 

@@ -200,6 +200,12 @@ namespace Tests.Desktop
                 foreach (BCS03DP r in shown[1].Rows)
                     Assert.Equal(new decimal[] { 150, 130 }, new[] { r.CongQuyTienPhaiNop, r.CongQuyTienDaNop });
             }
+            // In quarter II each unit's carried balance still starts from its own of the year before.
+            Thu(a, 4, 100, 50, 0);
+            Thu(b, 4, 100, 50, 0);
+            Program.ServiceFactory.GetSoDuService().Save(new SoDu { DangBoId = a.DangBoId, Nam = 2025, SoDuName = 30 });
+            foreach (int kieu in new[] { 0, 1 })
+                Assert.Equal(50m, ((BCS03DP)Xem("Sổ theo dõi chi tiết S03", "rptSoTheoDoiChiTietThuDangPhiCapDuoi.rdlc", 3, kieu, 4, 4, 2)[1].Rows[0]).SoDuKyTruoc);
         }
 
         [Fact]

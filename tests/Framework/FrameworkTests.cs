@@ -38,6 +38,11 @@ namespace Tests.Framework
             Assert.Equal(new[] { "R2", "R3" }, Ids(roles.List(-1, -1, new ArrayList { "RoleId" }, new ArrayList { "R2" }, new ArrayList { ">=" }, new Order("RoleId", true))));
             Assert.Equal(new[] { "R1" }, Ids(roles.List(-1, -1, new ArrayList { "RoleName" }, new ArrayList { "Administrators" }, new ArrayList { "=" })));
             Assert.Equal(3, roles.List(-1, -1, null, null).Count);
+            Assert.Equal(new[] { "R1", "R3" }, Ids(roles.List(-1, -1, new ArrayList { "RoleId" }, new ArrayList { "R2" }, new ArrayList { "!=" }, new Order("RoleId", true))));
+            Assert.Equal(2, roles.GetCount(new ArrayList { "RoleId" }, new ArrayList { "R2" }, new ArrayList { "!=" }));
+            Assert.Equal(2, roles.GetCount(new ArrayList { "RoleId" }, new ArrayList { new[] { "R1", "R3" } }, new ArrayList { "in" }));
+            Assert.Equal(0, roles.GetCount(new ArrayList { "RoleId" }, new ArrayList { new string[0] }, new ArrayList { "in" }));
+            Assert.Equal(3, roles.GetCount(null, null, null));
 
             NewSession();
             factory.GetRoleService().DeleteRole("R3", "P", "A", "M");
@@ -58,6 +63,8 @@ namespace Tests.Framework
             Assert.Equal("u1", link.UserId);
             Assert.Equal("R1", link.RoleId);
             Assert.Equal("an", Assert.Single(factory.GetUserService().GetListUserByRoleId("R1", null, null, null)).UserName);
+            Assert.Equal("R1", Assert.Single(factory.GetUserService().GetListRoleByUserName("an", null, null, null)).RoleId);
+            Assert.Equal("R1", Assert.Single(factory.GetUserService().GetListRoleByUserName(null, null, null, null)).RoleId);
 
             var permissions = factory.GetPermissionService();
             Assert.False(permissions.IsUserHasPermissionOnObject("u1", "VIEW", "T1", "Tab", "P", "A", "M"));
@@ -77,6 +84,35 @@ namespace Tests.Framework
             AlleFenTabs tab = new AlleFenTabs();
             tab.MarkAsDeleted();
             Assert.True(tab.IsDeleted);
+        }
+
+        [Fact]
+        public void KeyedEntitiesAreEqualOnlyWithTheSameKey()
+        {
+            Assert.Equal(new AlleFenRoles { RoleId = "R1" }, new AlleFenRoles { RoleId = "R1" });
+            Assert.NotEqual(new AlleFenRoles { RoleId = "R1" }, new AlleFenRoles { RoleId = "R2" });
+            Assert.NotEqual(new AlleFenUserRole { UserId = "u1", RoleId = "R1" }, new AlleFenUserRole { UserId = "u1", RoleId = "R2" });
+            Assert.NotEqual(new AlleFenPermission { PermissionId = "VIEW" }, new AlleFenPermission { PermissionId = "EDIT" });
+            Assert.NotEqual(new AlleFenPermissionObject { PermissionId = "VIEW", ObjectId = "T1" }, new AlleFenPermissionObject { PermissionId = "VIEW", ObjectId = "T2" });
+            Assert.NotEqual(new AlleFenOwnerPermissionObject { OwnerId = "R1" }, new AlleFenOwnerPermissionObject { OwnerId = "R2" });
+            Assert.Single(new System.Collections.Generic.HashSet<AlleFenUsers> { new AlleFenUsers() });
+
+            var tooLong = Assert.Throws<System.ArgumentOutOfRangeException>(() => new AlleFenUsers { Password = new string('s', 129) });
+            Assert.DoesNotContain("sss", tooLong.Message);
+        }
+
+        [Fact]
+        public void EachThreadHasItsOwnSessionAndAClosedOneIsReplaced()
+        {
+            NHibernate.ISession other = null;
+            var thread = new System.Threading.Thread(() => { other = AlleFen.Helper.NHibernateHelper.GetCurrentSession(); AlleFen.Helper.NHibernateHelper.CloseSession(); });
+            thread.Start();
+            thread.Join();
+            Assert.NotSame(AlleFen.Helper.NHibernateHelper.GetCurrentSession(), other);
+
+            AlleFen.Helper.NHibernateHelper.CloseSession();
+            AddRole("R1", "Administrators");
+            Assert.Single(factory.GetAlleFenRolesService().GetAll());
         }
 
         // The delete-by-key calls work on a session that does not hold the row already, as in a new

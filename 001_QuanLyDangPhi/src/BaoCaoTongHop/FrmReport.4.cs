@@ -1414,6 +1414,8 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                             return;
                         }
                         int intQuyVoucher = 1;
+                        // Each organisation's opening balance is looked up in the year before.
+                        NamTruoc = Nam - 1;
                         #region Lập theo tháng
                         if (KieuBaoCao == 0)
                         {

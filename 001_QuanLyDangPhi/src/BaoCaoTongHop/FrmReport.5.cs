@@ -44,7 +44,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
             List<TongHopThuNop> lstTongHopThuNop = new List<TongHopThuNop>();
             // These are the direct subordinate units of the logged-in unit. Their member counts
-            // are summed further down, when DangBoId is negative.
+            // are summed further down, when DangBoId is zero or below.
             prmKey.Add("DangBoCapTrenId");
             prmValue.Add(Global.G_DangBo.DangBoId);
             prmOpor.Add("=");
@@ -120,10 +120,9 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 case 0:
                     {
                         PartyFeeSummaryReport2 tongHopThuNop_B01 = new PartyFeeSummaryReport2();
-                        // Subordinate member counts are summed only for a negative DangBoId. When
-                        // DangBoId is zero this block is skipped and the member totals stay at
-                        // zero.
-                        if (DangBoId < 0)
+                        // Subordinate member counts are summed when DangBoId is zero or below, as
+                        // for the fee totals.
+                        if (DangBoId <= 0)
                         {
                             foreach (DangBo item in lstDangBo)
                             {
@@ -429,7 +428,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                 }
                             }
                         }
-                        if (DangBoId < 0)
+                        if (DangBoId <= 0)
                         {
 
                             foreach (DangBo item in lstDangBo)
@@ -657,7 +656,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         // The range is fixed at the full year, so the later-month fallback used by
                         // the other two types is not needed.
                         int thangd = 1, thangc = 12;
-                        if (DangBoId < 0)
+                        if (DangBoId <= 0)
                         {
                             foreach (DangBo item in lstDangBo)
                             {

@@ -135,12 +135,12 @@ _objecttype = value;
 
 		AlleFenOwnerPermissionObject andObj = (AlleFenOwnerPermissionObject) obj;
 
-		return ( andObj.GetHashCode() == this.GetHashCode() );
+		return ( _ownerid == andObj.OwnerId && _ownertype == andObj.OwnerType && _permissionid == andObj.PermissionId && _objectid == andObj.ObjectId && _objecttype == andObj.ObjectType );
 	}
 
 	public override int GetHashCode ()
 	{
-		string hashStr= this.GetType().FullName;
+		string hashStr= this.GetType().FullName + "|" + _ownerid + "|" + _ownertype + "|" + _permissionid + "|" + _objectid + "|" + _objecttype;
 	    return hashStr.GetHashCode();
 	}
 

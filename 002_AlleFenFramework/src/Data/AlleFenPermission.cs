@@ -158,7 +158,7 @@ namespace AlleFen.Framework.Data
             if ((obj == null) || (obj.GetType() != this.GetType()))
            		return false; 
 		    AlleFenPermission castObj = (AlleFenPermission)obj;
-            return castObj.GetHashCode() == this.GetHashCode();
+            return _permissionid == castObj.PermissionId && _portalid == castObj.PortalId && _applicationid == castObj.ApplicationId && _moduleid == castObj.ModuleId;
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace AlleFen.Framework.Data
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return GetType().FullName.GetHashCode();
+            return (GetType().FullName + "|" + _permissionid + "|" + _portalid + "|" + _applicationid + "|" + _moduleid).GetHashCode();
         }
 	}
 }

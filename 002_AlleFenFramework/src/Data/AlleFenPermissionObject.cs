@@ -84,12 +84,12 @@ _objectid = value;
 
 		AlleFenPermissionObject andObj = (AlleFenPermissionObject) obj;
 
-		return ( andObj.GetHashCode() == this.GetHashCode() );
+		return ( _permissionid == andObj.PermissionId && _objectid == andObj.ObjectId );
 	}
 
 	public override int GetHashCode ()
 	{
-		string hashStr= this.GetType().FullName;
+		string hashStr= this.GetType().FullName + "|" + _permissionid + "|" + _objectid;
 	    return hashStr.GetHashCode();
 	}
 

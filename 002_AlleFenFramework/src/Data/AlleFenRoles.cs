@@ -154,12 +154,12 @@ _descriptions = value;
 
 		AlleFenRoles andObj = (AlleFenRoles) obj;
 
-		return ( andObj.GetHashCode() == this.GetHashCode() );
+		return ( _roleid == andObj.RoleId );
 	}
 
 	public override int GetHashCode ()
 	{
-		string hashStr= this.GetType().FullName;
+		string hashStr= this.GetType().FullName + "|" + _roleid;
 	    return hashStr.GetHashCode();
 	}
 

@@ -137,12 +137,12 @@ _moduleid = value;
 
 		AlleFenUserRole andObj = (AlleFenUserRole) obj;
 
-		return ( andObj.GetHashCode() == this.GetHashCode() );
+		return ( _userid == andObj.UserId && _roleid == andObj.RoleId );
 	}
 
 	public override int GetHashCode ()
 	{
-		string hashStr= this.GetType().FullName;
+		string hashStr= this.GetType().FullName + "|" + _userid + "|" + _roleid;
 	    return hashStr.GetHashCode();
 	}
 

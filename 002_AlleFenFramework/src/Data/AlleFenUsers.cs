@@ -205,7 +205,7 @@ return _password;
 set{ 
 if(value != null){
 //Check max length for this field
-if( value.Length > 128) throw new ArgumentOutOfRangeException("Invalid value for Password", value, value.ToString());
+if( value.Length > 128) throw new ArgumentOutOfRangeException("Invalid value for Password", value.Length, "Password is longer than 128 characters.");
 }
 //Mark this field has been changed
 _isChanged = _isChanged || (_password != value); 
@@ -246,10 +246,10 @@ _password = value;
 
     public override int GetHashCode()
     {
-        // Hash is 1539 times the UserId string hash, wrapping on overflow. Users with equal UserId
-        // always get equal hashes, which keeps it consistent with Equals.
+        // Hash is 1539 times the UserId string hash (0 for no UserId), wrapping on overflow.
+        // Users with equal UserId always get equal hashes, which keeps it consistent with Equals.
         int hashCode = 57;
-        hashCode = 27 * hashCode * _userid.GetHashCode(); //(pk)
+        hashCode = 27 * hashCode * (_userid == null ? 0 : _userid.GetHashCode()); //(pk)
         return hashCode;
     }
 

@@ -22,6 +22,7 @@ namespace AlleFen.Helper
         /// </summary>
         public static Hashtable ListFactory = new Hashtable();
         private static string _FactoryName;
+        [System.ThreadStatic]
         private static ISession session = null;
 
         public static string FactoryName
@@ -35,8 +36,8 @@ namespace AlleFen.Helper
             _FactoryName = DefaultKey;
             sessionFactory = new Configuration().Configure().BuildSessionFactory();
             ListFactory[DefaultKey] = sessionFactory;
-            // Shared session used by every thread outside a web request, so those callers share
-            // one ISession.
+            // Session used by the loading thread outside a web request; other threads open their
+            // own.
             session = sessionFactory.OpenSession();
         }
 
@@ -71,9 +72,13 @@ namespace AlleFen.Helper
         public static ISession GetCurrentSession(string _FactoryName)
         {
             // Selects the factory for this process, which matters only while this request has no
-            // session yet.
-            FactoryName = _FactoryName;
-            ISession currentSession = (ISession)ContextSessions[CurrentSessionKey];
+            // session yet; the lock keeps another request from changing it before the session opens.
+            ISession currentSession;
+            lock (ListFactory)
+            {
+                FactoryName = _FactoryName;
+                currentSession = (ISession)ContextSessions[CurrentSessionKey];
+            }
             try
             {
                 if (currentSession.Connection.State != ConnectionState.Open)
@@ -94,11 +99,16 @@ namespace AlleFen.Helper
             {
                 // Flushes pending changes before closing, so unsaved edits reach the database at
                 // the end of a request.
-                currentSession.Flush();
-                currentSession.Close();
+                try { currentSession.Flush(); }
+                finally { currentSession.Close(); }
             }
 
             ContextSessions.Remove(CurrentSessionKey);
+            // Outside the web the next call opens a new session for this thread.
+            if (currentSession == session)
+                session = null;
+            if (!IsInWebContext())
+                CallContext.FreeNamedDataSlot(CurrentSessionKey);
         }
 
         public static void CloseSessionFactory()
@@ -137,8 +147,8 @@ namespace AlleFen.Helper
                         Hashtable ht = new Hashtable();
                         if (session != null)
                         {
-                            // Outside the web, the static session is used while it is set, so a
-                            // new session opens only when it is null.
+                            // Outside the web, this thread's static session is used while it is
+                            // set, so a new session opens only when it is null.
                             ht.Add(CurrentSessionKey, session);
                         }
                         else

@@ -9,22 +9,23 @@ namespace AlleFen.Helper
 
     /// <summary>
     /// One session factory from the default configuration; one session per web request, or one
-    /// shared session otherwise.
+    /// session per thread otherwise.
     /// </summary>
     public class NHibernateHelper
     {
         private const string CurrentSessionKey = "nhibernate.current_session";
         private static readonly ISessionFactory sessionFactory;
+        [System.ThreadStatic]
         private static ISession session = null;
         static NHibernateHelper()
         {
             session = null;
             sessionFactory = new Configuration().Configure().BuildSessionFactory();
-            // This shared session serves all non-web callers until CreateNewSession replaces it.
+            // This session serves the loading thread's non-web calls until CreateNewSession replaces it.
             session = sessionFactory.OpenSession();
         }
         /// <summary>
-        /// Replaces only the shared non-web session; web requests still use the default factory,
+        /// Replaces only this thread's non-web session; web requests still use the default factory,
         /// and a thread that already stored a session keeps it.
         /// </summary>
         public static void CreateNewSession(string configFile)
@@ -57,11 +58,16 @@ namespace AlleFen.Helper
             {
                 // Flush writes pending changes before close; failures surface here at the end of a
                 // request.
-                currentSession.Flush();
-                currentSession.Close();
+                try { currentSession.Flush(); }
+                finally { currentSession.Close(); }
             }
 
             ContextSessions.Remove(CurrentSessionKey);
+            // Outside the web the next call opens a new session for this thread.
+            if (currentSession == session)
+                session = null;
+            if (!IsInWebContext())
+                CallContext.FreeNamedDataSlot(CurrentSessionKey);
         }
 
         public static void CloseSessionFactory()

@@ -116,8 +116,10 @@ namespace AlleFen.Framework.Service.Users
             List<AlleFenRoles> roles = null;
             if (listUser != null && listUser.Count > 0)
             {
-                // Reuses the user filter for the link query by replacing entry 0 with the user id.
-                // The scope filters that follow stay as they were.
+                // Reuses the user filter for the link query by replacing entry 0 with the user id;
+                // without a user name there is no such entry, so one is put first. The scope
+                // filters that follow stay as they were.
+                if (UserName == null) { props.Insert(0, "UserId"); values.Insert(0, null); }
                 props[0] = "UserId";
                 values[0] = listUser[0].UserId;
                 List<AlleFenUserRole> lstUserRole = userRoleDao.List(-1, -1, props, values, null);

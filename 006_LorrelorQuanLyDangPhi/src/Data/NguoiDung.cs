@@ -66,7 +66,7 @@ namespace Lorrelor.QuanLyDangPhi.Data
 				// At most 32 characters, checked like the other strings. Null is stored unchecked.
 				if( value != null )
 					if( value.Length > 32)
-						 throw new ArgumentOutOfRangeException("Invalid value for MatKhau", value, value.ToString());
+						 throw new ArgumentOutOfRangeException("Invalid value for MatKhau", value.Length, "MatKhau is longer than 32 characters.");
 				
 				_isChanged |= ( _matkhau != value ); _matkhau = value; 
 			}

@@ -84,43 +84,35 @@ namespace AlleFen.Framework.Dao
                     if (i != 0)
                         sqlQuery = sqlQuery + " and ";
                     // Names and operators are spliced into the query text, so both pass through
-                    // the whitelist checks first; each value becomes a positional parameter, e.g.
-                    // "a.RoleId = (?)".
-                    sqlQuery = sqlQuery + CheckPropertyPath(Props[i]) + " " + CheckOperator(Expressions[i]) + " (?)";
+                    // the whitelist checks first; each value becomes a named parameter, e.g.
+                    // "a.RoleId = (:p0)".
+                    sqlQuery = sqlQuery + CheckPropertyPath(Props[i]) + " " + CheckOperator(Expressions[i]) + " (:p" + i + ")";
                 }
             }
             IQuery sqlQ = NHibernateSession.CreateQuery(sqlQuery);
             // Loops over Values, not Props, so a Values list longer than the number of
-            // placeholders makes SetParameter fail.
-            for (int i = 0; i < Values.Count; i++)
+            // placeholders makes SetParameter fail; no Values means no filter.
+            for (int i = 0; Values != null && i < Values.Count; i++)
             {
-                // For "in", a list value is joined into one comma-separated string, e.g. {1,2,3}
-                // becomes "1, 2, 3", and bound as a single parameter. An empty list binds nothing
-                // at this position.
+                // For "in", a list value is bound as a parameter list, e.g. {1,2,3} becomes
+                // "(?, ?, ?)"; an empty list matches no row.
                 if (Expressions[i].ToString().Equals("in"))
                 {
                     try
                     {
                         IList lst = (IList)Values[i];
-                        if (lst != null && lst.Count > 0)
-                        {
-                            string sValue = lst[0].ToString();
-                            for (int j = 1; j < lst.Count; j++)
-                            {
-                                sValue = sValue + ", " + lst[j].ToString();
-                            }
-                            sqlQ.SetParameter(i, sValue);
-                        }
+                        if (lst.Count == 0)
+                            return 0;
+                        sqlQ.SetParameterList("p" + i, lst);
                     }
-                    catch (Exception)
+                    catch (InvalidCastException)
                     {
-                        // A value that is not an IList fails the cast, and its ToString is bound
-                        // instead.
-                        sqlQ.SetParameter(i, Values[i].ToString());
+                        // A value that is not an IList fails the cast, and is bound as one value.
+                        sqlQ.SetParameter("p" + i, Values[i]);
                     }
                 }
                 else
-                    sqlQ.SetParameter(i, Values[i]);
+                    sqlQ.SetParameter("p" + i, Values[i]);
             }
             // HQL count(*) comes back as a long; the cast to int assumes the count fits.
             long cnt = (long)sqlQ.UniqueResult();
@@ -186,6 +178,7 @@ namespace AlleFen.Framework.Dao
                         switch (expressions[i].ToString())
                         {
                             case "<>":
+                            case "!=":
                                 ct.Add(Expression.Not(Expression.Eq(props[i].ToString(), values[i])));
                                 break;
                             case "in":
@@ -208,8 +201,7 @@ namespace AlleFen.Framework.Dao
                             case "<=":
                                 ct.Add(Expression.Le(props[i].ToString(), values[i]));
                                 break;
-                            // Any unknown operator, including "=" and "!=", falls back to
-                            // equality.
+                            // Any unknown operator, including "=", falls back to equality.
                             default:
                                 ct.Add(Expression.Eq(props[i].ToString(), values[i]));
                                 break;
@@ -348,8 +340,8 @@ namespace AlleFen.Framework.Dao
                     query.SetParameter(i, parameterValues[i]);
                 }
             }
-            // List() runs the call; a procedure that returns no result set may make it throw.
-            return query.List().Count;
+            // Runs the call and returns the number of rows it changed.
+            return query.ExecuteUpdate();
 
         }
 

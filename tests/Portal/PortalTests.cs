@@ -158,6 +158,9 @@ namespace Tests.Portal
             guest.Get("Default.aspx");
             Assert.Contains("btnLogin", guest.Html);
             Assert.False(guest.AdminPanelShown);
+            // Asking for the admin panel by address shows a guest none of its modules.
+            guest.Get("Default.aspx?Panel=AdminPanel");
+            Assert.Empty(guest.Labels("lblUserName"));
         }
 
         [Fact]
@@ -176,6 +179,15 @@ namespace Tests.Portal
             admin.Login("admin", "admin");
             AddUser("u" + stamp, "pw");
             Assert.Contains("u" + stamp, admin.Labels("lblUserName"));
+            // The edit page does not put the password in the page, and saving it with the box
+            // left empty keeps the password.
+            admin.Get("Default.aspx?Panel=AdminPanel&Key=Edit&Id=u" + stamp);
+            Assert.DoesNotContain("value=\"pw\"", admin.Html);
+            string e = admin.Prefix("txtFirstName");
+            admin.Post(new Dictionary<string, string> { { e + "txtFirstName", "Thị" } }, e + "btnUpdate");
+            var user = new PortalClient();
+            user.Login("u" + stamp, "pw");
+            Assert.Contains("Panel=AdminPanel", user.Url.Query);
 
             admin.Get("Default.aspx?Panel=AdminPanel&Key=Edit");
             string p = admin.Prefix("txtRoleName");

@@ -18,7 +18,8 @@ namespace AlleFen.Portal.Web.UI.Controls.CommunityControls
           {
             string Panel = Request.Params["Panel"];
             if (Panel == null) Panel = "GuestPanel";
-            ddlListCommunity.SelectedValue = Panel;
+            if (ddlListCommunity.Items.FindByValue(Panel) != null)
+                ddlListCommunity.SelectedValue = Panel;
             
           }      
         }

@@ -14,7 +14,7 @@ namespace AlleFen.Portal.Web.UI.Controls.Skin
 
         public static AlleFenBaseControl GetAlleFenBaseControl(System.Web.UI.UserControl objControl)
         {
-            Panel panel = (Panel)objControl.FindControl("ModuleContent");
+            System.Web.UI.Control panel = objControl.FindControl("ModuleContent");
             if (panel != null && panel.Controls.Count > 0)
             {
                 return (AlleFenBaseControl)panel.Controls[0];
@@ -77,6 +77,18 @@ namespace AlleFen.Portal.Web.UI.Controls.Skin
             int id = int.Parse(Content.AlleFenModuleId);
             AlleFen.Framework.Data.AlleFenModules module = moduleService.GetById(id);
             moduleService.Delete(module);
+            // The module's places on the tabs go with it, as in lnkButton_Click.
+            AlleFen.Framework.Service.Interface.IAlleFenTabModulesService tabModuleService = fac.GetAlleFenTabModulesService();
+            IList listProperty = new ArrayList();
+            IList listValue = new ArrayList();
+            listProperty.Add("ModuleId");
+            listValue.Add(id);
+            List<AlleFen.Framework.Data.AlleFenTabModules> listTabModules = tabModuleService.List
+                (-1, -1, listProperty, listValue, null);
+            for (int i = 0; i < listTabModules.Count; i++)
+            {
+                tabModuleService.Delete(listTabModules[i]);
+            }
             Response.Redirect(Request.RawUrl, true);
         }
     }

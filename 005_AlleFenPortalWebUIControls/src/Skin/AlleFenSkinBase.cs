@@ -197,6 +197,8 @@ namespace AlleFen.Portal.Web.UI.Controls.Skin
             string TabId = Request.Params["TabId"];
             string UserId = AlleFenUserId;
             if (Panel == null) Panel = "GuestPanel";
+            // The admin panel's modules are only for administrators.
+            if (Panel == AdminPanel && !IsPortalAdmin()) Panel = GuestPanel;
             LoadListModules(Panel, TabId, UserId);
 
             if (CtlControlPanel != null)

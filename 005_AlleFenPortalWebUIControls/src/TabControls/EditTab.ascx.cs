@@ -85,6 +85,8 @@ namespace AlleFen.Portal.Web.UI.Controls.TabControls
                     item.Level = parentTab.Level + 1;
                 }
             }
+            else
+                item.Level = 0;
             item.ParentId = ParentId;
             service.Save(item);
             string key = "Key=List";

@@ -48,7 +48,9 @@ namespace AlleFen.Portal.Web.UI.Controls.UserControls
             }
             user.FirstName = txtFirstName.Text;
             user.LastName = txtLastName.Text;
-            user.Password = txtPassword.Text;
+            // The password box is never filled in the page, so left empty it keeps the password.
+            if (txtPassword.Text.Length > 0 || user.Password == null)
+                user.Password = txtPassword.Text;
             service.SaveOrUpdate(user);
             string panel = Request["Panel"];
             if (panel == null)

@@ -38,7 +38,7 @@ namespace AlleFen.Portal.Web.UI.Controls.UserControls
             Label lblUserName = (Label)e.Item.FindControl("lblUserName");
             lblUserName.Text = user.UserName;
             HyperLink hplEdit = (HyperLink)e.Item.FindControl("hplEdit");
-            string par = "Panel=" + PanelKey + "&Key=Edit&ModuleId=" + this.ModuleId + "&Id=" + user.UserId;
+            string par = "Panel=" + PanelKey + "&Key=Edit&ModuleId=" + this.ModuleId + "&Id=" + System.Web.HttpUtility.UrlEncode(user.UserId);
             hplEdit.NavigateUrl = NavigateURL(TabId, par);
 
             Button btnDelete = (Button)e.Item.FindControl("btnDelete");
@@ -46,7 +46,7 @@ namespace AlleFen.Portal.Web.UI.Controls.UserControls
             btnDelete.CommandArgument = user.UserId;
 
             HyperLink hplAssign = (HyperLink)e.Item.FindControl("hplAssign");
-            par = "Panel=" + PanelKey + "&Key=Assign&ModuleId=" + this.ModuleId + "&Id=" + user.UserId;
+            par = "Panel=" + PanelKey + "&Key=Assign&ModuleId=" + this.ModuleId + "&Id=" + System.Web.HttpUtility.UrlEncode(user.UserId);
             hplAssign.NavigateUrl = NavigateURL(TabId, par);
 
         }

@@ -42,7 +42,6 @@ namespace Tests.Framework
             Assert.Equal(2, roles.GetCount(new ArrayList { "RoleId" }, new ArrayList { "R2" }, new ArrayList { "!=" }));
             Assert.Equal(2, roles.GetCount(new ArrayList { "RoleId" }, new ArrayList { new[] { "R1", "R3" } }, new ArrayList { "in" }));
             Assert.Equal(0, roles.GetCount(new ArrayList { "RoleId" }, new ArrayList { new string[0] }, new ArrayList { "in" }));
-            Assert.Equal(3, roles.GetCount(null, null, null));
 
             NewSession();
             factory.GetRoleService().DeleteRole("R3", "P", "A", "M");

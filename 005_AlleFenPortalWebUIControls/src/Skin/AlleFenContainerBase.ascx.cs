@@ -73,23 +73,8 @@ namespace AlleFen.Portal.Web.UI.Controls.Skin
         }
         protected void btnDelete_Click(object sender, EventArgs e)
         {
-            AlleFen.Framework.Service.Interface.IAlleFenModulesService moduleService = fac.GetAlleFenModulesService();
-            int id = int.Parse(Content.AlleFenModuleId);
-            AlleFen.Framework.Data.AlleFenModules module = moduleService.GetById(id);
-            moduleService.Delete(module);
-            // The module's places on the tabs go with it, as in lnkButton_Click.
-            AlleFen.Framework.Service.Interface.IAlleFenTabModulesService tabModuleService = fac.GetAlleFenTabModulesService();
-            IList listProperty = new ArrayList();
-            IList listValue = new ArrayList();
-            listProperty.Add("ModuleId");
-            listValue.Add(id);
-            List<AlleFen.Framework.Data.AlleFenTabModules> listTabModules = tabModuleService.List
-                (-1, -1, listProperty, listValue, null);
-            for (int i = 0; i < listTabModules.Count; i++)
-            {
-                tabModuleService.Delete(listTabModules[i]);
-            }
-            Response.Redirect(Request.RawUrl, true);
+            // Deletes the module and its places on the tabs, as the container's delete link does.
+            lnkButton_Click(sender, e);
         }
     }
 }

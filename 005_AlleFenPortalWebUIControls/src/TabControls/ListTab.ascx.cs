@@ -21,17 +21,17 @@ namespace AlleFen.Portal.Web.UI.Controls.TabControls
         protected Label lblViewOrder;
         protected HyperLink hplEdit;
         protected Label lblDelete;
-        protected Repeater rptListModules;
+        protected Repeater rptListTabs;
         private IServiceFactory fac = new ServiceFactory(new NHibernateDaoFactory());
         private IAlleFenTabsService service;
         protected void Page_Load(object sender, EventArgs e)
         {
             service = fac.GetAlleFenTabsService();
-            rptListModules.DataSource = service.List(
+            rptListTabs.DataSource = service.List(
                                         -1, -1, null, null);
-            rptListModules.DataBind();
+            rptListTabs.DataBind();
         }
-        protected void rptListModules_ItemDataBound(object sender, RepeaterItemEventArgs e)
+        protected void rptListTabs_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
             Label lblNumberId = (Label)e.Item.FindControl("lblNumberId");
             if (lblNumberId != null)
@@ -63,7 +63,7 @@ namespace AlleFen.Portal.Web.UI.Controls.TabControls
             btnDelete.CommandName = "btnDelete";
             btnDelete.CommandArgument = tab.Tabid.ToString();
         }
-        protected void rptListModules_ItemCommand(
+        protected void rptListTabs_ItemCommand(
             object source, RepeaterCommandEventArgs e)
         {
             if (e.CommandName.Equals("btnDelete"))

@@ -1,6 +1,6 @@
 <%@ Control Language="C#" Inherits="AlleFen.Portal.Web.UI.Controls.TabControls.ListTab" %>
 <table>
-    <asp:Repeater ID="rptListModules" runat="server" OnItemDataBound="rptListModules_ItemDataBound" OnItemCommand="rptListModules_ItemCommand">
+    <asp:Repeater ID="rptListTabs" runat="server" OnItemDataBound="rptListTabs_ItemDataBound" OnItemCommand="rptListTabs_ItemCommand">
         <ItemTemplate>
             <tr>
                 <td><asp:Label ID="lblNumberId" runat="server" /></td>

@@ -15,7 +15,7 @@ namespace AlleFen.Portal.Web.UI.Controls.ModuleControls
         public const string KEY = "Key";
 
         protected PlaceHolder plControlView;
-        protected HyperLink plAdd;
+        protected HyperLink hplAdd;
 
         private string PanelKey = null;
 
@@ -31,7 +31,7 @@ namespace AlleFen.Portal.Web.UI.Controls.ModuleControls
             AlleFenBaseControl ctlControl = LoadAlleFenControl(key);
             plControlView.Controls.Add(ctlControl);
 
-            plAdd.NavigateUrl = NavigateURL(TabId,
+            hplAdd.NavigateUrl = NavigateURL(TabId,
                 "Panel=" + PanelKey
                 + "&Key=Edit");
         }

@@ -8,7 +8,7 @@ namespace AlleFen.Portal.Web.UI.Controls.RoleControls
     public class MainControl : MainControlBase
     {
         protected PlaceHolder plControlView;
-        protected HyperLink plAdd;
+        protected HyperLink hplAdd;
 
         private string PanelKey = null;
         protected void Page_Load(object sender, EventArgs e)
@@ -22,7 +22,7 @@ namespace AlleFen.Portal.Web.UI.Controls.RoleControls
             plControlView.Controls.Clear();
             AlleFenBaseControl vinaControl = LoadAlleFenControl(key);
             plControlView.Controls.Add(vinaControl);
-            plAdd.NavigateUrl = this.NavigateURL(TabId, "Panel=" + PanelKey + "&Key=Edit");
+            hplAdd.NavigateUrl = this.NavigateURL(TabId, "Panel=" + PanelKey + "&Key=Edit");
         }
     }
 } 

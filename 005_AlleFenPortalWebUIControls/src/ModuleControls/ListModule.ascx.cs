@@ -35,11 +35,11 @@ namespace AlleFen.Portal.Web.UI.Controls.ModuleControls
                 int number = e.Item.ItemIndex +1;
                 lblNumberId.Text = number.ToString();
             }
-            Label ModuleName = (Label)e.Item.FindControl("ModuleName");
+            Label lblModuleName = (Label)e.Item.FindControl("lblModuleName");
             AlleFenDesktopModules  module = (AlleFenDesktopModules)e.Item.DataItem;
-            if (ModuleName!=null)
+            if (lblModuleName!=null)
             {
-                ModuleName.Text = module.ModuleName;
+                lblModuleName.Text = module.ModuleName;
             }
             HyperLink hplEdit = (HyperLink)e.Item.FindControl("hplEdit");
             string key = "Panel=" + PanelKey

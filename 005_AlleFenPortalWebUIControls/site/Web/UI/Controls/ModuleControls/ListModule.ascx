@@ -4,7 +4,7 @@
         <ItemTemplate>
             <tr>
                 <td><asp:Label ID="lblNumberId" runat="server" /></td>
-                <td><asp:Label ID="ModuleName" runat="server" /></td>
+                <td><asp:Label ID="lblModuleName" runat="server" /></td>
                 <td><asp:HyperLink ID="hplEdit" runat="server" Text="Sửa" /></td>
                 <td><asp:Button ID="btnDelete" runat="server" Text="Xóa" /></td>
             </tr>

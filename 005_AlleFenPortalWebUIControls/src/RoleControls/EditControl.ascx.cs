@@ -30,7 +30,6 @@ namespace AlleFen.Portal.Web.UI.Controls.RoleControls
 
 		protected void Page_Load(object sender, EventArgs e)
 		{
-            service = fac.GetAlleFenRolesService();
 			string id = Request.Params["Id"];
 			service = fac.GetAlleFenRolesService();
 			if(id!=null && id.Length>0)

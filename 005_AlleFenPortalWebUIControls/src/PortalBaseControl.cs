@@ -49,8 +49,7 @@ namespace AlleFen.Portal.Web.UI.Controls
             {
                 if (this.Session["UserId"] != null)
                 {
-                    string UserId = (string)this.Session["UserId"];                    
-                    return Factory.GetUserService().IsUserInRole(UserId,"Administrators",AlleFenPortalId,AlleFenApplicationId,AlleFenModuleId);
+                    return Factory.GetUserService().IsUserInRole((string)this.Session["UserId"],"Administrators",AlleFenPortalId,AlleFenApplicationId,AlleFenModuleId);
                 }
             }
 

@@ -84,8 +84,7 @@ namespace AlleFen.Portal.Web.UI.Controls.CommonControls
             if (tabid != null || tabModule.CommunityId != null)
                 tabModuleService.Save(tabModule);
 
-            string url = Request.RawUrl;
-            Response.Redirect(url, true);
+            Response.Redirect(Request.RawUrl, true);
         }
 
 

@@ -55,8 +55,7 @@ namespace AlleFen.Portal.Web.UI.Controls.ModuleControls
             dModule.ViewControlPath = txtControlPath.Text;
             
             service.SaveOrUpdate(dModule);
-            string key = "Key=List";
-            Response.Redirect(NavigateURL(TabId, key));
+            Response.Redirect(NavigateURL(TabId, "Key=List"));
         }
     }
 }

@@ -64,8 +64,7 @@ namespace AlleFen.Portal.Web.UI.Controls.RoleControls
 			service.Save(role);
 			// PanelKey is set in Page_Load, which runs before this click handler, so the list page
 			// opens in the same panel; "AdminPanel" is used when the address has no Panel.
-			string url = base.NavigateURL(TabId,PanelKey, "Key=List");
-			Response.Redirect(url);
+			Response.Redirect(base.NavigateURL(TabId,PanelKey, "Key=List"));
 		}
 	}
 }

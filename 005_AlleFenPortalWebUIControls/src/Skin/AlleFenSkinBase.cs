@@ -195,11 +195,10 @@ namespace AlleFen.Portal.Web.UI.Controls.Skin
         {
             string Panel = Request.Params["Panel"];
             string TabId = Request.Params["TabId"];
-            string UserId = AlleFenUserId;
             if (Panel == null) Panel = "GuestPanel";
             // The admin panel's modules are only for administrators.
             if (Panel == AdminPanel && !IsPortalAdmin()) Panel = GuestPanel;
-            LoadListModules(Panel, TabId, UserId);
+            LoadListModules(Panel, TabId, AlleFenUserId);
 
             if (CtlControlPanel != null)
             {

@@ -89,8 +89,7 @@ namespace AlleFen.Portal.Web.UI.Controls.TabControls
                 item.Level = 0;
             item.ParentId = ParentId;
             service.Save(item);
-            string key = "Key=List";
-            Response.Redirect(NavigateURL(TabId,key));
+            Response.Redirect(NavigateURL(TabId,"Key=List"));
         }
 
     }

@@ -55,8 +55,7 @@ namespace AlleFen.Portal.Web.UI.Controls.UserControls
             string panel = Request["Panel"];
             if (panel == null)
                 panel = "AdminPanel";
-            string par = "Key=ListControl";
-            Response.Redirect(this.NavigateURL(TabId, panel, par));
+            Response.Redirect(this.NavigateURL(TabId, panel, "Key=ListControl"));
         }
     }
 }

@@ -11,8 +11,8 @@ namespace Lorrelor.QuanLyDangPhi.Service
         /// </summary>
         public DangBoKyBaoCaoService(Lorrelor.QuanLyDangPhi.Dao.IDaoFactory IDaoFactory)
         {
-            this.IDaoFactory = (AlleFen.Framework.Dao.IDaoFactory)IDaoFactory;
-            this.Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.DangBoKyBaoCao>)IDaoFactory.GetDangBoKyBaoCaoDao();
+            this.IDaoFactory = IDaoFactory;
+            this.Dao = IDaoFactory.GetDangBoKyBaoCaoDao();
         }
 
         public Lorrelor.QuanLyDangPhi.Dao.Interface.IDangBoKyBaoCaoDao DangBoKyBaoCaoDao
@@ -20,7 +20,7 @@ namespace Lorrelor.QuanLyDangPhi.Service
             // Casts the shared Dao back to its typed view. A value lacking the interface throws
             // InvalidCastException; null passes through unchanged.
             get { return (Lorrelor.QuanLyDangPhi.Dao.Interface.IDangBoKyBaoCaoDao)Dao; }
-            set { Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.DangBoKyBaoCao>)value; }
+            set { Dao = value; }
         }
     }
 }

@@ -4,14 +4,10 @@ namespace Lorrelor.QuanLyDangPhi.Service
 {
     public class DangBoService : AlleFen.Framework.Service.AlleFenAbstractService<Lorrelor.QuanLyDangPhi.Data.DangBo>, Lorrelor.QuanLyDangPhi.Service.Interface.IDangBoService
     {
-        /// <summary>
-        /// The casts throw InvalidCastException when the factory or its DAO lacks the framework
-        /// interfaces.
-        /// </summary>
         public DangBoService(Lorrelor.QuanLyDangPhi.Dao.IDaoFactory IDaoFactory)
         {
-            this.IDaoFactory = (AlleFen.Framework.Dao.IDaoFactory)IDaoFactory;
-            this.Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.DangBo>)IDaoFactory.GetDangBoDao();
+            this.IDaoFactory = IDaoFactory;
+            this.Dao = IDaoFactory.GetDangBoDao();
         }
 
         public Lorrelor.QuanLyDangPhi.Dao.Interface.IDangBoDao DangBoDao
@@ -19,7 +15,7 @@ namespace Lorrelor.QuanLyDangPhi.Service
             // Getting and setting go through the base Dao field, so there is always one DAO per
             // service.
             get { return (Lorrelor.QuanLyDangPhi.Dao.Interface.IDangBoDao)Dao; }
-            set { Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.DangBo>)value; }
+            set { Dao = value; }
         }
 
         /// <summary>

@@ -5,20 +5,16 @@ namespace Lorrelor.QuanLyDangPhi.Service
 {
     public class DanhMucService : AlleFen.Framework.Service.AlleFenAbstractService<Lorrelor.QuanLyDangPhi.Data.DanhMuc>, Lorrelor.QuanLyDangPhi.Service.Interface.IDanhMucService
     {
-        /// <summary>
-        /// Both casts throw InvalidCastException if the factory or its DAO lacks the framework
-        /// interface.
-        /// </summary>
         public DanhMucService(Lorrelor.QuanLyDangPhi.Dao.IDaoFactory IDaoFactory)
         {
-            this.IDaoFactory = (AlleFen.Framework.Dao.IDaoFactory)IDaoFactory;
-            this.Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.DanhMuc>)IDaoFactory.GetDanhMucDao();
+            this.IDaoFactory = IDaoFactory;
+            this.Dao = IDaoFactory.GetDanhMucDao();
         }
 
         public Lorrelor.QuanLyDangPhi.Dao.Interface.IDanhMucDao DanhMucDao
         {
             get { return (Lorrelor.QuanLyDangPhi.Dao.Interface.IDanhMucDao)Dao; }
-            set { Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.DanhMuc>)value; }
+            set { Dao = value; }
         }
 
         public List<Lorrelor.QuanLyDangPhi.Data.DanhMuc> GetDanhMucByKieuDanhMuc(int KieuDanhMuc)

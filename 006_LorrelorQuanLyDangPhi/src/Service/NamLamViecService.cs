@@ -6,19 +6,19 @@ namespace Lorrelor.QuanLyDangPhi.Service
     {
         /// <summary>
         /// The bare name IDaoFactory here is the parameter. this.IDaoFactory is the framework-typed
-        /// base member, and the cast to it throws if unsupported.
+        /// base member.
         /// </summary>
         public NamLamViecService(Lorrelor.QuanLyDangPhi.Dao.IDaoFactory IDaoFactory)
         {
-            this.IDaoFactory = (AlleFen.Framework.Dao.IDaoFactory)IDaoFactory;
-            this.Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.NamLamViec>)IDaoFactory.GetNamLamViecDao();
+            this.IDaoFactory = IDaoFactory;
+            this.Dao = IDaoFactory.GetNamLamViecDao();
         }
 
         public Lorrelor.QuanLyDangPhi.Dao.Interface.INamLamViecDao NamLamViecDao
         {
             // The same object as Dao, so assigning here also changes what the base service uses.
             get { return (Lorrelor.QuanLyDangPhi.Dao.Interface.INamLamViecDao)Dao; }
-            set { Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.NamLamViec>)value; }
+            set { Dao = value; }
         }
     }
 }

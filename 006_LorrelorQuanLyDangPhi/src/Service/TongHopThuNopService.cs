@@ -5,20 +5,16 @@ namespace Lorrelor.QuanLyDangPhi.Service
 {
     public class TongHopThuNopService : AlleFen.Framework.Service.AlleFenAbstractService<Lorrelor.QuanLyDangPhi.Data.TongHopThuNop>, Lorrelor.QuanLyDangPhi.Service.Interface.ITongHopThuNopService
     {
-        /// <summary>
-        /// Both casts throw InvalidCastException when the factory or its DAO lacks the framework
-        /// interface.
-        /// </summary>
         public TongHopThuNopService(Lorrelor.QuanLyDangPhi.Dao.IDaoFactory IDaoFactory)
         {
-            this.IDaoFactory = (AlleFen.Framework.Dao.IDaoFactory)IDaoFactory;
-            this.Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.TongHopThuNop>)IDaoFactory.GetTongHopThuNopDao();
+            this.IDaoFactory = IDaoFactory;
+            this.Dao = IDaoFactory.GetTongHopThuNopDao();
         }
 
         public Lorrelor.QuanLyDangPhi.Dao.Interface.ITongHopThuNopDao TongHopThuNopDao
         {
             get { return (Lorrelor.QuanLyDangPhi.Dao.Interface.ITongHopThuNopDao)Dao; }
-            set { Dao = (AlleFen.Framework.Dao.IAlleFenDao<Lorrelor.QuanLyDangPhi.Data.TongHopThuNop>)value; }
+            set { Dao = value; }
         }
 
         public List<string> GetMaDangBo()

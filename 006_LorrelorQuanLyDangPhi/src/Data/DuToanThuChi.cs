@@ -38,7 +38,7 @@ namespace Lorrelor.QuanLyDangPhi.Data
 		private decimal _dtchihotro;
 		private decimal _dtchiphucapcapuy;
 		private decimal _dtchikhac;
-		private decimal _dtkhinhphiduoccapcl;
+		private decimal _dtkinhphiduoccapcl;
 		private decimal _ddthunoibo;
 		private decimal _dddangphiduoctrichlai;
 		private decimal _ddthukhac;
@@ -49,7 +49,7 @@ namespace Lorrelor.QuanLyDangPhi.Data
 		private decimal _ddchihotro;
 		private decimal _ddchiphucapcapuy;
 		private decimal _ddchikhac;
-		private decimal _ddkhinhphiduoccapcl;
+		private decimal _ddkinhphiduoccapcl;
 
 		
         /// <summary>
@@ -85,7 +85,7 @@ namespace Lorrelor.QuanLyDangPhi.Data
 			_dtchihotro = 0;
 			_dtchiphucapcapuy = 0;
 			_dtchikhac = 0;
-			_dtkhinhphiduoccapcl = 0;
+			_dtkinhphiduoccapcl = 0;
 			_ddthunoibo = 0;
 			_dddangphiduoctrichlai = 0;
 			_ddthukhac = 0;
@@ -96,7 +96,7 @@ namespace Lorrelor.QuanLyDangPhi.Data
 			_ddchihotro = 0;
 			_ddchiphucapcapuy = 0;
 			_ddchikhac = 0;
-			_ddkhinhphiduoccapcl = 0;
+			_ddkinhphiduoccapcl = 0;
 		}
 
 		public int DuToanThuChiid
@@ -233,8 +233,8 @@ namespace Lorrelor.QuanLyDangPhi.Data
 		}
 		public decimal DTKinhPhiDuocCapCL
 		{
-			get { return _dtkhinhphiduoccapcl; }
-			set { _isChanged |= (_dtkhinhphiduoccapcl != value); _dtkhinhphiduoccapcl = value; }
+			get { return _dtkinhphiduoccapcl; }
+			set { _isChanged |= (_dtkinhphiduoccapcl != value); _dtkinhphiduoccapcl = value; }
 		}
 		public decimal DDThuNoiBo
 		{
@@ -288,8 +288,8 @@ namespace Lorrelor.QuanLyDangPhi.Data
 		}
 		public decimal DDKinhPhiDuocCapCL
 		{
-			get { return _ddkhinhphiduoccapcl; }
-			set { _isChanged |= (_ddkhinhphiduoccapcl != value); _ddkhinhphiduoccapcl = value; }
+			get { return _ddkinhphiduoccapcl; }
+			set { _isChanged |= (_ddkinhphiduoccapcl != value); _ddkinhphiduoccapcl = value; }
 		}
 
 		public bool IsChanged

@@ -19,7 +19,7 @@ namespace Lorrelor.QuanLyDangPhi.Data
 		int _nopdangphiid;
 		DateTime _ngaynop;
 		int _dangbochiid;
-		int _kybaocaoiid;
+		int _kybaocaoid;
 		decimal _sotienchi;
 		string _diengiai;
 		string _nguoinop;
@@ -49,7 +49,7 @@ namespace Lorrelor.QuanLyDangPhi.Data
 			// for "no date yet" has to compare with MaxValue.
 			_ngaynop = DateTime.MaxValue;
 			_dangbochiid = 0;
-			_kybaocaoiid = 0;
+			_kybaocaoid = 0;
 			_sotienchi = 0;
 			_diengiai = string.Empty;
 			_nguoinop = string.Empty;
@@ -92,10 +92,10 @@ namespace Lorrelor.QuanLyDangPhi.Data
 			set { _isChanged |= ( _dangbochiid != value ); _dangbochiid = value; }
 		}
 		
-		public  int KyBaoCaoIid
+		public  int KyBaoCaoId
 		{ 
-			get { return _kybaocaoiid; } 
-			set { _isChanged |= ( _kybaocaoiid != value ); _kybaocaoiid = value; }
+			get { return _kybaocaoid; } 
+			set { _isChanged |= ( _kybaocaoid != value ); _kybaocaoid = value; }
 		}
 		
 		public  decimal SoTienChi

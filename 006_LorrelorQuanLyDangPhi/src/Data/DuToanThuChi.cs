@@ -334,11 +334,7 @@ namespace Lorrelor.QuanLyDangPhi.Data
 			// requires. For example, id 7 gives 10773, and id 0 gives 0. In an unchecked context,
 			// large ids wrap. For example, 2,000,000 × 1539 exceeds int.MaxValue and comes out
 			// negative.
-			int hashcode = 1539;
-
-			hashcode = (hashcode * _dutoanthuchiid.GetHashCode()); 
-
-			return (hashcode);
+			return 1539 * _dutoanthuchiid.GetHashCode();
 		}
 	}
 

@@ -26,11 +26,10 @@ namespace Lorrelor.QuanLyDangPhi.Dao.NHibernate
         /// </summary>
         public List<string> GetMaDangBo()
         {
-            string ma = "";
             // Parameters are bound rather than concatenated, so a code value never becomes part of
             // the HQL text.
             IQuery query = this.NHibernateSession.CreateQuery("select distinct a.MaDangBo from DuToanThuChi a where a.MaDangBo <>(:MaDangBo) order by a.MaDangBo asc");
-            query.SetParameter("MaDangBo", ma);
+            query.SetParameter("MaDangBo", "");
             return query.List<string>() as List<string>;
         }
 

@@ -18,11 +18,10 @@ namespace Lorrelor.QuanLyDangPhi.Dao.NHibernate
         /// </summary>
         public List<string> GetMaDangBo()
         {
-            string MaDangBo = "";
             string hql = "select distinct a.MaDangBo from TongHopThuNop a where a.MaDangBo <>(:MaDangBo) order by a.MaDangBo asc";
 
             var qr = this.NHibernateSession.CreateQuery(hql);
-            qr.SetParameter("MaDangBo", MaDangBo);
+            qr.SetParameter("MaDangBo", "");
             return qr.List<string>() as List<string>;
         }
 

@@ -17,7 +17,7 @@ namespace AlleFen.Framework.Data{
 	private string _username;
 	private string _firstname;
 	private string _lastname;
-	private bool _isadminstratoruser;
+	private bool _isadministratoruser;
 	private string _email;
 	private string _displayname;
 	private string _password;
@@ -33,7 +33,7 @@ _moduleid = string.Empty;
 _username = string.Empty; 
 _firstname = string.Empty; 
 _lastname = string.Empty; 
-_isadminstratoruser = false; 
+_isadministratoruser = false; 
 _email = string.Empty; 
 _displayname = string.Empty; 
 _password = string.Empty; 
@@ -153,16 +153,16 @@ _lastname = value;
 } // end set
 	}// end LastName
 
-	public virtual bool IsAdminstratorUser { 
+	public virtual bool IsAdministratorUser { 
 get {
-return _isadminstratoruser; 
+return _isadministratoruser; 
 } //end get
 set{ 
 //Mark this field has been changed
-_isChanged = _isChanged || (_isadminstratoruser != value); 
-_isadminstratoruser = value; 
+_isChanged = _isChanged || (_isadministratoruser != value); 
+_isadministratoruser = value; 
 } // end set
-	}// end IsAdminstratorUser
+	}// end IsAdministratorUser
 
 	public virtual string Email { 
 get {

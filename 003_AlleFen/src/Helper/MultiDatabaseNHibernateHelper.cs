@@ -47,8 +47,7 @@ namespace AlleFen.Helper
             // factory.
             if (ListFactory[Key] == null)
             {
-                ISessionFactory temp = new Configuration().Configure(configFile).BuildSessionFactory();
-                ListFactory[Key] = temp;
+                ListFactory[Key] = new Configuration().Configure(configFile).BuildSessionFactory();
             }
         }
 

@@ -30,8 +30,7 @@ namespace AlleFen.Helper
         /// </summary>
         public static void CreateNewSession(string configFile)
         {
-            ISessionFactory temp = new Configuration().Configure(configFile).BuildSessionFactory();
-            session = temp.OpenSession();
+            session = new Configuration().Configure(configFile).BuildSessionFactory().OpenSession();
         }
         public static ISession GetCurrentSession()
         {

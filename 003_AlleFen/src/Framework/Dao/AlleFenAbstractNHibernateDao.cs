@@ -45,8 +45,7 @@ namespace AlleFen.Framework.Dao
         {
             // Session.Get returns null when no row has this id, so a reference-type T comes back
             // null rather than throwing.
-            T t = (T)NHibernateSession.Get(persitentType, id);
-            return t;
+            return (T)NHibernateSession.Get(persitentType, id);
         }
 
         /// <summary>
@@ -60,8 +59,7 @@ namespace AlleFen.Framework.Dao
             // Only the first match is taken because of SetMaxResults(1), so duplicate key values
             // never make UniqueResult throw.
             ICriteria ct = NHibernateSession.CreateCriteria(persitentType);
-            ICriterion c1 = Restrictions.Eq(Key, Value);
-            ct.Add(c1);
+            ct.Add(Restrictions.Eq(Key, Value));
             ct.SetMaxResults(1);
             return ct.UniqueResult<T>();
         }
@@ -368,7 +366,6 @@ namespace AlleFen.Framework.Dao
                     }
                 }
             }
-            string connString = NHibernateSession.Connection.ConnectionString;
             System.Data.IDbConnection cn = NHibernateSession.Connection;
             System.Data.IDbCommand cmd = cn.CreateCommand();
             cmd.CommandText = sqlCommand;
@@ -418,7 +415,6 @@ namespace AlleFen.Framework.Dao
         /// </summary>
         public DataTable ExecuteSQLQuery(string query)
         {
-            string connString = NHibernateSession.Connection.ConnectionString;
             System.Data.IDbConnection cn = NHibernateSession.Connection;
             System.Data.IDbCommand cmd = cn.CreateCommand();
 

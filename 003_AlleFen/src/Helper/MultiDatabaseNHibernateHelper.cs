@@ -68,14 +68,14 @@ namespace AlleFen.Helper
             return currentSession;
         }
 
-        public static ISession GetCurrentSession(string _FactoryName)
+        public static ISession GetCurrentSession(string factoryName)
         {
             // Selects the factory for this process, which matters only while this request has no
             // session yet; the lock keeps another request from changing it before the session opens.
             ISession currentSession;
             lock (ListFactory)
             {
-                FactoryName = _FactoryName;
+                FactoryName = factoryName;
                 currentSession = (ISession)ContextSessions[CurrentSessionKey];
             }
             try

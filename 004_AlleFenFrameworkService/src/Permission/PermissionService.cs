@@ -44,9 +44,7 @@ namespace AlleFen.Framework.Service.Permission
         public bool IsUserHasPermissionOnObject(string userId, string permissionId, string objectId, string objectType, string portalId, string applicationId, string moduleId)
         {
 
-            string ownerType1 = "User";
-            string ownerType2 = "Role";
-            bool hasPermission = IsOwnerHasPermissionOnObject(userId, ownerType1, permissionId, objectId, objectType, portalId, applicationId, moduleId);
+            bool hasPermission = IsOwnerHasPermissionOnObject(userId, Const.User, permissionId, objectId, objectType, portalId, applicationId, moduleId);
 
             // Check role
             IList Roles = UserService.GetListRoleByUserId(userId, portalId, applicationId, moduleId);
@@ -56,7 +54,7 @@ namespace AlleFen.Framework.Service.Permission
                 for (int i = 0; i < Roles.Count; i++)
                 {
                     AlleFenRoles role = (AlleFenRoles)Roles[i];
-                    hasPermission = hasPermission || IsOwnerHasPermissionOnObject(role.RoleId, ownerType2, permissionId, objectId, objectType, portalId, applicationId, moduleId);
+                    hasPermission = hasPermission || IsOwnerHasPermissionOnObject(role.RoleId, Const.Role, permissionId, objectId, objectType, portalId, applicationId, moduleId);
                     // Stops at the first granting role, so later roles are not queried.
                     if (hasPermission)
                         break;
@@ -67,8 +65,7 @@ namespace AlleFen.Framework.Service.Permission
 
         public bool IsRoleHasPermissionOnObject(string roleId, string permissionId, string objectId, string objectType, string portalId, string applicationId, string moduleId)
         {
-            string ownerType2 = "Role";
-            return IsOwnerHasPermissionOnObject(roleId, ownerType2, permissionId, objectId, objectType, portalId, applicationId, moduleId);
+            return IsOwnerHasPermissionOnObject(roleId, Const.Role, permissionId, objectId, objectType, portalId, applicationId, moduleId);
         }
 
         /// <summary>

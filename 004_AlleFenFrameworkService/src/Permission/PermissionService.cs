@@ -105,7 +105,6 @@ namespace AlleFen.Framework.Service.Permission
         /// </summary>
         public List<AlleFenPermission> GetListPermissionOnObject(string ownerId, string ownerType, string objectId, string objectType, string portalId, string applicationId, string moduleId)
         {
-            AlleFen.Framework.Dao.Interface.IAlleFenOwnerPermissionObjectDao ownerPermissionObjectDao = DaoFactory.GetAlleFenOwnerPermissionObjectDao();
             AlleFen.Framework.Dao.Interface.IAlleFenPermissionDao permissionDao = DaoFactory.GetAlleFenPermissionDao();
             IList props = new System.Collections.ArrayList();
             IList values = new System.Collections.ArrayList();

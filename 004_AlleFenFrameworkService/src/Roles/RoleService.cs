@@ -83,7 +83,6 @@ namespace AlleFen.Framework.Service.Roles
         public List<AlleFenUsers> GetListUserInRole(string roleId, string portalId, string applicationId, string moduleId)
         {
             IAlleFenUserRoleDao userRoleDao = DaoFactory.GetAlleFenUserRoleDao();
-            IAlleFenRolesDao roleDao = DaoFactory.GetAlleFenRolesDao();
             IAlleFenUsersDao userDao = DaoFactory.GetAlleFenUsersDao();
             IList props = new System.Collections.ArrayList();
             IList values = new System.Collections.ArrayList();

@@ -214,7 +214,7 @@ namespace Tests.Desktop
             ThuChiData();
             Shown s = Assert.Single(Xem("Sổ tổng hợp thu đảng phí S02", "SoTongHopThuDangPhiS02.rdlc", 4, 0, 2, 4));
             Assert.Equal(1, s.Type);
-            PartyFeeSummaryReport ra = (PartyFeeSummaryReport)s.Rows[0];
+            BCS02DP ra = (BCS02DP)s.Rows[0];
             Assert.Equal(new decimal[] { 1000, 1400, 600, 400, 120, 280, 490 }, new[] { ra.SoTienDaThu_KyBaoCao, ra.SoTienDaThu_LuyKe, ra.SoTienTG_TongSo, ra.DangPhiCapDuoiPhaiNop, ra.DangPhiDuocTrichGiuLai, ra.SoTienNopCapTren, ra.SoTienNopCapTren_LuyKe });
             Assert.Equal(F(1500), s.P["pTongCongDangPhiThuTuChiBo"]);
             Assert.Equal(F(940), s.P["pTongCongDonTrichGiuTongCong_KyBaoCao"]);
@@ -229,7 +229,7 @@ namespace Tests.Desktop
             ThuChiData();
             Shown s = Assert.Single(Xem("Báo cáo thu, nộp đảng phí B01", "rptBaoCaoThuNopDangPhiB01.rdlc", 1, 0, 2, 4));
             Assert.Equal((int)FrmReportViewer.ReportType.TongHop_B01, s.Type);
-            PartyFeeSummaryReport2 r = (PartyFeeSummaryReport2)s.Rows[0];
+            BCTNB01 r = (BCTNB01)s.Rows[0];
             Assert.Equal(15, r.TongSoDangVien);
             Assert.Equal(new decimal[] { 1500, 1900, 400, 200, 340, 430, 560, 770 }, new[] { r.TongCongDangPhiThuDuocTuChiBoCapBaoCao, r.TongCongDangPhiThuTuChiBoCapBaoCao_LuyKe, r.TongCong_TrichGiu_ChiBoDangBoBoPhan, r.TongCong_TrichGiu_ToChucCoSoDang, r.TongCong_TrichGiu_CapTrenCoSo, r.TongCong_TrichGiu_CapTrenCoSo_LuyKe, r.TongCongDangPhiPhaiNopCapTrenKyBaoCao, r.TongCongDangPhiPhaiNopCapTrenKyBaoCao_LuyKe });
             Assert.Equal("Đơn vị nhận báo cáo: Tỉnh ủy", s.P["pDonViNhanBaoCao"]);

@@ -22,7 +22,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
         /// </summary>
         private void LoadDuLieu_B01() // báo cáo tổng hợp thu nộp
         {
-            listBaoCao_B01 = new List<PartyFeeSummaryReport2>();
+            listBaoCao_B01 = new List<BCTNB01>();
             IList prmKey = new ArrayList();
 
             IList prmOpor = new ArrayList();
@@ -119,7 +119,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             {
                 case 0:
                     {
-                        PartyFeeSummaryReport2 tongHopThuNop_B01 = new PartyFeeSummaryReport2();
+                        BCTNB01 tongHopThuNop_B01 = new BCTNB01();
                         // Subordinate member counts are summed when DangBoId is zero or below, as
                         // for the fee totals.
                         if (DangBoId <= 0)
@@ -394,7 +394,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         // The quarter is read only for this report type, but the title switch
                         // further down reads the same field.
                         Quy = ucTieuDeLoc1._Quy;
-                        PartyFeeSummaryReport2 tongHopThuNop_B01 = new PartyFeeSummaryReport2();
+                        BCTNB01 tongHopThuNop_B01 = new BCTNB01();
 
                         // Quarter q covers months 3q−2 to 3q. A value outside 1 to 4 leaves the
                         // range at month 1 only.
@@ -652,7 +652,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 default:
                     {
                         Nam = ucTieuDeLoc1._Nam;
-                        PartyFeeSummaryReport2 tongHopThuNop_B01 = new PartyFeeSummaryReport2();
+                        BCTNB01 tongHopThuNop_B01 = new BCTNB01();
                         // The range is fixed at the full year, so the later-month fallback used by
                         // the other two types is not needed.
                         int thangd = 1, thangc = 12;

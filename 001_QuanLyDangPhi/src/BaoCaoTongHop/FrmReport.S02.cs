@@ -64,7 +64,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
             // Each row is one subordinate committee that AddListBaoCao built and
             // AddTongHopThuNopToList filled.
-            foreach (PartyFeeSummaryReport dt in lstBaocao_S02)
+            foreach (BCS02DP dt in lstBaocao_S02)
             {
                 // DangPhiDuocTrichGiuLai feeds two totals. The first is printed as the unit's own
                 // in-period retention, and the second becomes the subordinates' retained total
@@ -409,7 +409,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
         private void AddListBaoCao(List<string> lstTemp)
         {
 
-            lstBaocao_S02 = new List<PartyFeeSummaryReport>();
+            lstBaocao_S02 = new List<BCS02DP>();
             if (Global.G_DangBo != null)
             {
                 foreach (string temptring in lstTemp)
@@ -419,7 +419,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                     // The parent itself and empty codes are skipped.
                     if (temptring != "" && temptring != Global.G_DangBo.MaDangBo && temptring.Length == Global.G_DangBo.MaDangBo.Length + 3 && temptring.Substring(0, temptring.Length - 3) == Global.G_DangBo.MaDangBo)
                     {
-                        PartyFeeSummaryReport _BCS02DP = new PartyFeeSummaryReport();
+                        BCS02DP _BCS02DP = new BCS02DP();
                         _BCS02DP.MaDangBo = temptring;
                         if (DangBoService.GetDangBoByMa(temptring) != null)
                         {
@@ -443,7 +443,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
         /// </summary>
         private void AddTongHopThuNopToList(TongHopThuNop _temp)
         {
-            foreach (PartyFeeSummaryReport _tempbc in lstBaocao_S02)
+            foreach (BCS02DP _tempbc in lstBaocao_S02)
             {
                 #region Bao cao theo nam
 

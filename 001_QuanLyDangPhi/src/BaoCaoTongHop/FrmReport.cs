@@ -99,7 +99,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
         List<SoTHS04DP> listBaoCao_S04 = new List<SoTHS04DP>();
         List<BCS01DP> listBaoCao_S01 = new List<BCS01DP>();
-        List<PartyFeeSummaryReport2> listBaoCao_B01 = new List<PartyFeeSummaryReport2>();
+        List<BCTNB01> listBaoCao_B01 = new List<BCTNB01>();
         List<BCB01TCD> listBaoCao_B01TCD = new List<BCB01TCD>();
         List<BCS03DP> DSDataSource = new List<BCS03DP>();
 
@@ -151,7 +151,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             get { return _DuToanThuChiService; }
         }
 
-        List<PartyFeeSummaryReport> lstBaocao_S02 = new List<PartyFeeSummaryReport>();
+        List<BCS02DP> lstBaocao_S02 = new List<BCS02DP>();
         private List<ThongTinBaoCao> lstThongTin = new List<ThongTinBaoCao>();
 
         public FrmReport()

@@ -28,9 +28,9 @@ namespace QuanLyDangPhi.Reports
 
         public int _ReportType = 0;
         public List<SoTHS04DP> _lstSoTHS04 = new List<SoTHS04DP>();
-        public List<PartyFeeSummaryReport> _lstBCS02DP = new List<PartyFeeSummaryReport>();
+        public List<BCS02DP> _lstBCS02DP = new List<BCS02DP>();
         public List<BCS03DP> _lstBaoCaoS03 = new List<BCS03DP>();
-        public List<PartyFeeSummaryReport2> _lstBCTNB01 = new List<PartyFeeSummaryReport2>();
+        public List<BCTNB01> _lstBCTNB01 = new List<BCTNB01>();
         public List<BCS01DP> _lstBCS01DP = new List<BCS01DP>();
         public List<BCB01TCD> _lstBCB01TCD = new List<BCB01TCD>();
         public List<BCTH_CapTrenCS> _lstBCTH_CapTrenCS = new List<BCTH_CapTrenCS>();

@@ -8,7 +8,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
     /// the same values as report text through ReportFormat.Format_Decimal, which they call fresh on
     /// every read. The private string fields beside them are never read.
     /// </summary>
-    public class PartyFeeSummaryReport2
+    public class BCTNB01
     {
         #region Tổng số đảng viên
         private int _XPTongSoDangVien = 0;

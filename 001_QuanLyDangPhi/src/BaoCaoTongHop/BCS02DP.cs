@@ -6,7 +6,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
     /// One report row. Several totals are computed from other fields on every read, so assigning
     /// them has no effect on what the getters return.
     /// </summary>
-    public class PartyFeeSummaryReport
+    public class BCS02DP
     {
         #region Private Properties
         /// <summary>

@@ -69,93 +69,93 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             List<Lorrelor.QuanLyDangPhi.Data.ChiDangPhiNew> lstCDP = new List<Lorrelor.QuanLyDangPhi.Data.ChiDangPhiNew>();
             if (KieuBaoCao == 0)
             {
-                IList nameFieldsParamsssss = new ArrayList();
-                IList valueFieldsParamsssss = new ArrayList();
-                IList symbolParamssssss = new ArrayList();
-                Order[] orderby2sssssss = new Order[] {
+                IList lstTongHopThuNopFields = new ArrayList();
+                IList lstTongHopThuNopValues = new ArrayList();
+                IList lstTongHopThuNopOperators = new ArrayList();
+                Order[] orderTongHopThuNop = new Order[] {
                                     new Order("Thang",true)
                                  };
 
 
                 // Dues are filtered by month and year only, not by unit. Sub-units are picked out
                 // later by code.
-                nameFieldsParamsssss.Add("Thang"); valueFieldsParamsssss.Add(DenThang); symbolParamssssss.Add("<=");
-                nameFieldsParamsssss.Add("Nam"); valueFieldsParamsssss.Add(Nam); symbolParamssssss.Add("=");
-                lstTHDP = TongHopThuNopService.List(-1, -1, nameFieldsParamsssss, valueFieldsParamsssss, symbolParamssssss, orderby2sssssss);
+                lstTongHopThuNopFields.Add("Thang"); lstTongHopThuNopValues.Add(DenThang); lstTongHopThuNopOperators.Add("<=");
+                lstTongHopThuNopFields.Add("Nam"); lstTongHopThuNopValues.Add(Nam); lstTongHopThuNopOperators.Add("=");
+                lstTHDP = TongHopThuNopService.List(-1, -1, lstTongHopThuNopFields, lstTongHopThuNopValues, lstTongHopThuNopOperators, orderTongHopThuNop);
 
-                IList nameFieldsParamsss = new ArrayList();
-                IList valueFieldsParamsss = new ArrayList();
-                IList symbolParamsss = new ArrayList();
-                Order[] orderby2ssss = new Order[] {
+                IList lstChiDangPhiFields = new ArrayList();
+                IList lstChiDangPhiValues = new ArrayList();
+                IList lstChiDangPhiOperators = new ArrayList();
+                Order[] orderChiDangPhi = new Order[] {
                                     new Order("Thang",true)
                                  };
 
 
-                nameFieldsParamsss.Add("DangBoChiId"); valueFieldsParamsss.Add(item.DangBoId); symbolParamsss.Add("=");
-                nameFieldsParamsss.Add("Thang"); valueFieldsParamsss.Add(DenThang); symbolParamsss.Add("<=");
-                nameFieldsParamsss.Add("Nam");valueFieldsParamsss.Add(Nam); symbolParamsss.Add("=");
+                lstChiDangPhiFields.Add("DangBoChiId"); lstChiDangPhiValues.Add(item.DangBoId); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("Thang"); lstChiDangPhiValues.Add(DenThang); lstChiDangPhiOperators.Add("<=");
+                lstChiDangPhiFields.Add("Nam");lstChiDangPhiValues.Add(Nam); lstChiDangPhiOperators.Add("=");
                 // Vouchers whose SoChungTu is empty are left out in every report type.
-                nameFieldsParamsss.Add("SoChungTu");valueFieldsParamsss.Add(""); symbolParamsss.Add("<>");
+                lstChiDangPhiFields.Add("SoChungTu");lstChiDangPhiValues.Add(""); lstChiDangPhiOperators.Add("<>");
 
                 
-                lstCDP = ChiDangPhiNewService.List(-1, -1, nameFieldsParamsss, valueFieldsParamsss, symbolParamsss, orderby2ssss);
+                lstCDP = ChiDangPhiNewService.List(-1, -1, lstChiDangPhiFields, lstChiDangPhiValues, lstChiDangPhiOperators, orderChiDangPhi);
 
                     
 
             }
             else if (KieuBaoCao == 1)
             {
-                IList nameFieldsParamssss = new ArrayList();
-                IList valueFieldsParamssss = new ArrayList();
-                IList symbolParamsssss = new ArrayList();
+                IList lstTongHopThuNopFields = new ArrayList();
+                IList lstTongHopThuNopValues = new ArrayList();
+                IList lstTongHopThuNopOperators = new ArrayList();
 
 
                 // The quarter filter is "<=", so earlier quarters of the year are fetched too.
                 // They end up in the opening figures.
-                nameFieldsParamssss.Add("Quy"); valueFieldsParamssss.Add(Quy); symbolParamsssss.Add("<=");
-                nameFieldsParamssss.Add("Nam"); valueFieldsParamssss.Add(Nam); symbolParamsssss.Add("=");
+                lstTongHopThuNopFields.Add("Quy"); lstTongHopThuNopValues.Add(Quy); lstTongHopThuNopOperators.Add("<=");
+                lstTongHopThuNopFields.Add("Nam"); lstTongHopThuNopValues.Add(Nam); lstTongHopThuNopOperators.Add("=");
                 // This query sets no order, so ledger lines come in whatever order the service
                 // returns them.
-                lstTHDP = TongHopThuNopService.List(-1, -1, nameFieldsParamssss, valueFieldsParamssss, symbolParamsssss, null);
+                lstTHDP = TongHopThuNopService.List(-1, -1, lstTongHopThuNopFields, lstTongHopThuNopValues, lstTongHopThuNopOperators, null);
 
-                IList nameFieldsParamssssssssss = new ArrayList();
-                IList valueFieldsParamssssssssss = new ArrayList();
-                IList symbolParamssssssssss = new ArrayList();
-                Order[] orderby2sssssssssssssss = new Order[] {
+                IList lstChiDangPhiFields = new ArrayList();
+                IList lstChiDangPhiValues = new ArrayList();
+                IList lstChiDangPhiOperators = new ArrayList();
+                Order[] orderChiDangPhi = new Order[] {
                                     new Order("Thang",true)
                                  };
 
 
-                nameFieldsParamssssssssss.Add("DangBoChiId"); valueFieldsParamssssssssss.Add(item.DangBoId); symbolParamssssssssss.Add("=");
-                nameFieldsParamssssssssss.Add("Quy"); valueFieldsParamssssssssss.Add(Quy); symbolParamssssssssss.Add("<=");
-                nameFieldsParamssssssssss.Add("Nam"); valueFieldsParamssssssssss.Add(Nam); symbolParamssssssssss.Add("=");
-                nameFieldsParamssssssssss.Add("SoChungTu"); valueFieldsParamssssssssss.Add(""); symbolParamssssssssss.Add("<>");
-                lstCDP = ChiDangPhiNewService.List(-1, -1, nameFieldsParamssssssssss, valueFieldsParamssssssssss, symbolParamssssssssss, orderby2sssssssssssssss);
+                lstChiDangPhiFields.Add("DangBoChiId"); lstChiDangPhiValues.Add(item.DangBoId); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("Quy"); lstChiDangPhiValues.Add(Quy); lstChiDangPhiOperators.Add("<=");
+                lstChiDangPhiFields.Add("Nam"); lstChiDangPhiValues.Add(Nam); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("SoChungTu"); lstChiDangPhiValues.Add(""); lstChiDangPhiOperators.Add("<>");
+                lstCDP = ChiDangPhiNewService.List(-1, -1, lstChiDangPhiFields, lstChiDangPhiValues, lstChiDangPhiOperators, orderChiDangPhi);
             }
             else
             {
-                IList nameFieldsParamssssssssss = new ArrayList();
-                IList valueFieldsParamssssssssss = new ArrayList();
-                IList symbolParamssssssssss = new ArrayList();
+                IList lstTongHopThuNopFields = new ArrayList();
+                IList lstTongHopThuNopValues = new ArrayList();
+                IList lstTongHopThuNopOperators = new ArrayList();
 
 
                 // For a full year, every row is inside the period, so the figures from before the
                 // period stay zero. The opening balance is then the prior-year balance alone.
-                nameFieldsParamssssssssss.Add("Nam"); valueFieldsParamssssssssss.Add(Nam); symbolParamssssssssss.Add("=");
-                lstTHDP = TongHopThuNopService.List(-1, -1, nameFieldsParamssssssssss, valueFieldsParamssssssssss, symbolParamssssssssss, null);
+                lstTongHopThuNopFields.Add("Nam"); lstTongHopThuNopValues.Add(Nam); lstTongHopThuNopOperators.Add("=");
+                lstTHDP = TongHopThuNopService.List(-1, -1, lstTongHopThuNopFields, lstTongHopThuNopValues, lstTongHopThuNopOperators, null);
 
-                IList nameFieldsParamssssssssssssss = new ArrayList();
-                IList valueFieldsParamssssssssssssss = new ArrayList();
-                IList symbolParamssssssssssssss = new ArrayList();
-                Order[] orderby2ssssssssssssssssssss = new Order[] {
+                IList lstChiDangPhiFields = new ArrayList();
+                IList lstChiDangPhiValues = new ArrayList();
+                IList lstChiDangPhiOperators = new ArrayList();
+                Order[] orderChiDangPhi = new Order[] {
                                     new Order("Thang",true)
                                  };
 
 
-                nameFieldsParamssssssssssssss.Add("DangBoChiId"); valueFieldsParamssssssssssssss.Add(item.DangBoId); symbolParamssssssssssssss.Add("=");
-                nameFieldsParamssssssssssssss.Add("Nam"); valueFieldsParamssssssssssssss.Add(Nam); symbolParamssssssssssssss.Add("=");
-                nameFieldsParamssssssssssssss.Add("SoChungTu"); valueFieldsParamssssssssssssss.Add(""); symbolParamssssssssssssss.Add("<>");
-                lstCDP = ChiDangPhiNewService.List(-1, -1, nameFieldsParamssssssssssssss, valueFieldsParamssssssssssssss, symbolParamssssssssssssss, orderby2ssssssssssssssssssss);
+                lstChiDangPhiFields.Add("DangBoChiId"); lstChiDangPhiValues.Add(item.DangBoId); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("Nam"); lstChiDangPhiValues.Add(Nam); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("SoChungTu"); lstChiDangPhiValues.Add(""); lstChiDangPhiOperators.Add("<>");
+                lstCDP = ChiDangPhiNewService.List(-1, -1, lstChiDangPhiFields, lstChiDangPhiValues, lstChiDangPhiOperators, orderChiDangPhi);
             }
 
 

@@ -38,7 +38,7 @@ namespace QuanLyDangPhi
         private ToolStripMenuItem exitToolStripMenuItem;
         private ToolTip ToolTip;
         private ToolStripMenuItem mnuDanhSachDangBo;
-        private ToolStripMenuItem tsmQnanLyDangPhi;
+        private ToolStripMenuItem tsmQuanLyDangPhi;
         private ToolStripMenuItem tsmThuDangPhi;
         private ToolStripMenuItem tsmNopDangPhi;
         private ToolStripMenuItem tsmKyBaoCao;
@@ -1269,7 +1269,7 @@ namespace QuanLyDangPhi
             this.tstDanhMucLoaiDangBo = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmDanhSachDangBoCapDuoi = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmMaHieuDangBoCapDuoi = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmQnanLyDangPhi = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmQuanLyDangPhi = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmDuToanThuNop = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmThuDangPhi = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmChiDangPhiNew = new System.Windows.Forms.ToolStripMenuItem();
@@ -1311,7 +1311,7 @@ namespace QuanLyDangPhi
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuChucNang,
             this.danhMụcToolStripMenuItem,
-            this.tsmQnanLyDangPhi,
+            this.tsmQuanLyDangPhi,
             this.báoCáoToolStripMenuItem,
             this.tiệnÍchToolStripMenuItem,
             this.toolStripMenuItem1});
@@ -1552,18 +1552,18 @@ namespace QuanLyDangPhi
             this.tsmMaHieuDangBoCapDuoi.Visible = false;
             this.tsmMaHieuDangBoCapDuoi.Click += new System.EventHandler(this.tsmMaHieuDangBoCapDuoi_Click);
             // 
-            // tsmQnanLyDangPhi
+            // tsmQuanLyDangPhi
             // 
-            this.tsmQnanLyDangPhi.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmQuanLyDangPhi.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmDuToanThuNop,
             this.tsmThuDangPhi,
             this.tsmChiDangPhiNew,
             this.tsmNopDangPhi,
             this.tsmNhapSoDuKyTruoc,
             this.tsmDuToanThuChi});
-            this.tsmQnanLyDangPhi.Name = "tsmQnanLyDangPhi";
-            this.tsmQnanLyDangPhi.Size = new System.Drawing.Size(110, 20);
-            this.tsmQnanLyDangPhi.Text = "&Quản lý đảng phí";
+            this.tsmQuanLyDangPhi.Name = "tsmQuanLyDangPhi";
+            this.tsmQuanLyDangPhi.Size = new System.Drawing.Size(110, 20);
+            this.tsmQuanLyDangPhi.Text = "&Quản lý đảng phí";
             // 
             // tsmDuToanThuNop
             // 

@@ -335,8 +335,8 @@ namespace QuanLyDangPhi
         {
             if (Global.G_DangBo != null)
             {
-                FrmChiDangPhiCapDuoiNop frmThuDangPhiCapDuoiNop = new FrmChiDangPhiCapDuoiNop();
-                frmThuDangPhiCapDuoiNop.Show();
+                FrmChiDangPhiCapDuoiNop frmChiDangPhiCapDuoiNop = new FrmChiDangPhiCapDuoiNop();
+                frmChiDangPhiCapDuoiNop.Show();
             }
             else
             {
@@ -484,10 +484,10 @@ namespace QuanLyDangPhi
 
         private void tsmDanhMucKhac_Click(object sender, EventArgs e)
         {
-            Form frmDMNganHang = new FrmDanhMuc();
-            frmDMNganHang.MdiParent = this;
-            frmDMNganHang.Text = "Danh mục khác";
-            frmDMNganHang.Show();
+            Form frmDanhMuc = new FrmDanhMuc();
+            frmDanhMuc.MdiParent = this;
+            frmDanhMuc.Text = "Danh mục khác";
+            frmDanhMuc.Show();
         }
 
         private void tsmDuLieu_Click(object sender, EventArgs e)
@@ -510,19 +510,19 @@ namespace QuanLyDangPhi
 
         private void tsmNhapDuLieu_Click(object sender, EventArgs e)
         {
-            Form frmXuatDuLieu = new FrmImportData();
-            frmXuatDuLieu.MdiParent = this;
-            frmXuatDuLieu.Text = "Nhập dữ liệu";
-            frmXuatDuLieu.Show();
+            Form frmNhanDuLieu = new FrmImportData();
+            frmNhanDuLieu.MdiParent = this;
+            frmNhanDuLieu.Text = "Nhập dữ liệu";
+            frmNhanDuLieu.Show();
         }
 
         private void tsmBC2C_Click(object sender, EventArgs e)
         {
-            FrmReport frmXuatDuLieu = new FrmReport();
-            frmXuatDuLieu.Text = tsmBC2C.Text;
-            frmXuatDuLieu.FileName = "rptBaoCaoThuNopDangPhiB01.rdlc";
-            frmXuatDuLieu.GiaTriBaoCao = 1;
-            frmXuatDuLieu.Show();
+            FrmReport frm = new FrmReport();
+            frm.Text = tsmBC2C.Text;
+            frm.FileName = "rptBaoCaoThuNopDangPhiB01.rdlc";
+            frm.GiaTriBaoCao = 1;
+            frm.Show();
         }
 
         private void tsmBaoCaoS02DP_Click(object sender, EventArgs e)
@@ -604,10 +604,10 @@ namespace QuanLyDangPhi
 
         private void tsmNhanDuLieuDangBo_Click(object sender, EventArgs e)
         {
-            Form frmXuatDuLieu = new FrmImportData();
-            frmXuatDuLieu.MdiParent = this;
-            frmXuatDuLieu.Text = "Nhận dữ liệu cấp dưới";
-            frmXuatDuLieu.Show();
+            Form frmNhanDuLieu = new FrmImportData();
+            frmNhanDuLieu.MdiParent = this;
+            frmNhanDuLieu.Text = "Nhận dữ liệu cấp dưới";
+            frmNhanDuLieu.Show();
         }
 
         private void tsmKhaiBaoBienHeThong_Click(object sender, EventArgs e)
@@ -719,9 +719,9 @@ namespace QuanLyDangPhi
                 fields.Add("DangBoCapTrenId");
                 values.Add(Global.G_DangBo.DangBoId);
                 ops.Add("=");
-                List<DangBo> listDangBoCapdDuoi = DangBoService.List(-1, -1, fields, values, ops);
+                List<DangBo> listDangBoCapDuoi = DangBoService.List(-1, -1, fields, values, ops);
 
-                if (listDangBoCapdDuoi.Count > 0)
+                if (listDangBoCapDuoi.Count > 0)
                 {
                     for (int i = 1; i <= 12; i++)
                     {
@@ -807,7 +807,7 @@ namespace QuanLyDangPhi
                         p.Nam = nam;
 
                         p.MaDangBo = Global.G_DangBo.MaDangBo;
-                        foreach (DangBo dangBo in listDangBoCapdDuoi)
+                        foreach (DangBo dangBo in listDangBoCapDuoi)
                         {
                             TongHopThuNop thu1 = new TongHopThuNop();
 

@@ -729,7 +729,6 @@ namespace QuanLyDangPhi
                         int nam = Global.NamLamViec;
                         bool okUpdate = true;
 
-                        TongHopThuNop th1 = new TongHopThuNop();
                         IList fields1 = new ArrayList();
                         IList values1 = new ArrayList();
                         IList ops1 = new ArrayList();
@@ -809,7 +808,6 @@ namespace QuanLyDangPhi
                         p.MaDangBo = Global.G_DangBo.MaDangBo;
                         foreach (DangBo dangBo in listDangBoCapDuoi)
                         {
-                            TongHopThuNop thu1 = new TongHopThuNop();
 
                             // The retention percentage comes from the current unit, not from the
                             // lower unit being added, so every lower unit is charged the same

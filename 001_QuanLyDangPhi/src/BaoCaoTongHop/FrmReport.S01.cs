@@ -628,7 +628,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
             // Cumulative income per column is the opening balance plus the income of the period.
             decimal congdp = sodau1dp + LyKeDangPhiKemTrenCap;
-            decimal conhgiaoco = LyKeKinhPhiDuocCap + sodau1kp;
+            decimal congkp = LyKeKinhPhiDuocCap + sodau1kp;
             decimal congtk = sodau1tk + LyKeThuKhac;
             decimal congtongthu = LyKeTongThu + sodau1thu;
             // The cumulative cash balance is all income to date minus all spending to date.
@@ -667,7 +667,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             CongTonQuyTamTinh = ReportFormat.Format_Decimal(tonluyke);
             // luy ke
             LuyKeDangPhiTamTinh = ReportFormat.Format_Decimal(congdp);
-            LuyKeKinhPhiDuocCapTamTinh = ReportFormat.Format_Decimal(conhgiaoco);
+            LuyKeKinhPhiDuocCapTamTinh = ReportFormat.Format_Decimal(congkp);
             LuyKeThuKhacTamTinh = ReportFormat.Format_Decimal(congtk);
             LuyKeTongThuTamTinh = ReportFormat.Format_Decimal(congtongthu);
             LuyKeBaoTapChiTamTinh = ReportFormat.Format_Decimal(lydp);

@@ -352,9 +352,9 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             _fieldsName5.Add("KyHieu");
             _fieldsValues5.Add("");
             _conditionals5.Add("<>");
-            List<DangBo> listPopulationZone5 = DangBoService.List(-1, -1, _fieldsName5, _fieldsValues5, _conditionals5, null);
+            List<DangBo> listDangBoCapDuoi = DangBoService.List(-1, -1, _fieldsName5, _fieldsValues5, _conditionals5, null);
             List<string> _lstMaDangBo = new List<string>();
-            foreach (DangBo dt in listPopulationZone5)
+            foreach (DangBo dt in listDangBoCapDuoi)
             {
                 _lstMaDangBo.Add(dt.MaDangBo);
             }

@@ -193,7 +193,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             {
                 // The member count is formatted through the same decimal formatter as the amounts,
                 // so every column shares one number style.
-                return ReportFormat.Format_Decimal(Convert.ToDecimal(TongSoDV));
+                return ReportFormat.Format_Decimal(TongSoDV);
             }
         }
         public string StrSoTienDaThu_KyBaoCao

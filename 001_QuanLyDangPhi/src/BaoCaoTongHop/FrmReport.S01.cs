@@ -772,7 +772,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
             // Report type 14 tells the viewer which layout to use for the S01 line list and these
             // parameters.
-            QuanLyDangPhi.Reports.FrmReportViewer frmMain = new QuanLyDangPhi.Reports.FrmReportViewer() { _ReportType = 14, _lstBCS01DP = listBaoCao_S01, prReportParameter = paramss };
+            QuanLyDangPhi.Reports.FrmReportViewer frmMain = new QuanLyDangPhi.Reports.FrmReportViewer() { _ReportType = (int)QuanLyDangPhi.Reports.FrmReportViewer.ReportType.SoThuChi_S01, _lstBCS01DP = listBaoCao_S01, prReportParameter = paramss };
             frmMain.ShowDialog();
         }
         #endregion

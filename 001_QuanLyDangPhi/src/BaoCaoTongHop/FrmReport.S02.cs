@@ -268,7 +268,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 this.AddDataParameter(ref rptParams);
                 FrmReportViewer report = new FrmReportViewer()
                 {
-                    _ReportType = 1,
+                    _ReportType = (int)FrmReportViewer.ReportType.SoTongHop_S02,
                     _lstBCS02DP = lstBaocao_S02,
                     prReportParameter = rptParams
                 };
@@ -328,7 +328,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 this.AddDataParameter(ref rptParams);
                 FrmReportViewer report = new FrmReportViewer()
                 {
-                    _ReportType = 11,
+                    _ReportType = (int)FrmReportViewer.ReportType.ToBia_S02,
                     prReportParameter = rptParams
                 };
                 report.ShowDialog();

@@ -583,7 +583,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                     FrmReportViewer viewer = new FrmReportViewer();
                     // Report type 5 selects the S03 ledger layout in the viewer. Type 10 below
                     // selects the cover page.
-                    viewer._ReportType = 5;
+                    viewer._ReportType = (int)FrmReportViewer.ReportType.SoTheoDoi_S03;
                     viewer._lstBaoCaoS03 = DSDataSource;
                     viewer.prReportParameter = lstReportParameter;
                     viewer.ShowDialog();
@@ -1002,7 +1002,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 };
                     AddDataParameter(ref lstReportParameter);
                     FrmReportViewer viewer = new FrmReportViewer();
-                    viewer._ReportType = 5;
+                    viewer._ReportType = (int)FrmReportViewer.ReportType.SoTheoDoi_S03;
                     viewer._lstBaoCaoS03 = DSDataSource;
                     viewer.prReportParameter = lstReportParameter;
                     viewer.ShowDialog();
@@ -1374,7 +1374,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                     new ReportParameter("pTongCongSoTienDaNop", tongCongLKPhatSinhsoDaNop),
                 };
                     AddDataParameter(ref lstReportParameter);
-                    frm._ReportType = 5;
+                    frm._ReportType = (int)FrmReportViewer.ReportType.SoTheoDoi_S03;
                     frm._lstBaoCaoS03 = DSDataSource;
                     frm.prReportParameter = lstReportParameter;
                     frm.ShowDialog();
@@ -1860,7 +1860,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                             // Each organisation gets its own modal viewer. The loop continues only
                             // after the user closes it.
                             FrmReportViewer viewer = new FrmReportViewer();
-                            viewer._ReportType = 5;
+                            viewer._ReportType = (int)FrmReportViewer.ReportType.SoTheoDoi_S03;
                             viewer._lstBaoCaoS03 = DSDataSource;
                             viewer.prReportParameter = lstReportParameter;
                             viewer.ShowDialog();
@@ -2264,7 +2264,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                             AddDataParameter(ref lstReportParameter);
 
                             FrmReportViewer viewer = new FrmReportViewer();
-                            viewer._ReportType = 5;
+                            viewer._ReportType = (int)FrmReportViewer.ReportType.SoTheoDoi_S03;
                             viewer._lstBaoCaoS03 = DSDataSource;
                             viewer.prReportParameter = lstReportParameter;
                             viewer.ShowDialog();
@@ -2626,7 +2626,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                     };
                             AddDataParameter(ref lstReportParameter);
 
-                            frm._ReportType = 5;
+                            frm._ReportType = (int)FrmReportViewer.ReportType.SoTheoDoi_S03;
                             frm._lstBaoCaoS03 = DSDataSource;
                             frm.prReportParameter = lstReportParameter;
                             frm.ShowDialog();
@@ -2693,7 +2693,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 var viewerBia = new FrmReportViewer();
                 // Report type 10 is the cover layout. It gets parameters only, not the ledger
                 // rows.
-                viewerBia._ReportType = 10;
+                viewerBia._ReportType = (int)FrmReportViewer.ReportType.ToBia;
 
                 viewerBia.prReportParameter = lstReportParameter;
                 viewerBia.ShowDialog();

@@ -278,7 +278,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
                         // All three period types render the same layout, type 6, and differ only
                         // in the data and the period label.
-                        Frm._ReportType = 6;
+                        Frm._ReportType = (int)FrmReportViewer.ReportType.SoTongHop_S04;
                         Frm._lstSoTHS04 = listBaoCao_S04; //list
                         Frm.prReportParameter = lstpTags;
                         // The viewer is modal, so the cover page below opens only after this one
@@ -490,7 +490,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
                         AddDataParameter(ref lstpTags);
 
-                        Frm._ReportType = 6;
+                        Frm._ReportType = (int)FrmReportViewer.ReportType.SoTongHop_S04;
                         Frm._lstSoTHS04 = listBaoCao_S04; //list
                         Frm.prReportParameter = lstpTags;
                         Frm.ShowDialog();
@@ -640,7 +640,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
                         AddDataParameter(ref lstpTags);
 
-                        Frm._ReportType = 6;
+                        Frm._ReportType = (int)FrmReportViewer.ReportType.SoTongHop_S04;
                         Frm._lstSoTHS04 = listBaoCao_S04; //list
                         Frm.prReportParameter = lstpTags;
                         Frm.ShowDialog();
@@ -695,7 +695,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
                     // Layout type 10 is the cover page. It receives only parameters and no data
                     // rows.
-                    new FrmReportViewer { _ReportType = 10, prReportParameter = lstpTags }.ShowDialog();
+                    new FrmReportViewer { _ReportType = (int)FrmReportViewer.ReportType.ToBia, prReportParameter = lstpTags }.ShowDialog();
 
                 }
                 else

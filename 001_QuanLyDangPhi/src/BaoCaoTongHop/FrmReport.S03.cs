@@ -949,12 +949,12 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                     qLikeClauseSoDuQuyTruoc.Add(NamTruoc);
                     qOperatorClauseSoDuQuyTruoc.Add("=");
 
-                    var dsThuDangPhiCunhat = ThuDangPhiService.List(-1, -1, qWhereClauseSoDuQuyTruoc, qLikeClauseSoDuQuyTruoc,
+                    var dsThuDangPhiCuNhat = ThuDangPhiService.List(-1, -1, qWhereClauseSoDuQuyTruoc, qLikeClauseSoDuQuyTruoc,
                                                                qOperatorClauseSoDuQuyTruoc, null);
 
-                    if (dsThuDangPhiCunhat.Count > 0)
+                    if (dsThuDangPhiCuNhat.Count > 0)
                     {
-                        foreach (ThuDangPhi thuDangPhi in dsThuDangPhiCunhat)
+                        foreach (ThuDangPhi thuDangPhi in dsThuDangPhiCuNhat)
                         {
                             tongCongPhaiNopNamTruoc += thuDangPhi.SoTienPhaiThu;
                             tongCongDaNopNamTruoc += thuDangPhi.SoTienThu + thuDangPhi.SoTienThuChuyenKhoan;
@@ -2210,12 +2210,12 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                             qLikeClauseSoDuQuyTruoc.Add(NamTruoc);
                             qOperatorClauseSoDuQuyTruoc.Add("=");
 
-                            var dsThuDangPhiCunhat = ThuDangPhiService.List(-1, -1, qWhereClauseSoDuQuyTruoc, qLikeClauseSoDuQuyTruoc,
+                            var dsThuDangPhiCuNhat = ThuDangPhiService.List(-1, -1, qWhereClauseSoDuQuyTruoc, qLikeClauseSoDuQuyTruoc,
                                                                        qOperatorClauseSoDuQuyTruoc, null);
 
-                            if (dsThuDangPhiCunhat.Count > 0)
+                            if (dsThuDangPhiCuNhat.Count > 0)
                             {
-                                foreach (ThuDangPhi thuDangPhi in dsThuDangPhiCunhat)
+                                foreach (ThuDangPhi thuDangPhi in dsThuDangPhiCuNhat)
                                 {
                                     tongCongPhaiNopNamTruoc += thuDangPhi.SoTienPhaiThu;
                                     tongCongDaNopNamTruoc += thuDangPhi.SoTienThu + thuDangPhi.SoTienThuChuyenKhoan;

@@ -169,10 +169,10 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             decimal TongKinhPhiDuocCap = 0;
             decimal TongThuKhac = 0;
 
-            decimal LyKeDangPhiKemTrenCap = 0;
-            decimal LyKeKinhPhiDuocCap = 0;
-            decimal LyKeThuKhac = 0;
-            decimal LyKeTongThu = 0;
+            decimal LuyKeDangPhiKemTrenCap = 0;
+            decimal LuyKeKinhPhiDuocCap = 0;
+            decimal LuyKeThuKhac = 0;
+            decimal LuyKeTongThu = 0;
 
             decimal PhatSinhBaoTapChi = 0;
             decimal PhatSinhDaiHoi = 0;
@@ -493,10 +493,10 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                             itemss.PTKinhPhiDuocCap = item1.XPKinhPhiDuocCap + item1.DNKinhPhiDuocCap + item1.KKinhPhiDuocCap;
                             itemss.PTThuKhac = item1.XPThuKhac + item1.DNThuKhac + item1.KThuKhac;
                             itemss.PTTongThu = itemss.PTKinhPhiDuocCap + itemss.PTThuKhac + itemss.PTDangPhi;
-                            LyKeDangPhiKemTrenCap += itemss.PTDangPhi;
-                            LyKeKinhPhiDuocCap += itemss.PTKinhPhiDuocCap;
-                            LyKeThuKhac += itemss.PTThuKhac;
-                            LyKeTongThu += itemss.PTTongThu;
+                            LuyKeDangPhiKemTrenCap += itemss.PTDangPhi;
+                            LuyKeKinhPhiDuocCap += itemss.PTKinhPhiDuocCap;
+                            LuyKeThuKhac += itemss.PTThuKhac;
+                            LuyKeTongThu += itemss.PTTongThu;
                             listBaoCao_S01.Add(itemss);
 
 
@@ -545,19 +545,19 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
 
             // This step replaces the dues total built up line by line with one built from the
-            // unrounded per-level totals. LyKeTongThu then holds the rounded dues total plus the
+            // unrounded per-level totals. LuyKeTongThu then holds the rounded dues total plus the
             // period's granted funds and other income.
             if (Global.G_DangBo.Cap >= 4)
             {
                 TongDangPhiKemTrenCap = decimal.Round(XPTGCapQuanlyDauKy + DNTGCapQuanlyDauKy + KTGCapQuanlyDauKy, MidpointRounding.AwayFromZero);
-                LyKeDangPhiKemTrenCap = TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly;
-                LyKeTongThu = decimal.Round(TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly, MidpointRounding.AwayFromZero) + LyKeKinhPhiDuocCap + LyKeThuKhac;
+                LuyKeDangPhiKemTrenCap = TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly;
+                LuyKeTongThu = decimal.Round(TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly, MidpointRounding.AwayFromZero) + LuyKeKinhPhiDuocCap + LuyKeThuKhac;
             }
             else
             {
-                LyKeDangPhiKemTrenCap = TongXPSOTG + TongDNSOTG + TongKSOTG;
+                LuyKeDangPhiKemTrenCap = TongXPSOTG + TongDNSOTG + TongKSOTG;
                 TongDangPhiKemTrenCap = decimal.Round(XPSOTGDauKy + DNSOTGDauKy + KSOTGDauKy, MidpointRounding.AwayFromZero);
-                LyKeTongThu = decimal.Round(TongXPSOTG + TongDNSOTG + TongKSOTG, MidpointRounding.AwayFromZero) + LyKeKinhPhiDuocCap + LyKeThuKhac;
+                LuyKeTongThu = decimal.Round(TongXPSOTG + TongDNSOTG + TongKSOTG, MidpointRounding.AwayFromZero) + LuyKeKinhPhiDuocCap + LuyKeThuKhac;
             }
 
             // Chi
@@ -615,7 +615,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             // period.
             decimal tonquy = sodau1thu - congchi;
             // Cash on hand for the period is the period income minus the period spending.
-            decimal tonluyke = LyKeTongThu - LuyKeTongChi;
+            decimal tonluyke = LuyKeTongThu - LuyKeTongChi;
             // Cumulative spending per category is the spending inside the period plus the spending
             // before it.
             decimal lydp = LuyKeBaoTapChi + PhatSinhBaoTapChi;
@@ -627,10 +627,10 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             decimal LuyKeTongChi1 = lydp + lydaihoi + lykt + lycq + lycdp + lyck;
 
             // Cumulative income per column is the opening balance plus the income of the period.
-            decimal congdp = sodau1dp + LyKeDangPhiKemTrenCap;
-            decimal congkp = LyKeKinhPhiDuocCap + sodau1kp;
-            decimal congtk = sodau1tk + LyKeThuKhac;
-            decimal congtongthu = LyKeTongThu + sodau1thu;
+            decimal congdp = sodau1dp + LuyKeDangPhiKemTrenCap;
+            decimal congkp = LuyKeKinhPhiDuocCap + sodau1kp;
+            decimal congtk = sodau1tk + LuyKeThuKhac;
+            decimal congtongthu = LuyKeTongThu + sodau1thu;
             // The cumulative cash balance is all income to date minus all spending to date.
             decimal congtonquy = congtongthu - LuyKeTongChi1;
 
@@ -657,10 +657,10 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             CongChiKhacTamTinh = ReportFormat.Format_Decimal(LuyKeChiKhac);
             CongTongChiTamTinh = ReportFormat.Format_Decimal(LuyKeTongChi);
 
-            CongDangPhiTamTinh = ReportFormat.Format_Decimal(LyKeDangPhiKemTrenCap);
-            CongKinhPhiDuocCapTamTinh = ReportFormat.Format_Decimal(LyKeKinhPhiDuocCap);
-            CongThuKhacTamTinh = ReportFormat.Format_Decimal(LyKeThuKhac);
-            CongTongThuTamTinh = ReportFormat.Format_Decimal(LyKeTongThu);
+            CongDangPhiTamTinh = ReportFormat.Format_Decimal(LuyKeDangPhiKemTrenCap);
+            CongKinhPhiDuocCapTamTinh = ReportFormat.Format_Decimal(LuyKeKinhPhiDuocCap);
+            CongThuKhacTamTinh = ReportFormat.Format_Decimal(LuyKeThuKhac);
+            CongTongThuTamTinh = ReportFormat.Format_Decimal(LuyKeTongThu);
 
 
 

@@ -207,17 +207,17 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 if ((KieuBaoCao == 0 && it.Thang >= TuThang && it.Thang <= DenThang) || (KieuBaoCao == 1 && it.Quy == Quy)  || KieuBaoCao == 2)
                 {
 
-                    BCS01DP itemss = new BCS01DP();
-                    itemss.NgayThang = it.NgayChi.Date;
-                    itemss.StrNgayThang = it.NgayChi.Date.ToString("dd/MM/yyyy");
-                    itemss.SoChungTu = it.SoChungTu;
-                    itemss.DienGiai = it.DienGiai;
+                    BCS01DP tempBCS01DP = new BCS01DP();
+                    tempBCS01DP.NgayThang = it.NgayChi.Date;
+                    tempBCS01DP.StrNgayThang = it.NgayChi.Date.ToString("dd/MM/yyyy");
+                    tempBCS01DP.SoChungTu = it.SoChungTu;
+                    tempBCS01DP.DienGiai = it.DienGiai;
                     // The income loop runs after this loop, so these totals are always zero at
                     // this point. Expense lines therefore carry zero income columns.
-                    itemss.PTDangPhi = TongDangPhiDaThu;
-                    itemss.PTKinhPhiDuocCap = TongKinhPhiDuocCap;
-                    itemss.PTThuKhac = TongThuKhac;
-                    itemss.PTTongThu = TongDangPhiDaThu + TongKinhPhiDuocCap + TongThuKhac;
+                    tempBCS01DP.PTDangPhi = TongDangPhiDaThu;
+                    tempBCS01DP.PTKinhPhiDuocCap = TongKinhPhiDuocCap;
+                    tempBCS01DP.PTThuKhac = TongThuKhac;
+                    tempBCS01DP.PTTongThu = TongDangPhiDaThu + TongKinhPhiDuocCap + TongThuKhac;
 
 
                     decimal s1 = 0;
@@ -291,18 +291,18 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                 break;
                             }
                     }
-                    itemss.PCBaoTapChi = s1;
-                    itemss.PCDaiHoi = s2;
-                    itemss.PCKhenThuong = s3;
-                    itemss.PCChiHoTro = s4;
-                    itemss.PCPCCapUy = s5;
-                    itemss.PCChiKhac = s6;
-                    itemss.PCTongChi = s1 + s2 + s3 + s4 + s5 + s6;
+                    tempBCS01DP.PCBaoTapChi = s1;
+                    tempBCS01DP.PCDaiHoi = s2;
+                    tempBCS01DP.PCKhenThuong = s3;
+                    tempBCS01DP.PCChiHoTro = s4;
+                    tempBCS01DP.PCPCCapUy = s5;
+                    tempBCS01DP.PCChiKhac = s6;
+                    tempBCS01DP.PCTongChi = s1 + s2 + s3 + s4 + s5 + s6;
                     
                     s7 = s1 + s2 + s3 + s4 + s5 + s6;
 
                     // Running balances are not kept per line, and every line shows zero here.
-                    itemss.PCTonQuy = 0;
+                    tempBCS01DP.PCTonQuy = 0;
 
 
                     LuyKeBaoTapChi += s1;
@@ -312,7 +312,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                     LuyKeChiPCCapUy += s5;
                     LuyKeChiKhac += s6;
                     LuyKeTongChi += s7;
-                    listBaoCao_S01.Add(itemss);
+                    listBaoCao_S01.Add(tempBCS01DP);
 
                 }
 
@@ -413,8 +413,8 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         // Quy, so it feeds the opening balance instead.
                         if ((KieuBaoCao == 0 && item1.Thang >= TuThang && item1.Thang <= DenThang) || (KieuBaoCao == 1 && item1.Quy == Quy) || KieuBaoCao == 2)
                         {
-                            BCS01DP itemss = new BCS01DP();
-                            itemss.NgayThang = item1.NgayNop.Date;
+                            BCS01DP tempBCS01DP = new BCS01DP();
+                            tempBCS01DP.NgayThang = item1.NgayNop.Date;
                             // When the record's date is unset (MaxValue) or holds that placeholder,
                             // the line shows month and year, with the month padded to two digits.
                             string strNgayNop = item1.NgayNop == DateTime.MaxValue ? "" : item1.NgayNop.Date.ToString("dd/MM/yyyy");
@@ -422,19 +422,19 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                             {
                                 if (item1.Thang < 10)
                                 {
-                                    itemss.StrNgayThang = "0" + item1.Thang.ToString() + "/" + item1.Nam.ToString();
+                                    tempBCS01DP.StrNgayThang = "0" + item1.Thang.ToString() + "/" + item1.Nam.ToString();
                                 }
                                 else
                                 {
-                                    itemss.StrNgayThang = item1.Thang.ToString() + "/" + item1.Nam.ToString();
+                                    tempBCS01DP.StrNgayThang = item1.Thang.ToString() + "/" + item1.Nam.ToString();
                                 }
                             }
                             else
                             {
-                                itemss.StrNgayThang = item1.NgayNop.Date.ToString("dd/MM/yyyy");
+                                tempBCS01DP.StrNgayThang = item1.NgayNop.Date.ToString("dd/MM/yyyy");
                             }
-                            itemss.SoChungTu = "";
-                            itemss.DienGiai = item1.TenDangBo;
+                            tempBCS01DP.SoChungTu = "";
+                            tempBCS01DP.DienGiai = item1.TenDangBo;
                             decimal XPTGCapQuanly = item1.XPTrichGiuChiBoDangBoCoSo;
                             decimal DNTGCapQuanly = item1.DNTrichGiuChiBoDangBoCoSo;
                             decimal KTGCapQuanly = item1.KTrichGiuChiBoDangBoCoSo;
@@ -461,7 +461,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                 // Each row is rounded half away from zero on its own, so the sum
                                 // of the printed rows can differ from the total rounded further
                                 // down.
-                                itemss.PTDangPhi = decimal.Round(XPTGCapQuanly + DNTGCapQuanly + KTGCapQuanly, MidpointRounding.AwayFromZero);
+                                tempBCS01DP.PTDangPhi = decimal.Round(XPTGCapQuanly + DNTGCapQuanly + KTGCapQuanly, MidpointRounding.AwayFromZero);
                             }
                             else if (Global.G_DangBo.Cap == 2 || Global.G_DangBo.Cap == 3)// tru cong doan
                             {
@@ -478,26 +478,26 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                 TongXPSOTG += XPSOTG;
                                 TongDNSOTG += DNSOTG;
                                 TongKSOTG += KSOTG;
-                                itemss.PTDangPhi = decimal.Round(XPSOTG + DNSOTG + KSOTG, MidpointRounding.AwayFromZero);
+                                tempBCS01DP.PTDangPhi = decimal.Round(XPSOTG + DNSOTG + KSOTG, MidpointRounding.AwayFromZero);
 
                             }
                             else
                             {
                                 // Any other Cap takes the retained amounts as they are, with no
                                 // percentage and no rounding.
-                                itemss.PTDangPhi = XPSOTG + DNSOTG + KSOTG;
+                                tempBCS01DP.PTDangPhi = XPSOTG + DNSOTG + KSOTG;
                             }
 
 
 
-                            itemss.PTKinhPhiDuocCap = item1.XPKinhPhiDuocCap + item1.DNKinhPhiDuocCap + item1.KKinhPhiDuocCap;
-                            itemss.PTThuKhac = item1.XPThuKhac + item1.DNThuKhac + item1.KThuKhac;
-                            itemss.PTTongThu = itemss.PTKinhPhiDuocCap + itemss.PTThuKhac + itemss.PTDangPhi;
-                            LuyKeDangPhiKemTrenCap += itemss.PTDangPhi;
-                            LuyKeKinhPhiDuocCap += itemss.PTKinhPhiDuocCap;
-                            LuyKeThuKhac += itemss.PTThuKhac;
-                            LuyKeTongThu += itemss.PTTongThu;
-                            listBaoCao_S01.Add(itemss);
+                            tempBCS01DP.PTKinhPhiDuocCap = item1.XPKinhPhiDuocCap + item1.DNKinhPhiDuocCap + item1.KKinhPhiDuocCap;
+                            tempBCS01DP.PTThuKhac = item1.XPThuKhac + item1.DNThuKhac + item1.KThuKhac;
+                            tempBCS01DP.PTTongThu = tempBCS01DP.PTKinhPhiDuocCap + tempBCS01DP.PTThuKhac + tempBCS01DP.PTDangPhi;
+                            LuyKeDangPhiKemTrenCap += tempBCS01DP.PTDangPhi;
+                            LuyKeKinhPhiDuocCap += tempBCS01DP.PTKinhPhiDuocCap;
+                            LuyKeThuKhac += tempBCS01DP.PTThuKhac;
+                            LuyKeTongThu += tempBCS01DP.PTTongThu;
+                            listBaoCao_S01.Add(tempBCS01DP);
 
 
 

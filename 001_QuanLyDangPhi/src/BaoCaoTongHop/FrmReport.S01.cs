@@ -69,93 +69,93 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             List<Lorrelor.QuanLyDangPhi.Data.ChiDangPhiNew> lstCDP = new List<Lorrelor.QuanLyDangPhi.Data.ChiDangPhiNew>();
             if (KieuBaoCao == 0)
             {
-                IList nameFieldsParamsssss = new ArrayList();
-                IList valueFieldsParamsssss = new ArrayList();
-                IList symbolParamssssss = new ArrayList();
-                Order[] orderby2sssssss = new Order[] {
+                IList lstTongHopThuNopFields = new ArrayList();
+                IList lstTongHopThuNopValues = new ArrayList();
+                IList lstTongHopThuNopOperators = new ArrayList();
+                Order[] orderTongHopThuNop = new Order[] {
                                     new Order("Thang",true)
                                  };
 
 
                 // Dues are filtered by month and year only, not by unit. Sub-units are picked out
                 // later by code.
-                nameFieldsParamsssss.Add("Thang"); valueFieldsParamsssss.Add(DenThang); symbolParamssssss.Add("<=");
-                nameFieldsParamsssss.Add("Nam"); valueFieldsParamsssss.Add(Nam); symbolParamssssss.Add("=");
-                lstTHDP = TongHopThuNopService.List(-1, -1, nameFieldsParamsssss, valueFieldsParamsssss, symbolParamssssss, orderby2sssssss);
+                lstTongHopThuNopFields.Add("Thang"); lstTongHopThuNopValues.Add(DenThang); lstTongHopThuNopOperators.Add("<=");
+                lstTongHopThuNopFields.Add("Nam"); lstTongHopThuNopValues.Add(Nam); lstTongHopThuNopOperators.Add("=");
+                lstTHDP = TongHopThuNopService.List(-1, -1, lstTongHopThuNopFields, lstTongHopThuNopValues, lstTongHopThuNopOperators, orderTongHopThuNop);
 
-                IList nameFieldsParamsss = new ArrayList();
-                IList valueFieldsParamsss = new ArrayList();
-                IList symbolParamsss = new ArrayList();
-                Order[] orderby2ssss = new Order[] {
+                IList lstChiDangPhiFields = new ArrayList();
+                IList lstChiDangPhiValues = new ArrayList();
+                IList lstChiDangPhiOperators = new ArrayList();
+                Order[] orderChiDangPhi = new Order[] {
                                     new Order("Thang",true)
                                  };
 
 
-                nameFieldsParamsss.Add("DangBoChiId"); valueFieldsParamsss.Add(item.DangBoId); symbolParamsss.Add("=");
-                nameFieldsParamsss.Add("Thang"); valueFieldsParamsss.Add(DenThang); symbolParamsss.Add("<=");
-                nameFieldsParamsss.Add("Nam");valueFieldsParamsss.Add(Nam); symbolParamsss.Add("=");
+                lstChiDangPhiFields.Add("DangBoChiId"); lstChiDangPhiValues.Add(item.DangBoId); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("Thang"); lstChiDangPhiValues.Add(DenThang); lstChiDangPhiOperators.Add("<=");
+                lstChiDangPhiFields.Add("Nam");lstChiDangPhiValues.Add(Nam); lstChiDangPhiOperators.Add("=");
                 // Vouchers whose SoChungTu is empty are left out in every report type.
-                nameFieldsParamsss.Add("SoChungTu");valueFieldsParamsss.Add(""); symbolParamsss.Add("<>");
+                lstChiDangPhiFields.Add("SoChungTu");lstChiDangPhiValues.Add(""); lstChiDangPhiOperators.Add("<>");
 
                 
-                lstCDP = ChiDangPhiNewService.List(-1, -1, nameFieldsParamsss, valueFieldsParamsss, symbolParamsss, orderby2ssss);
+                lstCDP = ChiDangPhiNewService.List(-1, -1, lstChiDangPhiFields, lstChiDangPhiValues, lstChiDangPhiOperators, orderChiDangPhi);
 
                     
 
             }
             else if (KieuBaoCao == 1)
             {
-                IList nameFieldsParamssss = new ArrayList();
-                IList valueFieldsParamssss = new ArrayList();
-                IList symbolParamsssss = new ArrayList();
+                IList lstTongHopThuNopFields = new ArrayList();
+                IList lstTongHopThuNopValues = new ArrayList();
+                IList lstTongHopThuNopOperators = new ArrayList();
 
 
                 // The quarter filter is "<=", so earlier quarters of the year are fetched too.
                 // They end up in the opening figures.
-                nameFieldsParamssss.Add("Quy"); valueFieldsParamssss.Add(Quy); symbolParamsssss.Add("<=");
-                nameFieldsParamssss.Add("Nam"); valueFieldsParamssss.Add(Nam); symbolParamsssss.Add("=");
+                lstTongHopThuNopFields.Add("Quy"); lstTongHopThuNopValues.Add(Quy); lstTongHopThuNopOperators.Add("<=");
+                lstTongHopThuNopFields.Add("Nam"); lstTongHopThuNopValues.Add(Nam); lstTongHopThuNopOperators.Add("=");
                 // This query sets no order, so ledger lines come in whatever order the service
                 // returns them.
-                lstTHDP = TongHopThuNopService.List(-1, -1, nameFieldsParamssss, valueFieldsParamssss, symbolParamsssss, null);
+                lstTHDP = TongHopThuNopService.List(-1, -1, lstTongHopThuNopFields, lstTongHopThuNopValues, lstTongHopThuNopOperators, null);
 
-                IList nameFieldsParamssssssssss = new ArrayList();
-                IList valueFieldsParamssssssssss = new ArrayList();
-                IList symbolParamssssssssss = new ArrayList();
-                Order[] orderby2sssssssssssssss = new Order[] {
+                IList lstChiDangPhiFields = new ArrayList();
+                IList lstChiDangPhiValues = new ArrayList();
+                IList lstChiDangPhiOperators = new ArrayList();
+                Order[] orderChiDangPhi = new Order[] {
                                     new Order("Thang",true)
                                  };
 
 
-                nameFieldsParamssssssssss.Add("DangBoChiId"); valueFieldsParamssssssssss.Add(item.DangBoId); symbolParamssssssssss.Add("=");
-                nameFieldsParamssssssssss.Add("Quy"); valueFieldsParamssssssssss.Add(Quy); symbolParamssssssssss.Add("<=");
-                nameFieldsParamssssssssss.Add("Nam"); valueFieldsParamssssssssss.Add(Nam); symbolParamssssssssss.Add("=");
-                nameFieldsParamssssssssss.Add("SoChungTu"); valueFieldsParamssssssssss.Add(""); symbolParamssssssssss.Add("<>");
-                lstCDP = ChiDangPhiNewService.List(-1, -1, nameFieldsParamssssssssss, valueFieldsParamssssssssss, symbolParamssssssssss, orderby2sssssssssssssss);
+                lstChiDangPhiFields.Add("DangBoChiId"); lstChiDangPhiValues.Add(item.DangBoId); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("Quy"); lstChiDangPhiValues.Add(Quy); lstChiDangPhiOperators.Add("<=");
+                lstChiDangPhiFields.Add("Nam"); lstChiDangPhiValues.Add(Nam); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("SoChungTu"); lstChiDangPhiValues.Add(""); lstChiDangPhiOperators.Add("<>");
+                lstCDP = ChiDangPhiNewService.List(-1, -1, lstChiDangPhiFields, lstChiDangPhiValues, lstChiDangPhiOperators, orderChiDangPhi);
             }
             else
             {
-                IList nameFieldsParamssssssssss = new ArrayList();
-                IList valueFieldsParamssssssssss = new ArrayList();
-                IList symbolParamssssssssss = new ArrayList();
+                IList lstTongHopThuNopFields = new ArrayList();
+                IList lstTongHopThuNopValues = new ArrayList();
+                IList lstTongHopThuNopOperators = new ArrayList();
 
 
                 // For a full year, every row is inside the period, so the figures from before the
                 // period stay zero. The opening balance is then the prior-year balance alone.
-                nameFieldsParamssssssssss.Add("Nam"); valueFieldsParamssssssssss.Add(Nam); symbolParamssssssssss.Add("=");
-                lstTHDP = TongHopThuNopService.List(-1, -1, nameFieldsParamssssssssss, valueFieldsParamssssssssss, symbolParamssssssssss, null);
+                lstTongHopThuNopFields.Add("Nam"); lstTongHopThuNopValues.Add(Nam); lstTongHopThuNopOperators.Add("=");
+                lstTHDP = TongHopThuNopService.List(-1, -1, lstTongHopThuNopFields, lstTongHopThuNopValues, lstTongHopThuNopOperators, null);
 
-                IList nameFieldsParamssssssssssssss = new ArrayList();
-                IList valueFieldsParamssssssssssssss = new ArrayList();
-                IList symbolParamssssssssssssss = new ArrayList();
-                Order[] orderby2ssssssssssssssssssss = new Order[] {
+                IList lstChiDangPhiFields = new ArrayList();
+                IList lstChiDangPhiValues = new ArrayList();
+                IList lstChiDangPhiOperators = new ArrayList();
+                Order[] orderChiDangPhi = new Order[] {
                                     new Order("Thang",true)
                                  };
 
 
-                nameFieldsParamssssssssssssss.Add("DangBoChiId"); valueFieldsParamssssssssssssss.Add(item.DangBoId); symbolParamssssssssssssss.Add("=");
-                nameFieldsParamssssssssssssss.Add("Nam"); valueFieldsParamssssssssssssss.Add(Nam); symbolParamssssssssssssss.Add("=");
-                nameFieldsParamssssssssssssss.Add("SoChungTu"); valueFieldsParamssssssssssssss.Add(""); symbolParamssssssssssssss.Add("<>");
-                lstCDP = ChiDangPhiNewService.List(-1, -1, nameFieldsParamssssssssssssss, valueFieldsParamssssssssssssss, symbolParamssssssssssssss, orderby2ssssssssssssssssssss);
+                lstChiDangPhiFields.Add("DangBoChiId"); lstChiDangPhiValues.Add(item.DangBoId); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("Nam"); lstChiDangPhiValues.Add(Nam); lstChiDangPhiOperators.Add("=");
+                lstChiDangPhiFields.Add("SoChungTu"); lstChiDangPhiValues.Add(""); lstChiDangPhiOperators.Add("<>");
+                lstCDP = ChiDangPhiNewService.List(-1, -1, lstChiDangPhiFields, lstChiDangPhiValues, lstChiDangPhiOperators, orderChiDangPhi);
             }
 
 
@@ -169,10 +169,10 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             decimal TongKinhPhiDuocCap = 0;
             decimal TongThuKhac = 0;
 
-            decimal LyKeDangPhiKemTrenCap = 0;
-            decimal LyKeKinhPhiDuocCap = 0;
-            decimal LyKeThuKhac = 0;
-            decimal LyKeTongThu = 0;
+            decimal LuyKeDangPhiKemTrenCap = 0;
+            decimal LuyKeKinhPhiDuocCap = 0;
+            decimal LuyKeThuKhac = 0;
+            decimal LuyKeTongThu = 0;
 
             decimal PhatSinhBaoTapChi = 0;
             decimal PhatSinhDaiHoi = 0;
@@ -207,17 +207,17 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 if ((KieuBaoCao == 0 && it.Thang >= TuThang && it.Thang <= DenThang) || (KieuBaoCao == 1 && it.Quy == Quy)  || KieuBaoCao == 2)
                 {
 
-                    BCS01DP itemss = new BCS01DP();
-                    itemss.NgayThang = it.NgayChi.Date;
-                    itemss.StrNgayThang = it.NgayChi.Date.ToString("dd/MM/yyyy");
-                    itemss.SoChungTu = it.SoChungTu;
-                    itemss.DienGiai = it.DienGiai;
+                    BCS01DP tempBCS01DP = new BCS01DP();
+                    tempBCS01DP.NgayThang = it.NgayChi.Date;
+                    tempBCS01DP.StrNgayThang = it.NgayChi.Date.ToString("dd/MM/yyyy");
+                    tempBCS01DP.SoChungTu = it.SoChungTu;
+                    tempBCS01DP.DienGiai = it.DienGiai;
                     // The income loop runs after this loop, so these totals are always zero at
                     // this point. Expense lines therefore carry zero income columns.
-                    itemss.PTDangPhi = TongDangPhiDaThu;
-                    itemss.PTKinhPhiDuocCap = TongKinhPhiDuocCap;
-                    itemss.PTThuKhac = TongThuKhac;
-                    itemss.PTTongThu = TongDangPhiDaThu + TongKinhPhiDuocCap + TongThuKhac;
+                    tempBCS01DP.PTDangPhi = TongDangPhiDaThu;
+                    tempBCS01DP.PTKinhPhiDuocCap = TongKinhPhiDuocCap;
+                    tempBCS01DP.PTThuKhac = TongThuKhac;
+                    tempBCS01DP.PTTongThu = TongDangPhiDaThu + TongKinhPhiDuocCap + TongThuKhac;
 
 
                     decimal s1 = 0;
@@ -291,18 +291,18 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                 break;
                             }
                     }
-                    itemss.PCBaoTapChi = s1;
-                    itemss.PCDaiHoi = s2;
-                    itemss.PCKhenThuong = s3;
-                    itemss.PCChiHoTro = s4;
-                    itemss.PCPCCapUy = s5;
-                    itemss.PCChiKhac = s6;
-                    itemss.PCTongChi = s1 + s2 + s3 + s4 + s5 + s6;
+                    tempBCS01DP.PCBaoTapChi = s1;
+                    tempBCS01DP.PCDaiHoi = s2;
+                    tempBCS01DP.PCKhenThuong = s3;
+                    tempBCS01DP.PCChiHoTro = s4;
+                    tempBCS01DP.PCPCCapUy = s5;
+                    tempBCS01DP.PCChiKhac = s6;
+                    tempBCS01DP.PCTongChi = s1 + s2 + s3 + s4 + s5 + s6;
                     
                     s7 = s1 + s2 + s3 + s4 + s5 + s6;
 
                     // Running balances are not kept per line, and every line shows zero here.
-                    itemss.PCTonQuy = 0;
+                    tempBCS01DP.PCTonQuy = 0;
 
 
                     LuyKeBaoTapChi += s1;
@@ -312,7 +312,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                     LuyKeChiPCCapUy += s5;
                     LuyKeChiKhac += s6;
                     LuyKeTongChi += s7;
-                    listBaoCao_S01.Add(itemss);
+                    listBaoCao_S01.Add(tempBCS01DP);
 
                 }
 
@@ -413,8 +413,8 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         // Quy, so it feeds the opening balance instead.
                         if ((KieuBaoCao == 0 && item1.Thang >= TuThang && item1.Thang <= DenThang) || (KieuBaoCao == 1 && item1.Quy == Quy) || KieuBaoCao == 2)
                         {
-                            BCS01DP itemss = new BCS01DP();
-                            itemss.NgayThang = item1.NgayNop.Date;
+                            BCS01DP tempBCS01DP = new BCS01DP();
+                            tempBCS01DP.NgayThang = item1.NgayNop.Date;
                             // When the record's date is unset (MaxValue) or holds that placeholder,
                             // the line shows month and year, with the month padded to two digits.
                             string strNgayNop = item1.NgayNop == DateTime.MaxValue ? "" : item1.NgayNop.Date.ToString("dd/MM/yyyy");
@@ -422,19 +422,19 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                             {
                                 if (item1.Thang < 10)
                                 {
-                                    itemss.StrNgayThang = "0" + item1.Thang.ToString() + "/" + item1.Nam.ToString();
+                                    tempBCS01DP.StrNgayThang = "0" + item1.Thang.ToString() + "/" + item1.Nam.ToString();
                                 }
                                 else
                                 {
-                                    itemss.StrNgayThang = item1.Thang.ToString() + "/" + item1.Nam.ToString();
+                                    tempBCS01DP.StrNgayThang = item1.Thang.ToString() + "/" + item1.Nam.ToString();
                                 }
                             }
                             else
                             {
-                                itemss.StrNgayThang = item1.NgayNop.Date.ToString("dd/MM/yyyy");
+                                tempBCS01DP.StrNgayThang = item1.NgayNop.Date.ToString("dd/MM/yyyy");
                             }
-                            itemss.SoChungTu = "";
-                            itemss.DienGiai = item1.TenDangBo;
+                            tempBCS01DP.SoChungTu = "";
+                            tempBCS01DP.DienGiai = item1.TenDangBo;
                             decimal XPTGCapQuanly = item1.XPTrichGiuChiBoDangBoCoSo;
                             decimal DNTGCapQuanly = item1.DNTrichGiuChiBoDangBoCoSo;
                             decimal KTGCapQuanly = item1.KTrichGiuChiBoDangBoCoSo;
@@ -461,7 +461,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                 // Each row is rounded half away from zero on its own, so the sum
                                 // of the printed rows can differ from the total rounded further
                                 // down.
-                                itemss.PTDangPhi = decimal.Round(XPTGCapQuanly + DNTGCapQuanly + KTGCapQuanly, MidpointRounding.AwayFromZero);
+                                tempBCS01DP.PTDangPhi = decimal.Round(XPTGCapQuanly + DNTGCapQuanly + KTGCapQuanly, MidpointRounding.AwayFromZero);
                             }
                             else if (Global.G_DangBo.Cap == 2 || Global.G_DangBo.Cap == 3)// tru cong doan
                             {
@@ -478,26 +478,26 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                 TongXPSOTG += XPSOTG;
                                 TongDNSOTG += DNSOTG;
                                 TongKSOTG += KSOTG;
-                                itemss.PTDangPhi = decimal.Round(XPSOTG + DNSOTG + KSOTG, MidpointRounding.AwayFromZero);
+                                tempBCS01DP.PTDangPhi = decimal.Round(XPSOTG + DNSOTG + KSOTG, MidpointRounding.AwayFromZero);
 
                             }
                             else
                             {
                                 // Any other Cap takes the retained amounts as they are, with no
                                 // percentage and no rounding.
-                                itemss.PTDangPhi = XPSOTG + DNSOTG + KSOTG;
+                                tempBCS01DP.PTDangPhi = XPSOTG + DNSOTG + KSOTG;
                             }
 
 
 
-                            itemss.PTKinhPhiDuocCap = item1.XPKinhPhiDuocCap + item1.DNKinhPhiDuocCap + item1.KKinhPhiDuocCap;
-                            itemss.PTThuKhac = item1.XPThuKhac + item1.DNThuKhac + item1.KThuKhac;
-                            itemss.PTTongThu = itemss.PTKinhPhiDuocCap + itemss.PTThuKhac + itemss.PTDangPhi;
-                            LyKeDangPhiKemTrenCap += itemss.PTDangPhi;
-                            LyKeKinhPhiDuocCap += itemss.PTKinhPhiDuocCap;
-                            LyKeThuKhac += itemss.PTThuKhac;
-                            LyKeTongThu += itemss.PTTongThu;
-                            listBaoCao_S01.Add(itemss);
+                            tempBCS01DP.PTKinhPhiDuocCap = item1.XPKinhPhiDuocCap + item1.DNKinhPhiDuocCap + item1.KKinhPhiDuocCap;
+                            tempBCS01DP.PTThuKhac = item1.XPThuKhac + item1.DNThuKhac + item1.KThuKhac;
+                            tempBCS01DP.PTTongThu = tempBCS01DP.PTKinhPhiDuocCap + tempBCS01DP.PTThuKhac + tempBCS01DP.PTDangPhi;
+                            LuyKeDangPhiKemTrenCap += tempBCS01DP.PTDangPhi;
+                            LuyKeKinhPhiDuocCap += tempBCS01DP.PTKinhPhiDuocCap;
+                            LuyKeThuKhac += tempBCS01DP.PTThuKhac;
+                            LuyKeTongThu += tempBCS01DP.PTTongThu;
+                            listBaoCao_S01.Add(tempBCS01DP);
 
 
 
@@ -545,19 +545,19 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
 
             // This step replaces the dues total built up line by line with one built from the
-            // unrounded per-level totals. LyKeTongThu then holds the rounded dues total plus the
+            // unrounded per-level totals. LuyKeTongThu then holds the rounded dues total plus the
             // period's granted funds and other income.
             if (Global.G_DangBo.Cap >= 4)
             {
                 TongDangPhiKemTrenCap = decimal.Round(XPTGCapQuanlyDauKy + DNTGCapQuanlyDauKy + KTGCapQuanlyDauKy, MidpointRounding.AwayFromZero);
-                LyKeDangPhiKemTrenCap = TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly;
-                LyKeTongThu = decimal.Round(TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly, MidpointRounding.AwayFromZero) + LyKeKinhPhiDuocCap + LyKeThuKhac;
+                LuyKeDangPhiKemTrenCap = TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly;
+                LuyKeTongThu = decimal.Round(TongXPTGCapQuanly + TongDNTGCapQuanly + TongKTGCapQuanly, MidpointRounding.AwayFromZero) + LuyKeKinhPhiDuocCap + LuyKeThuKhac;
             }
             else
             {
-                LyKeDangPhiKemTrenCap = TongXPSOTG + TongDNSOTG + TongKSOTG;
+                LuyKeDangPhiKemTrenCap = TongXPSOTG + TongDNSOTG + TongKSOTG;
                 TongDangPhiKemTrenCap = decimal.Round(XPSOTGDauKy + DNSOTGDauKy + KSOTGDauKy, MidpointRounding.AwayFromZero);
-                LyKeTongThu = decimal.Round(TongXPSOTG + TongDNSOTG + TongKSOTG, MidpointRounding.AwayFromZero) + LyKeKinhPhiDuocCap + LyKeThuKhac;
+                LuyKeTongThu = decimal.Round(TongXPSOTG + TongDNSOTG + TongKSOTG, MidpointRounding.AwayFromZero) + LuyKeKinhPhiDuocCap + LuyKeThuKhac;
             }
 
             // Chi
@@ -615,7 +615,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             // period.
             decimal tonquy = sodau1thu - congchi;
             // Cash on hand for the period is the period income minus the period spending.
-            decimal tonluyke = LyKeTongThu - LuyKeTongChi;
+            decimal tonluyke = LuyKeTongThu - LuyKeTongChi;
             // Cumulative spending per category is the spending inside the period plus the spending
             // before it.
             decimal lydp = LuyKeBaoTapChi + PhatSinhBaoTapChi;
@@ -627,10 +627,10 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             decimal LuyKeTongChi1 = lydp + lydaihoi + lykt + lycq + lycdp + lyck;
 
             // Cumulative income per column is the opening balance plus the income of the period.
-            decimal congdp = sodau1dp + LyKeDangPhiKemTrenCap;
-            decimal conhgiaoco = LyKeKinhPhiDuocCap + sodau1kp;
-            decimal congtk = sodau1tk + LyKeThuKhac;
-            decimal congtongthu = LyKeTongThu + sodau1thu;
+            decimal congdp = sodau1dp + LuyKeDangPhiKemTrenCap;
+            decimal congkp = LuyKeKinhPhiDuocCap + sodau1kp;
+            decimal congtk = sodau1tk + LuyKeThuKhac;
+            decimal congtongthu = LuyKeTongThu + sodau1thu;
             // The cumulative cash balance is all income to date minus all spending to date.
             decimal congtonquy = congtongthu - LuyKeTongChi1;
 
@@ -657,17 +657,17 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             CongChiKhacTamTinh = ReportFormat.Format_Decimal(LuyKeChiKhac);
             CongTongChiTamTinh = ReportFormat.Format_Decimal(LuyKeTongChi);
 
-            CongDangPhiTamTinh = ReportFormat.Format_Decimal(LyKeDangPhiKemTrenCap);
-            CongKinhPhiDuocCapTamTinh = ReportFormat.Format_Decimal(LyKeKinhPhiDuocCap);
-            CongThuKhacTamTinh = ReportFormat.Format_Decimal(LyKeThuKhac);
-            CongTongThuTamTinh = ReportFormat.Format_Decimal(LyKeTongThu);
+            CongDangPhiTamTinh = ReportFormat.Format_Decimal(LuyKeDangPhiKemTrenCap);
+            CongKinhPhiDuocCapTamTinh = ReportFormat.Format_Decimal(LuyKeKinhPhiDuocCap);
+            CongThuKhacTamTinh = ReportFormat.Format_Decimal(LuyKeThuKhac);
+            CongTongThuTamTinh = ReportFormat.Format_Decimal(LuyKeTongThu);
 
 
 
             CongTonQuyTamTinh = ReportFormat.Format_Decimal(tonluyke);
             // luy ke
             LuyKeDangPhiTamTinh = ReportFormat.Format_Decimal(congdp);
-            LuyKeKinhPhiDuocCapTamTinh = ReportFormat.Format_Decimal(conhgiaoco);
+            LuyKeKinhPhiDuocCapTamTinh = ReportFormat.Format_Decimal(congkp);
             LuyKeThuKhacTamTinh = ReportFormat.Format_Decimal(congtk);
             LuyKeTongThuTamTinh = ReportFormat.Format_Decimal(congtongthu);
             LuyKeBaoTapChiTamTinh = ReportFormat.Format_Decimal(lydp);
@@ -772,7 +772,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
             // Report type 14 tells the viewer which layout to use for the S01 line list and these
             // parameters.
-            QuanLyDangPhi.Reports.FrmReportViewer frmMain = new QuanLyDangPhi.Reports.FrmReportViewer() { _ReportType = 14, _lstBCS01DP = listBaoCao_S01, prReportParameter = paramss };
+            QuanLyDangPhi.Reports.FrmReportViewer frmMain = new QuanLyDangPhi.Reports.FrmReportViewer() { _ReportType = (int)QuanLyDangPhi.Reports.FrmReportViewer.ReportType.SoThuChi_S01, _lstBCS01DP = listBaoCao_S01, prReportParameter = paramss };
             frmMain.ShowDialog();
         }
         #endregion

@@ -6,7 +6,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
     /// One report row. Several totals are computed from other fields on every read, so assigning
     /// them has no effect on what the getters return.
     /// </summary>
-    public class PartyFeeSummaryReport
+    public class BCS02DP
     {
         #region Private Properties
         /// <summary>
@@ -193,7 +193,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             {
                 // The member count is formatted through the same decimal formatter as the amounts,
                 // so every column shares one number style.
-                return ReportFormat.Format_Decimal(Convert.ToDecimal(TongSoDV));
+                return ReportFormat.Format_Decimal(TongSoDV);
             }
         }
         public string StrSoTienDaThu_KyBaoCao

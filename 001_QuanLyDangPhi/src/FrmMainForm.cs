@@ -808,7 +808,6 @@ namespace QuanLyDangPhi
                         p.MaDangBo = Global.G_DangBo.MaDangBo;
                         foreach (DangBo dangBo in listDangBoCapDuoi)
                         {
-
                             // The retention percentage comes from the current unit, not from the
                             // lower unit being added, so every lower unit is charged the same
                             // rate.

@@ -57,7 +57,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                 // until a unit has been chosen.
                 if (Global.G_DangBo != null)
                 {
-                    List<ReportParameter> lstpTags;
+                    List<ReportParameter> lstReportParameter;
 
                     // KieuBaoCao selects the period: 0 is a month range, 1 is a quarter, and any
                     // other value is a whole year.
@@ -209,7 +209,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         }
 
                         FrmReportViewer Frm = new FrmReportViewer();
-                        lstpTags = new List<ReportParameter>();
+                        lstReportParameter = new List<ReportParameter>();
 
                         string pTenDangBo = "Đảng bộ: ";
                         string pNam = "";
@@ -262,25 +262,25 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         pTongCongSoPhaiNopLuyKe = ReportFormat.Format_Decimal(Cong_pSoTienPhaiNopLuyKe);
 
                         //PARAMETER 
-                        lstpTags.Add(new ReportParameter("pThoiGian", pNam));
-                        lstpTags.Add(new ReportParameter("pTenDangBo", pTenDangBo));
+                        lstReportParameter.Add(new ReportParameter("pThoiGian", pNam));
+                        lstReportParameter.Add(new ReportParameter("pTenDangBo", pTenDangBo));
 
-                        lstpTags.Add(new ReportParameter("pTongCongSoConPhaiNop", pTongCongSoDuName));
-                        lstpTags.Add(new ReportParameter("pTongCongSoDaNopKyBaoCao", pTongCongSoDaNopKyBaoCao));
-                        lstpTags.Add(new ReportParameter("pTongCongSoDaNopLuyKe", pTongCongSoDaNopLuyKe));
-                        lstpTags.Add(new ReportParameter("pTongCongSoDu", pTongCongSoDuKyTruoc));
-                        lstpTags.Add(new ReportParameter("pTongCongSoTienPhaiNopKyBaoCao", pTongCongSoPhaiNopKyBaoCao));
-                        lstpTags.Add(new ReportParameter("pTongCongSoTienPhaiNopLuyKe", pTongCongSoPhaiNopLuyKe));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoConPhaiNop", pTongCongSoDuName));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoDaNopKyBaoCao", pTongCongSoDaNopKyBaoCao));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoDaNopLuyKe", pTongCongSoDaNopLuyKe));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoDu", pTongCongSoDuKyTruoc));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoTienPhaiNopKyBaoCao", pTongCongSoPhaiNopKyBaoCao));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoTienPhaiNopLuyKe", pTongCongSoPhaiNopLuyKe));
 
                         // Shared parameters are appended to the same list after the
                         // report-specific ones.
-                        AddDataParameter(ref lstpTags);
+                        AddDataParameter(ref lstReportParameter);
 
                         // All three period types render the same layout, type 6, and differ only
                         // in the data and the period label.
                         Frm._ReportType = (int)FrmReportViewer.ReportType.SoTongHop_S04;
                         Frm._lstSoTHS04 = listBaoCao_S04; //list
-                        Frm.prReportParameter = lstpTags;
+                        Frm.prReportParameter = lstReportParameter;
                         // The viewer is modal, so the cover page below opens only after this one
                         // is closed.
                         Frm.ShowDialog();
@@ -429,7 +429,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         }
 
                         FrmReportViewer Frm = new FrmReportViewer();
-                        lstpTags = new List<ReportParameter>();
+                        lstReportParameter = new List<ReportParameter>();
 
                         int kieuBaoCao = ucTieuDeLoc1._KieuBaoCao;
 
@@ -478,21 +478,21 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         pTongCongSoPhaiNopLuyKe = ReportFormat.Format_Decimal(Cong_pSoTienPhaiNopLuyKe);
 
                         //PARAMETER
-                        lstpTags.Add(new ReportParameter("pThoiGian", pNam));
-                        lstpTags.Add(new ReportParameter("pTenDangBo", pTenDangBo));
+                        lstReportParameter.Add(new ReportParameter("pThoiGian", pNam));
+                        lstReportParameter.Add(new ReportParameter("pTenDangBo", pTenDangBo));
 
-                        lstpTags.Add(new ReportParameter("pTongCongSoConPhaiNop", pTongCongSoDuName));
-                        lstpTags.Add(new ReportParameter("pTongCongSoDaNopKyBaoCao", pTongCongSoDaNopKyBaoCao));
-                        lstpTags.Add(new ReportParameter("pTongCongSoDaNopLuyKe", pTongCongSoDaNopLuyKe));
-                        lstpTags.Add(new ReportParameter("pTongCongSoDu", pTongCongSoDuKyTruoc));
-                        lstpTags.Add(new ReportParameter("pTongCongSoTienPhaiNopKyBaoCao", pTongCongSoPhaiNopKyBaoCao));
-                        lstpTags.Add(new ReportParameter("pTongCongSoTienPhaiNopLuyKe", pTongCongSoPhaiNopLuyKe));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoConPhaiNop", pTongCongSoDuName));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoDaNopKyBaoCao", pTongCongSoDaNopKyBaoCao));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoDaNopLuyKe", pTongCongSoDaNopLuyKe));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoDu", pTongCongSoDuKyTruoc));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoTienPhaiNopKyBaoCao", pTongCongSoPhaiNopKyBaoCao));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoTienPhaiNopLuyKe", pTongCongSoPhaiNopLuyKe));
 
-                        AddDataParameter(ref lstpTags);
+                        AddDataParameter(ref lstReportParameter);
 
                         Frm._ReportType = (int)FrmReportViewer.ReportType.SoTongHop_S04;
                         Frm._lstSoTHS04 = listBaoCao_S04; //list
-                        Frm.prReportParameter = lstpTags;
+                        Frm.prReportParameter = lstReportParameter;
                         Frm.ShowDialog();
                     }
                     else
@@ -579,7 +579,7 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         }
 
                         FrmReportViewer Frm = new FrmReportViewer();
-                        lstpTags = new List<ReportParameter>();
+                        lstReportParameter = new List<ReportParameter>();
 
                         int kieuBaoCao = ucTieuDeLoc1._KieuBaoCao;
 
@@ -628,21 +628,21 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         pTongCongSoPhaiNopLuyKe = ReportFormat.Format_Decimal(Cong_pSoTienPhaiNopLuyKe);
 
                         //PARAMETER
-                        lstpTags.Add(new ReportParameter("pThoiGian", pNam));
-                        lstpTags.Add(new ReportParameter("pTenDangBo", pTenDangBo));
+                        lstReportParameter.Add(new ReportParameter("pThoiGian", pNam));
+                        lstReportParameter.Add(new ReportParameter("pTenDangBo", pTenDangBo));
 
-                        lstpTags.Add(new ReportParameter("pTongCongSoConPhaiNop", pTongCongSoDuName));
-                        lstpTags.Add(new ReportParameter("pTongCongSoDaNopKyBaoCao", pTongCongSoDaNopKyBaoCao));
-                        lstpTags.Add(new ReportParameter("pTongCongSoDaNopLuyKe", pTongCongSoDaNopLuyKe));
-                        lstpTags.Add(new ReportParameter("pTongCongSoDu", pTongCongSoDuKyTruoc));
-                        lstpTags.Add(new ReportParameter("pTongCongSoTienPhaiNopKyBaoCao", pTongCongSoPhaiNopKyBaoCao));
-                        lstpTags.Add(new ReportParameter("pTongCongSoTienPhaiNopLuyKe", pTongCongSoPhaiNopLuyKe));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoConPhaiNop", pTongCongSoDuName));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoDaNopKyBaoCao", pTongCongSoDaNopKyBaoCao));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoDaNopLuyKe", pTongCongSoDaNopLuyKe));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoDu", pTongCongSoDuKyTruoc));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoTienPhaiNopKyBaoCao", pTongCongSoPhaiNopKyBaoCao));
+                        lstReportParameter.Add(new ReportParameter("pTongCongSoTienPhaiNopLuyKe", pTongCongSoPhaiNopLuyKe));
 
-                        AddDataParameter(ref lstpTags);
+                        AddDataParameter(ref lstReportParameter);
 
                         Frm._ReportType = (int)FrmReportViewer.ReportType.SoTongHop_S04;
                         Frm._lstSoTHS04 = listBaoCao_S04; //list
-                        Frm.prReportParameter = lstpTags;
+                        Frm.prReportParameter = lstReportParameter;
                         Frm.ShowDialog();
                     }
 
@@ -683,19 +683,19 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         pDangBoBaoCao += Global.G_DangBo.TenDangBo;
 
 
-                    lstpTags = new List<ReportParameter>();
-                    lstpTags.Add(new ReportParameter("pThoiGian", pThoiGian));
-                    lstpTags.Add(new ReportParameter("pNam", pNgayThangNam));
-                    lstpTags.Add(new ReportParameter("pDangBoBaoCao", pDangBoBaoCao));
-                    lstpTags.Add(new ReportParameter("pDiaDanh", pDiaDanhNgay));
-                    lstpTags.Add(new ReportParameter("pNguoiLapBieu", pNguoiLapBieu));
-                    lstpTags.Add(new ReportParameter("pTenTruongPhong", pTenTruongPhong));
+                    lstReportParameter = new List<ReportParameter>();
+                    lstReportParameter.Add(new ReportParameter("pThoiGian", pThoiGian));
+                    lstReportParameter.Add(new ReportParameter("pNam", pNgayThangNam));
+                    lstReportParameter.Add(new ReportParameter("pDangBoBaoCao", pDangBoBaoCao));
+                    lstReportParameter.Add(new ReportParameter("pDiaDanh", pDiaDanhNgay));
+                    lstReportParameter.Add(new ReportParameter("pNguoiLapBieu", pNguoiLapBieu));
+                    lstReportParameter.Add(new ReportParameter("pTenTruongPhong", pTenTruongPhong));
 
-                    AddDataParameter(ref lstpTags);
+                    AddDataParameter(ref lstReportParameter);
 
                     // Layout type 10 is the cover page. It receives only parameters and no data
                     // rows.
-                    new FrmReportViewer { _ReportType = (int)FrmReportViewer.ReportType.ToBia, prReportParameter = lstpTags }.ShowDialog();
+                    new FrmReportViewer { _ReportType = (int)FrmReportViewer.ReportType.ToBia, prReportParameter = lstReportParameter }.ShowDialog();
 
                 }
                 else

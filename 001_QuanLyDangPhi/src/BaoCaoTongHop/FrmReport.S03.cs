@@ -850,17 +850,17 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         decimal soTienTrichGiu = 0;
                         // If several summary records match, each one replaces the sums, so only
                         // the last record counts. With no match, both sums stay 0.
-                        foreach (TongHopThuNop ttongHopThuNop in TongHopThuNopService.List(-1, -1, whereClauseThuTrichGiu,
+                        foreach (TongHopThuNop tongHopThuNop in TongHopThuNopService.List(-1, -1, whereClauseThuTrichGiu,
                                                                           likeClauseThuTrichGiu, operatorClauseThuTrichGiu, null))
                         {
-                            soTienDaThu = ttongHopThuNop.XpSoTienDaThu + ttongHopThuNop.DnSoTienDaThu +
-                                          ttongHopThuNop.KsoTienDaThu;
-                            soTienTrichGiu = ttongHopThuNop.XpSoTienTrichGiu + ttongHopThuNop.XPTrichGiuChiBoBoPhan +
-                                             ttongHopThuNop.XPTrichGiuChiBoDangBoCoSo + ttongHopThuNop.DnSoTienTrichGiu +
-                                             ttongHopThuNop.DNTrichGiuChiBoBoPhan +
-                                             ttongHopThuNop.DNTrichGiuChiBoDangBoCoSo +
-                                             ttongHopThuNop.KsoTienTrichGiu + ttongHopThuNop.KTrichGiuChiBoBoPhan +
-                                             ttongHopThuNop.KTrichGiuChiBoDangBoCoSo;
+                            soTienDaThu = tongHopThuNop.XpSoTienDaThu + tongHopThuNop.DnSoTienDaThu +
+                                          tongHopThuNop.KsoTienDaThu;
+                            soTienTrichGiu = tongHopThuNop.XpSoTienTrichGiu + tongHopThuNop.XPTrichGiuChiBoBoPhan +
+                                             tongHopThuNop.XPTrichGiuChiBoDangBoCoSo + tongHopThuNop.DnSoTienTrichGiu +
+                                             tongHopThuNop.DNTrichGiuChiBoBoPhan +
+                                             tongHopThuNop.DNTrichGiuChiBoDangBoCoSo +
+                                             tongHopThuNop.KsoTienTrichGiu + tongHopThuNop.KTrichGiuChiBoBoPhan +
+                                             tongHopThuNop.KTrichGiuChiBoDangBoCoSo;
                         }
 
                         decimal congCSoTien = soTienDaThu - soTienTrichGiu;
@@ -1241,21 +1241,21 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                         whereClauseThuTrichGiu.Add("Nam");
                         likeClauseThuTrichGiu.Add(Nam);
                         operatorClauseThuTrichGiu.Add("=");
-                        var ttongHopThuNop = new TongHopThuNop();
+                        var tongHopThuNop = new TongHopThuNop();
 
                         var lstTongHopThuNop = TongHopThuNopService.List(-1, -1, whereClauseThuTrichGiu, likeClauseThuTrichGiu,
                                                                           operatorClauseThuTrichGiu, null);
                         if (lstTongHopThuNop.Count > 0)
-                            ttongHopThuNop = lstTongHopThuNop[0];
+                            tongHopThuNop = lstTongHopThuNop[0];
 
-                        var soTienDaThu = ttongHopThuNop.XpSoTienDaThu + ttongHopThuNop.DnSoTienDaThu +
-                                          ttongHopThuNop.KsoTienDaThu;
-                        var soTienTrichGiu = ttongHopThuNop.XpSoTienTrichGiu + ttongHopThuNop.XPTrichGiuChiBoBoPhan +
-                                             ttongHopThuNop.XPTrichGiuChiBoDangBoCoSo + ttongHopThuNop.DnSoTienTrichGiu +
-                                             ttongHopThuNop.DNTrichGiuChiBoBoPhan +
-                                             ttongHopThuNop.DNTrichGiuChiBoDangBoCoSo +
-                                             ttongHopThuNop.KsoTienTrichGiu + ttongHopThuNop.KTrichGiuChiBoBoPhan +
-                                             ttongHopThuNop.KTrichGiuChiBoDangBoCoSo;
+                        var soTienDaThu = tongHopThuNop.XpSoTienDaThu + tongHopThuNop.DnSoTienDaThu +
+                                          tongHopThuNop.KsoTienDaThu;
+                        var soTienTrichGiu = tongHopThuNop.XpSoTienTrichGiu + tongHopThuNop.XPTrichGiuChiBoBoPhan +
+                                             tongHopThuNop.XPTrichGiuChiBoDangBoCoSo + tongHopThuNop.DnSoTienTrichGiu +
+                                             tongHopThuNop.DNTrichGiuChiBoBoPhan +
+                                             tongHopThuNop.DNTrichGiuChiBoDangBoCoSo +
+                                             tongHopThuNop.KsoTienTrichGiu + tongHopThuNop.KTrichGiuChiBoBoPhan +
+                                             tongHopThuNop.KTrichGiuChiBoDangBoCoSo;
 
                         decimal congCSoTien = soTienDaThu - soTienTrichGiu;
 
@@ -2113,17 +2113,17 @@ namespace QuanLyDangPhi.BaoCaoTongHop
 
                                 decimal soTienDaThu = 0;
                                 decimal soTienTrichGiu = 0;
-                                foreach (TongHopThuNop ttongHopThuNop in TongHopThuNopService.List(-1, -1, whereClauseThuTrichGiu,
+                                foreach (TongHopThuNop tongHopThuNop in TongHopThuNopService.List(-1, -1, whereClauseThuTrichGiu,
                                                                                   likeClauseThuTrichGiu, operatorClauseThuTrichGiu, null))
                                 {
-                                    soTienDaThu = ttongHopThuNop.XpSoTienDaThu + ttongHopThuNop.DnSoTienDaThu +
-                                                  ttongHopThuNop.KsoTienDaThu;
-                                    soTienTrichGiu = ttongHopThuNop.XpSoTienTrichGiu + ttongHopThuNop.XPTrichGiuChiBoBoPhan +
-                                                     ttongHopThuNop.XPTrichGiuChiBoDangBoCoSo + ttongHopThuNop.DnSoTienTrichGiu +
-                                                     ttongHopThuNop.DNTrichGiuChiBoBoPhan +
-                                                     ttongHopThuNop.DNTrichGiuChiBoDangBoCoSo +
-                                                     ttongHopThuNop.KsoTienTrichGiu + ttongHopThuNop.KTrichGiuChiBoBoPhan +
-                                                     ttongHopThuNop.KTrichGiuChiBoDangBoCoSo;
+                                    soTienDaThu = tongHopThuNop.XpSoTienDaThu + tongHopThuNop.DnSoTienDaThu +
+                                                  tongHopThuNop.KsoTienDaThu;
+                                    soTienTrichGiu = tongHopThuNop.XpSoTienTrichGiu + tongHopThuNop.XPTrichGiuChiBoBoPhan +
+                                                     tongHopThuNop.XPTrichGiuChiBoDangBoCoSo + tongHopThuNop.DnSoTienTrichGiu +
+                                                     tongHopThuNop.DNTrichGiuChiBoBoPhan +
+                                                     tongHopThuNop.DNTrichGiuChiBoDangBoCoSo +
+                                                     tongHopThuNop.KsoTienTrichGiu + tongHopThuNop.KTrichGiuChiBoBoPhan +
+                                                     tongHopThuNop.KTrichGiuChiBoDangBoCoSo;
                                 }
 
                                 decimal congCSoTien = soTienDaThu - soTienTrichGiu;
@@ -2494,21 +2494,21 @@ namespace QuanLyDangPhi.BaoCaoTongHop
                                 whereClauseThuTrichGiu.Add("Nam");
                                 likeClauseThuTrichGiu.Add(Nam);
                                 operatorClauseThuTrichGiu.Add("=");
-                                TongHopThuNop ttongHopThuNop = new TongHopThuNop();
+                                TongHopThuNop tongHopThuNop = new TongHopThuNop();
 
                                 var lstTongHopThuNop = TongHopThuNopService.List(-1, -1, whereClauseThuTrichGiu, likeClauseThuTrichGiu,
                                                                                   operatorClauseThuTrichGiu, null);
                                 if (lstTongHopThuNop.Count > 0)
-                                    ttongHopThuNop = lstTongHopThuNop[0];
+                                    tongHopThuNop = lstTongHopThuNop[0];
 
-                                var soTienDaThu = ttongHopThuNop.XpSoTienDaThu + ttongHopThuNop.DnSoTienDaThu +
-                                                  ttongHopThuNop.KsoTienDaThu;
-                                var soTienTrichGiu = ttongHopThuNop.XpSoTienTrichGiu + ttongHopThuNop.XPTrichGiuChiBoBoPhan +
-                                                     ttongHopThuNop.XPTrichGiuChiBoDangBoCoSo + ttongHopThuNop.DnSoTienTrichGiu +
-                                                     ttongHopThuNop.DNTrichGiuChiBoBoPhan +
-                                                     ttongHopThuNop.DNTrichGiuChiBoDangBoCoSo +
-                                                     ttongHopThuNop.KsoTienTrichGiu + ttongHopThuNop.KTrichGiuChiBoBoPhan +
-                                                     ttongHopThuNop.KTrichGiuChiBoDangBoCoSo;
+                                var soTienDaThu = tongHopThuNop.XpSoTienDaThu + tongHopThuNop.DnSoTienDaThu +
+                                                  tongHopThuNop.KsoTienDaThu;
+                                var soTienTrichGiu = tongHopThuNop.XpSoTienTrichGiu + tongHopThuNop.XPTrichGiuChiBoBoPhan +
+                                                     tongHopThuNop.XPTrichGiuChiBoDangBoCoSo + tongHopThuNop.DnSoTienTrichGiu +
+                                                     tongHopThuNop.DNTrichGiuChiBoBoPhan +
+                                                     tongHopThuNop.DNTrichGiuChiBoDangBoCoSo +
+                                                     tongHopThuNop.KsoTienTrichGiu + tongHopThuNop.KTrichGiuChiBoBoPhan +
+                                                     tongHopThuNop.KTrichGiuChiBoDangBoCoSo;
 
                                 decimal congCSoTien = soTienDaThu - soTienTrichGiu;
 

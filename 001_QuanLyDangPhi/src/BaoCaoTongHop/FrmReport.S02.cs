@@ -412,18 +412,18 @@ namespace QuanLyDangPhi.BaoCaoTongHop
             lstBaocao_S02 = new List<BCS02DP>();
             if (Global.G_DangBo != null)
             {
-                foreach (string temptring in lstTemp)
+                foreach (string tempString in lstTemp)
                 {
                     // A direct child's code is the parent's code plus exactly three characters.
                     // For example, parent "01" has child "01005" but not grandchild "01005002".
                     // The parent itself and empty codes are skipped.
-                    if (temptring != "" && temptring != Global.G_DangBo.MaDangBo && temptring.Length == Global.G_DangBo.MaDangBo.Length + 3 && temptring.Substring(0, temptring.Length - 3) == Global.G_DangBo.MaDangBo)
+                    if (tempString != "" && tempString != Global.G_DangBo.MaDangBo && tempString.Length == Global.G_DangBo.MaDangBo.Length + 3 && tempString.Substring(0, tempString.Length - 3) == Global.G_DangBo.MaDangBo)
                     {
                         BCS02DP _BCS02DP = new BCS02DP();
-                        _BCS02DP.MaDangBo = temptring;
-                        if (DangBoService.GetDangBoByMa(temptring) != null)
+                        _BCS02DP.MaDangBo = tempString;
+                        if (DangBoService.GetDangBoByMa(tempString) != null)
                         {
-                            DangBo dangbotam = this.DangBoService.GetDangBoByMa(temptring);
+                            DangBo dangbotam = this.DangBoService.GetDangBoByMa(tempString);
                             _BCS02DP.TenDangBo = dangbotam.TenDangBo;
                         }
                         // A row is added only when a name was found for the code.

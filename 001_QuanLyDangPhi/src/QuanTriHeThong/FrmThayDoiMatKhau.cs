@@ -97,6 +97,7 @@ namespace QuanLyDangPhi.QuanTriHeThong
             // txtMatKhauMoi
             // 
             this.txtMatKhauMoi.Location = new System.Drawing.Point(130, 45);
+            this.txtMatKhauMoi.MaxLength = 32;
             this.txtMatKhauMoi.Name = "txtMatKhauMoi";
             this.txtMatKhauMoi.PasswordChar = '*';
             this.txtMatKhauMoi.Size = new System.Drawing.Size(170, 20);
@@ -112,6 +113,7 @@ namespace QuanLyDangPhi.QuanTriHeThong
             // txtNhapLai
             // 
             this.txtNhapLai.Location = new System.Drawing.Point(130, 75);
+            this.txtNhapLai.MaxLength = 32;
             this.txtNhapLai.Name = "txtNhapLai";
             this.txtNhapLai.PasswordChar = '*';
             this.txtNhapLai.Size = new System.Drawing.Size(170, 20);
